@@ -9,7 +9,6 @@ using System.Net.Http.Json;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Threading.Tasks;
-using XmlRequests;
 using Newtonsoft.Json;
 using Microsoft.UI.Input;
 using winreg.Helpers.ApiModel;

@@ -5,10 +5,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
-using winreg.Model.Classes;
 using winreg.Model.Sheeps;
 using winreg.ViewModel;
-using winreg.ViewModel.Pig;
 
 namespace winreg.Helpers
 {

@@ -1,6 +1,5 @@
 using Microsoft.Windows.System;
 using Newtonsoft.Json;
-using opensource;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,7 +7,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using winreg.Helpers.ApiModel;
-using winreg.Helpers.ApiModel.ApiModels;
 using winreg.Helpers.DAO;
 using winreg.Model;
 using winreg.ViewModel;

@@ -10,7 +10,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using winreg.Helpers.DAO;
 using winreg.Helpers.PlisApiModel;
-using winreg.ModelsDB;
 
 namespace winreg.Helpers
 {

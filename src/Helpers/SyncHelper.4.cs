@@ -1,4 +1,3 @@
-using DevExpress.XtraPrinting;
 using Microsoft.UI.Dispatching;
 using Microsoft.Windows.ApplicationModel.Resources;
 using MySql.Data.MySqlClient;
@@ -9,12 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using winreg.Helpers.ApiModel;
-using winreg.MigrationTools;
-using winreg.Models;
-using winreg.Models.InfoBarControl;
-using WinUI.TableView;
 using static System.Net.Mime.MediaTypeNames;
-using static winreg.Helpers.ReportCRHZ_HD;
 
 namespace winreg.Helpers
 {

@@ -8,9 +8,6 @@ using winreg.Model;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
 using winreg.Services;
-using winreg.SharedClasses;
-using winreg.Helpers.ApiModel.MeatCattle;
-using static winreg.Services.FtpService;
 using winreg.Helpers;
 
 

@@ -1,10 +1,8 @@
-using DevExpress.Charts.Native;
 using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ReportHlaseniaModul;
 using System;
 using System.Collections.Generic;
 using System.Data;

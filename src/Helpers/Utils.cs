@@ -1,4 +1,3 @@
-using DevExpress.XtraReports.Parameters;
 using ExcelDataReader;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Documents;

@@ -1,17 +1,14 @@
 using System.Globalization;
 using System.Xml.Serialization;
-using DevExpress.Drawing.Internal;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Navigation;
 using MySql.Data.MySqlClient;
-using winreg.Enums;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
 using winreg.Helpers;
 using winreg.Model;
 using winreg.Services;
-using Microsoft.Graphics.Canvas.Text;
 using Microsoft.UI;
 using XAct;
 

@@ -14,8 +14,6 @@ using Windows.Storage;
 using Windows.Storage.Pickers;
 using System.Collections.ObjectModel;
 using System.Text.Json;
-using winreg.Database;
-using winreg.Database.ProdLists;
 using winreg.Helpers;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;

@@ -15,16 +15,8 @@ using Windows.System;
 using winreg.Helpers;
 using winreg.Services;
 using CommunityToolkit.WinUI.UI.Controls;
-using winreg.Windows.ReportsParams;
-using winreg.DAO;
-using winreg.Helpers.WINREG;
-using winreg.Managers;
 using winreg.Helpers.ApiModel;
-using winreg.Windows.DialogPage;
-using winreg.Windows.Announcement;
-using winreg.Windows.DialogPage.PedigreeDialogs;
 using winreg.Helpers.DAO;
-using winreg.Windows.CWSHeader;
 using XAct;
 
 public sealed partial class CreateCRHZReport : Page

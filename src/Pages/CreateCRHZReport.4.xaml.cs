@@ -9,13 +9,8 @@ using System.Data;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using winreg.Controllers;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
-using winreg.Models;
-using winreg.PageHelpers;
-using winreg.Pages.Pigs.FarmPigs;
-using winreg.Styles.Constants;
 using Windows.UI;
 using XAct;
 

@@ -10,10 +10,6 @@ using System.Data;
 using System.Linq;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
-using winreg.Helpers.Interface;
-using winreg.Helpers.OpenFarmService;
-using winreg.Models;
-using winreg.ViewModels.Pigs;
 
 // To learn more about WinUI, the WinUI project structure,
 // and more about our project templates, see: http://aka.ms/winui-project-info.

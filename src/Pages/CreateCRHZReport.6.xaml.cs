@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Timers;
 using System.Runtime.InteropServices.WindowsRuntime;
-using Microsoft.Graphics.Canvas;
 using Microsoft.UI;
 using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;

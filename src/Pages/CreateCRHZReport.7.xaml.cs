@@ -1,4 +1,3 @@
-using CommunityToolkit.WinUI.UI.Controls;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
@@ -10,7 +9,6 @@ using System.Data;
 using System.Linq;
 using winreg.Helpers;
 using winreg.Helpers.ApiModel;
-using winreg.Helpers.Constants;
 using winreg.Helpers.DAO;
 using winreg.Model;
 using winreg.Services;

@@ -11,9 +11,8 @@ using winreg.Helpers.DAO;
 using winreg.Model;
 using winreg.Helpers;
 using static winreg.Helpers.ApiModel.FarmerAnimalMovement;
-using static winreg.Helpers.ApiModel;
+using winreg.Helpers.ApiModel;
 using winreg.Services;
-using static winreg.Model.ReproductionFarmAnimalsData;
 
 namespace winreg.Pages
 {

@@ -1,15 +1,10 @@
-using CommunityToolkit.WinUI.UI.Controls;
-using DevExpress.WinUI.Grid;
-using DevExpress.WinUI.Scheduler.Commands;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.ApplicationServices;
 using Microsoft.UI;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using MySqlX.XDevAPI.Relational;
 using System.Collections.ObjectModel;
 using Windows.Web.Http;
-using winreg.Data;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
 using winreg.Model;

@@ -1,9 +1,5 @@
 using System.Data;
 using Windows.Storage.Pickers;
-using CommunityToolkit.WinUI.UI.Controls;
-using DevExpress.Data.Filtering;
-using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Wizards;
 using ExcelDataReader;
 using ExcelDataReader.Log;
 using Microsoft.UI.Text;
@@ -18,13 +14,8 @@ using Microsoft.UI.Xaml.Navigation;
 using MySqlX.XDevAPI.Relational;
 using winreg.Helpers;
 using winreg.Model;
-using winreg.User_controls;
-using winreg.View;
 using winreg.ViewModel;
 using WinRT;
-using static winreg.Helpers.Enums;
-using static winreg.Helpers.Methods;
-using Controls = CommunityToolkit.WinUI.UI.Controls;
 using IOPath = System.IO.Path;
 using Thickness = Microsoft.UI.Xaml.Thickness;
 

@@ -10,8 +10,6 @@ using Microsoft.UI.Xaml.Navigation;
 using System;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
-using winreg.Helpers.Excel;
-using winreg.Helpers.Repository;
 using winreg.Model;
 using winreg.ViewModel;
 using Windows.Storage;

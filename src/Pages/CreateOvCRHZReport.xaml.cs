@@ -1,5 +1,4 @@
 using CommunityToolkit.WinUI.UI.Controls;
-using DevExpress.Compatibility.System.Windows.Forms;
 using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -9,11 +8,9 @@ using Newtonsoft.Json;
 using System;
 using Windows.ApplicationModel.DataTransfer;
 using Windows.System;
-using winreg.Classes;
 using winreg.Helpers;
 using winreg.Helpers.Converters;
 using winreg.Helpers.DAO;
-using winreg.Helpers.Printing;
 using winreg.Model;
 using winreg.ViewModel;
 namespace winreg.Pages

@@ -1,5 +1,4 @@
 using CommunityToolkit.WinUI.UI.Controls;
-using DevExpress.Drawing;
 using System;
 using System.Linq;
 using Windows.Globalization.NumberFormatting;
@@ -13,10 +12,8 @@ using winreg.ViewModel;
 
 namespace winreg.Pages
 {
-    using DevExpress.WinUI.Editors;
     using winreg.Helpers;
     using winreg.Helpers.DAO;
-    using winreg.HHPenClient;
     using winreg.Model;
     using Windows.Foundation;
 

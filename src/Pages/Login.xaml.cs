@@ -1,5 +1,3 @@
-using DevExpress.Utils;
-using DevExpress.WinUI;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using winreg.Helpers.ApiModel;
 using winreg.ViewModel;
-using DevExpress.Utils;
 using Microsoft.UI;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;

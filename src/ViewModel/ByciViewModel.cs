@@ -1,7 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using DevExpress.ClipboardSource.SpreadsheetML;
-using DevExpress.Utils.About;
 
 using System;
 using System.Collections.Generic;

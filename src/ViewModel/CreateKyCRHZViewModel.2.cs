@@ -14,7 +14,6 @@ using Microsoft.UI.Xaml.Controls;
 using System.Collections.ObjectModel;
 using Microsoft.UI.Xaml;
 using winreg.Helpers.DAO;
-using winreg.Model.Animals;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers;
 using CommunityToolkit.Mvvm.Input;
@@ -26,9 +25,7 @@ using System.Reflection;
 using CommunityToolkit.WinUI.UI.Controls;
 using Microsoft.UI.Xaml.Input;
 using winreg.Helpers.Validators;
-using winreg.View;
 using Newtonsoft.Json;
-using winreg.ControllerCRHZ;
 
 namespace winreg.ViewModel;
 

@@ -18,7 +18,6 @@ using Windows.UI;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
 using winreg.Model;
-using winreg.Model.AgroEnum;
 using winreg.Model.Goats;
 using XAct;
 using CrhzModel = winreg.Model.CRHZCreateReportData;

@@ -6,22 +6,16 @@ using System.Collections.ObjectModel;
 using winreg.Helpers;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
-using winreg.Helpers.service;
 using winreg.Model;
 using XAct;
 using winreg.Model.Goats;
 using ExcelDataReader;
 using System.Data;
-using winreg.View.ModalWindows;
 using Windows.Storage;
 using Microsoft.UI.Xaml.Input;
-using winreg.Helpers.PdfPrinter;
-using winreg.Model.Goats.Print;
 using System.Security.Cryptography;
 using Windows.Storage.FileProperties;
-using winreg.View;
 using Windows.UI.Core;
-using winreg.ViewModel.ModalWindows;
 using Windows.System;
 
 

@@ -6,7 +6,6 @@ using Microsoft.UI.Xaml.Media;
 using winreg.Helpers;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
-using winreg.Model.Farms;
 using winreg.Model.Goats;
 using XAct;
 

@@ -10,7 +10,6 @@ using System.Data;
 using System.Reflection;
 using System.Xml.Serialization;
 using Windows.Storage.Pickers;
-using XAct;
 using winreg.Model.Enum;
 using winreg.Model.Goats;
 using winreg.Model;
@@ -22,7 +21,6 @@ using System.Collections.Immutable;
 using winreg.Helpers;
 using System.Threading.Tasks;
 using winreg.Helpers.ApiModel;
-using winreg.Model.Slachtoff;
 
 namespace winreg.ViewModel
 {

@@ -21,13 +21,9 @@ using Windows.Media.Core;
 using Windows.Storage.Pickers;
 using Windows.UI.ViewManagement;
 using winreg.Helpers;
-using winreg.Helpers.Adapters;
-using winreg.Helpers.AdHoc;
 using winreg.Helpers.DAO;
-using winreg.Helpers.Ext;
 using winreg.Helpers.Validators;
 using winreg.Model.Goats;
-using WinUI.TableView;
 
 namespace winreg.ViewModel
 {

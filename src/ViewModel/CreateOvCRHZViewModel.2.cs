@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.WinUI.UI.Controls;
-using DevExpress.Xpo.Helpers;
 using Microsoft.UI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -16,38 +15,23 @@ using static System.Runtime.InteropServices.JavaScript.JSType;
 using winreg.Helpers.DAO;
 using XAct.Messages;
 using Windows.Storage;
-using DevExpress.PivotGrid.OLAP;
-using winreg.Presenters.Blood.K31;
-using winreg.Presenters;
 using System.Linq;
 using XAct.Dialogs;
-using winreg.Pages.Module.Sheeps.Nastavenia;
 using winreg.Helpers.ApiModel;
-using DevExpress.Utils.Automation.Implementation;
 using Microsoft.UI.Xaml.Data;
 using winreg.Helpers;
 using winreg.Helpers.Validators;
 using XAct;
-using DevExpress.CodeParser;
 using winreg.Model.Interface;
-using winreg.Converters;
-using WinUI.TableView;
 using Windows.UI;
 using winreg.Model;
 using winreg.Model.Sheeps;
 using System.Reflection;
 using winreg.Services;
-using DevExpress.Data.Async;
-using DevExpress.Mvvm.Native;
-using DevExpress.Utils.Extensions;
 using System.Net.Http;
 using Microsoft.UI.Xaml.Shapes;
 using Windows.Media.Protection.PlayReady;
-using DevExpress.Mvvm.UI.Native;
-using DevExpress.WinUI.Editors.Internal;
 using System.Diagnostics.CodeAnalysis;
-using DevExpress.WinUI.Grid;
-using winreg.Helpers.Validators.models;
 
 namespace winreg.ViewModel
 {

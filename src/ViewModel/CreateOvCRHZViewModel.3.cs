@@ -19,7 +19,6 @@ using System.Reflection;
 using System.Threading.Tasks;
 using winreg.Model;
 using winreg.Model.Sheeps;
-using winreg.Services.Interfaces;
 using Windows.Storage;
 using Windows.System;
 using winreg.Helpers;

@@ -12,7 +12,6 @@ using winreg.Model.Sheeps;
 using System.Linq;
 using System.Data;
 using winreg.Helpers;
-using static winreg.Model.Enum.SheepAnimal;
 using System.Reflection;
 using winreg.Model.Interface;
 using winreg.Helpers.DAO;
@@ -25,7 +24,6 @@ using XAct;
 using Windows.Storage;
 using Windows.Storage.Pickers;
 using WinRT.Interop;
-using winreg.Helpers.DAO.Settings;
 
 namespace winreg.ViewModel
 {

@@ -15,17 +15,11 @@ using static winreg.Helpers.Utils;
 using winreg.Helpers.Validators;
 using winreg.Model;
 using winreg.Model.Sheeps;
-using winreg.View;
-using winreg.View.CreateFormsDialogs;
-using winreg.View.Dialogs;
 using Microsoft.UI.Xaml.Input;
 using winreg.Pages.Ciselniky;
 using winreg.Helpers;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.Converters;
-using winreg.Helpers.Excel;
-using CommunityToolkit.WinUI.UI.Controls;
-using WinUI.TableView;
 using Microsoft.UI.Dispatching;
 using Windows.Storage.Pickers;
 

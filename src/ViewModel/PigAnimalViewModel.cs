@@ -15,7 +15,6 @@ using System.Windows.Input;
 using Windows.UI.Popups;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
-using winreg.Helpers.Message;
 using winreg.Model;
 using winreg.Services;
 using XAct;

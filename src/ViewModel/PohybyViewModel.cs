@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
-using winreg.Helpers.ApiKontroly.Helpers;
 using winreg.Helpers.DAO;
 
 namespace winreg.ViewModel

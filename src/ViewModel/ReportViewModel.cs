@@ -6,9 +6,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 using winreg.Model;
-using static winreg.Model.Utils;
 using System.Security.Cryptography;
-using winreg.View.Report;
 
 namespace winreg.ViewModel
 {

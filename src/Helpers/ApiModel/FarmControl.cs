@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using winreg.Helpers.Objects;
-using winreg.Helpers.ApiActions;
 
 namespace winreg.Helpers.ApiModel
 {

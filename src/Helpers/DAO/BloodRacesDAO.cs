@@ -2,7 +2,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using winreg.Helpers.ApiModel.FarmerAnimalMovement;
+using static winreg.Helpers.ApiModel.FarmerAnimalMovement;
 
 namespace winreg.Helpers.DAO
 {

@@ -2,7 +2,7 @@ using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using winreg.Helpers.ApiModel.FarmerAnimalMovement;
+using static winreg.Helpers.ApiModel.FarmerAnimalMovement;
 
 namespace winreg.Helpers.DAO
 {

@@ -5,7 +5,6 @@ using winreg.Helpers.ApiModel;
 using winreg.Model;
 using MySql.Data.MySqlClient;
 using System;
-using static Microsoft.UI.Xaml.Controls._Tracing;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Windows.Devices.Printers;

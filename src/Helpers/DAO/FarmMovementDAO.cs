@@ -2,18 +2,14 @@ using Microsoft.UI.Xaml.Media.Animation;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
 using MySqlX.XDevAPI.Relational;
-using MySqlX.XDevAPI.Result;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using winreg.Helpers.Model;
 using winreg.Model;
 using winreg.Model.Interface;
 using static winreg.Helpers.ApiModel.FarmMovement;
-using static winreg.Model.Enums;
-using static winreg.Model.FarmSR;
 
 
 namespace winreg.Helpers.DAO

@@ -1,21 +1,14 @@
-using CommunityToolkit.WinUI.UI.Controls;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
 using MySqlX.XDevAPI.Relational;
-using MySqlX.XDevAPI.Result;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
 using winreg.Helpers.ApiModel;
-using winreg.Helpers.Model;
 using winreg.Model;
 using winreg.Model.Interface;
-using static winreg.Helpers.ApiModel.AnimalMovementDestructionOrder;
-using static winreg.Helpers.ApiModel.OwnOrder;
-using static winreg.Model.Enums;
-using static winreg.Model.FarmSR;
 
 namespace winreg.Helpers.DAO
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using winreg.Helpers.ApiModel;
 using winreg.Model.Goats;
-using winreg.Model.pig;
 
 namespace winreg.Helpers.DAO
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
-using winreg.Model.pig;
 
 namespace winreg.Helpers.DAO
 {

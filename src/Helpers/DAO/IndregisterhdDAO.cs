@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using winreg.Model.Goats;
-using winreg.Model.pig;
 
 namespace winreg.Helpers.DAO
 {

@@ -2,7 +2,6 @@ using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using winreg.Utils;
 
 
 namespace winreg.Helpers.DAO

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using winreg.Helpers.ApiModel;
-using winreg.Utils;
 
 namespace winreg.Helpers.DAO
 {

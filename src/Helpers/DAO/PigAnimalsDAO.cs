@@ -8,7 +8,6 @@ using System.Data;
 using System.Globalization;
 using System.Text;
 using winreg.Helpers;
-using winreg.Helpers.Report;
 using winreg.ViewModel;
 
 namespace winreg.Helpers.DAO

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using winreg.Helpers.PlisApiModel;
 using winreg.Model;
-using winreg.Repository;
 
 namespace winreg.Helpers.DAO
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
-using winreg.Item_Controls;
 using winreg.Model;
 using winreg.ViewModel;
 

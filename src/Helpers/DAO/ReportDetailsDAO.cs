@@ -1,7 +1,6 @@
 using MySql.Data.MySqlClient;
 using System.Collections.ObjectModel;
 using System.Data;
-using winreg.DataAccessLayer;
 using winreg.Model;
 using winreg.ViewModel;
 using winreg.Helpers;

@@ -10,10 +10,8 @@ using System.Linq;
 using System.Globalization;
 using Windows.Services.Maps;
 using Windows.Storage.Provider;
-using winreg.View;
 using Windows.Devices.Bluetooth;
 using Windows.UI.Notifications;
-using winreg.View.Register;
 
 namespace winreg.Helpers.DAO
 {

@@ -1,4 +1,3 @@
-using DevExpress.Export.Xl;
 using Microsoft.UI.Xaml;
 using MySql.Data.MySqlClient;
 using System;
@@ -6,9 +5,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
-using ThisAppBGColorDark = winreg.AppData.AppData.ThisAppBGColorDark;
-using ThisAppBGColorLight = winreg.AppData.AppData.ThisAppBGColorLight;
-using ThisAppBGColorText = winreg.AppData.AppData.ThisAppBGColorText;
 
 namespace winreg.Helpers.DAO
 {

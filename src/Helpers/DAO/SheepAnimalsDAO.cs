@@ -10,8 +10,7 @@ using MySqlX.XDevAPI;
 using static System.Net.Mime.MediaTypeNames;
 using winreg.Helpers.ApiModel;
 using System.Linq;
-using winreg.Helpers.ApiModel.FarmerAnimalMovement;
-using XAct;
+using static winreg.Helpers.ApiModel.FarmerAnimalMovement;
 using Grid = Microsoft.UI.Xaml.Controls.Grid;
 
 namespace winreg.Helpers.DAO {

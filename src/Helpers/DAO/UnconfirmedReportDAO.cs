@@ -13,9 +13,6 @@ using Windows.ApplicationModel.Chat;
 using Windows.ApplicationModel.DataTransfer;
 using DataPackage = Windows.ApplicationModel.DataTransfer.DataPackage;
 using HyperlinkButton = Microsoft.UI.Xaml.Controls.HyperlinkButton;
-using ThisAppBGColorDark = winreg.AppData.AppData.ThisAppBGColorDark;
-using ThisAppBGColorLight = winreg.AppData.AppData.ThisAppBGColorLight;
-using ThisAppBGColorText = winreg.AppData.AppData.ThisAppBGColorText;
 
 namespace winreg.Helpers.DAO
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using winreg.Helpers.DAO;
 using winreg.Model.Enum;
-using winreg.Model.ErrorReports;
 using winreg.Model.Interface;
 
 namespace winreg.Helpers.Validators

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using XAct;
 using winreg.Helpers.DAO;
-using winreg.Model.Decrees;
 using winreg.Model.Goats;
 using static System.Net.Mime.MediaTypeNames;
 

@@ -5,7 +5,6 @@ using System;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
 using winreg.ViewModel;
-using winreg.Windows;
 
 namespace winreg.Pages.Ciselniky;
 

@@ -8,7 +8,6 @@ using Windows.Foundation;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
 using winreg.ViewModel;
-using winreg.Windows;
 
 namespace winreg.Pages.Ciselniky;
 

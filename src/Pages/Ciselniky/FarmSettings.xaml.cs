@@ -1,5 +1,3 @@
-using CommunityToolkit.WinUI.UI.Controls;
-using Microsoft.Graphics.Canvas.Geometry;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
@@ -8,7 +6,6 @@ using System;
 using System.Collections.ObjectModel;
 using winreg.Helpers.DAO;
 using winreg.Model;
-using winreg.Pages.Settings;
 using winreg.Services;
 using winreg.ViewModel;
 

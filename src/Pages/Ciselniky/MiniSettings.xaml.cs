@@ -21,7 +21,6 @@ using Microsoft.UI;
 using Windows.Storage.AccessCache;
 using WinRT.Interop;
 using Windows.Storage.Pickers.Provider;
-using winreg.Helpers.Database.Model;
 using Microsoft.UI.Dispatching;
 
 namespace winreg.Pages.Ciselniky

@@ -1,5 +1,3 @@
-using CommunityToolkit.WinUI.UI;
-using DevExpress.Utils.Filtering.Internal;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Navigation;
@@ -10,7 +8,6 @@ using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
-using winreg.Libraries;
 using winreg.Pages.Pigs;
 using winreg.Services;
 using winreg.ViewModel;

@@ -21,7 +21,6 @@ using CommunityToolkit.WinUI.Controls;
 using CommunityToolkit.WinUI.UI;
 using winreg.ViewModel;
 using winreg.Helpers.ApiModel;
-using static winreg.Model.StructCreateABReport;
 using static Microsoft.UI.Xaml.Visibility;
 using DataGrid = CommunityToolkit.WinUI.UI.Controls.DataGrid;
 using ColorConverter = winreg.Helpers.Converters.ColorConverter;

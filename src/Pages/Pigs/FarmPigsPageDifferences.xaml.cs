@@ -1,4 +1,3 @@
-using CommunityToolkit.WinUI.UI.Controls;
 using winreg.Helpers;
 using winreg.Model;
 using winreg.ViewModel;

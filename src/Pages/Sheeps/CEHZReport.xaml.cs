@@ -1,5 +1,4 @@
 using CommunityToolkit.WinUI.UI.Controls;
-using DevExpress.WinUI.Core;
 using Microsoft.UI;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Input;
@@ -26,12 +25,10 @@ using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
 using winreg.Model;
 using winreg.Model.Sheeps;
-using winreg.Pages.Reports;
 using winreg.Reports.Sheeps;
 using winreg.Reports.Sheeps.HlasenieZmien;
 using winreg.Reports.Sheeps.DokladOPremiestneni;
 using winreg.Services;
-using winreg.Services.Strukhlasenia;
 using winreg.ViewModel;
 using XAct;
 

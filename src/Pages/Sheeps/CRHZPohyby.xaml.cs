@@ -6,11 +6,9 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using CommunityToolkit.WinUI.UI.Controls;
 using WinRT;
-using winreg.ViewModel.Pigs;
 using winreg.ViewModel.Sheeps;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
-using static winreg.ViewModel.Table;
 using winreg.Services;
 
 namespace winreg.Pages.Sheeps;

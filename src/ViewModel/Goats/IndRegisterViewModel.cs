@@ -12,10 +12,7 @@ using System.Windows.Input;
 using WinRT;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
-using winreg.Helpers.Extentions;
-using winreg.Helpers.Services;
 using winreg.Model;
-using winreg.Pages.Animalss;
 
 
 namespace winreg.ViewModel.Goats

@@ -11,8 +11,6 @@ using winreg.Helpers;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
 using winreg.Model;
-using winreg.View.Common.MenuPanes;
-using winreg.View.Ovce;
 
 namespace winreg.ViewModel.Sheeps
 {

@@ -10,9 +10,7 @@ using Windows.Foundation;
 using Windows.Foundation.Collections;
 using Windows.Storage;
 using WinRT;
-using winreg.Model.Cattle;
 using winreg.Model.Sheeps;
-using winreg.Reports.Sheeps.KopytovaPozicia;
 using winreg.Services;
 using winreg.ViewModel;
 

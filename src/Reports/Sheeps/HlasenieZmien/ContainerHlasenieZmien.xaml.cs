@@ -9,7 +9,6 @@ using Windows.Foundation;
 using Windows.Foundation.Collections;
 using Windows.Storage;
 using WinRT;
-using winreg.Model.Cattle;
 using winreg.Model.Sheeps;
 using winreg.Services;
 using winreg.ViewModel;
