@@ -112,7 +112,8 @@ public class XamlStandIn : Task
     void Walk(XElement e, bool inTemplate, StringBuilder fields, StringBuilder finds, StringBuilder checks)
     {
         bool propertyElement = e.Name.LocalName.Contains(".");
-        if (!propertyElement && e.Name.LocalName.EndsWith("Template")) inTemplate = true;
+        // A template's own x:Name gets a field; the names inside it do not.
+        bool childrenInTemplate = inTemplate || (!propertyElement && e.Name.LocalName.EndsWith("Template"));
         if (!propertyElement && e.Parent != null)
         {
             string xname = (string)e.Attribute(XName.Get("Name", XamlNs)) ?? (string)e.Attribute("Name");
@@ -134,7 +135,7 @@ public class XamlStandIn : Task
             else if (!inTemplate && Events.Contains(a.Name.LocalName) && Regex.IsMatch(v, "^[A-Za-z_][A-Za-z0-9_]*$"))
                 checks.AppendLine("  _ = nameof(this." + v + ");");
         }
-        foreach (var c in e.Elements()) Walk(c, inTemplate, fields, finds, checks);
+        foreach (var c in e.Elements()) Walk(c, childrenInTemplate, fields, finds, checks);
     }
 
     static void CheckPath(string markup, StringBuilder checks)
