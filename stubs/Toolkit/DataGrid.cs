@@ -66,25 +66,6 @@ namespace CommunityToolkit.WinUI.UI.Controls
             }
         }
 
-        public int SelectedIndex
-        {
-            get
-            {
-                int index = 0;
-                if (ItemsSource != null && selectedItem != null)
-                    foreach (var item in ItemsSource) { if (Equals(item, selectedItem)) return index; index++; }
-                return -1;
-            }
-            set
-            {
-                object item = null;
-                int index = 0;
-                if (ItemsSource != null && value >= 0)
-                    foreach (var i in ItemsSource) { if (index++ == value) { item = i; break; } }
-                SelectedItem = item;
-            }
-        }
-
         public event EventHandler<DataGridRowEventArgs> LoadingRow;
         public event EventHandler<DataGridRowDetailsEventArgs> LoadingRowDetails;
         public event EventHandler<DataGridColumnEventArgs> Sorting;
@@ -138,7 +119,6 @@ namespace CommunityToolkit.WinUI.UI.Controls
     public class DataGridTemplateColumn : DataGridColumn
     {
         public DataTemplate CellTemplate { get; set; }
-        public DataTemplate CellEditingTemplate { get; set; }
     }
 
     public class DataGridRow : Control
@@ -175,13 +155,8 @@ namespace CommunityToolkit.WinUI.UI.Controls
 
     public class DataGridRowClipboardEventArgs : EventArgs
     {
-        public DataGridRowClipboardEventArgs(object item, bool isColumnHeadersRow)
-        {
-            Item = item;
-            IsColumnHeadersRow = isColumnHeadersRow;
-        }
+        public DataGridRowClipboardEventArgs(object item) { Item = item; }
         public object Item { get; }
-        public bool IsColumnHeadersRow { get; }
         public List<DataGridClipboardCellContent> ClipboardRowContent { get; } = new List<DataGridClipboardCellContent>();
     }
 

@@ -1,7 +1,6 @@
 // Stand-in for SettingsCard of the CommunityToolkit.WinUI.Controls.SettingsControls package (8.x), which no registry
 // here serves; compiled into the Linux build only (the Windows build references the real package). A clickable card
-// with a header, a description, an icon and content, holding only the members that the program's XAML sets.
-using Microsoft.UI.Xaml.Controls;
+// with a header and content, holding only the members that the program's XAML sets.
 using Microsoft.UI.Xaml.Controls.Primitives;
 
 namespace CommunityToolkit.WinUI.Controls
@@ -9,7 +8,5 @@ namespace CommunityToolkit.WinUI.Controls
     public class SettingsCard : ButtonBase
     {
         public object Header { get; set; }
-        public object Description { get; set; }
-        public IconElement HeaderIcon { get; set; }
     }
 }
