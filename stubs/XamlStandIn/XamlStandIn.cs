@@ -121,7 +121,7 @@ public class XamlStandIn : Task
             {
                 string modifier = ((string)e.Attribute(XName.Get("FieldModifier", XamlNs)) ?? "private").ToLowerInvariant();
                 fields.AppendLine(modifier + " " + TypeOf(e) + " " + xname + ";");
-                finds.AppendLine("  " + xname + " = (" + TypeOf(e) + ")this.FindName(\"" + xname + "\");");
+                finds.AppendLine("  " + xname + " = (" + TypeOf(e) + ")" + Scope(e) + ".FindName(\"" + xname + "\");");
             }
         }
         foreach (var a in e.Attributes())
@@ -136,6 +136,14 @@ public class XamlStandIn : Task
                 checks.AppendLine("  _ = nameof(this." + v + ");");
         }
         foreach (var c in e.Elements()) Walk(c, childrenInTemplate, fields, finds, checks);
+    }
+
+    // A Window is no FrameworkElement: its names are found through its content.
+    static string Scope(XElement e)
+    {
+        var root = e.Document.Root;
+        return root.Name.LocalName == "Window" && root.Name.NamespaceName == Presentation
+            ? "((global::Microsoft.UI.Xaml.FrameworkElement)this.Content)" : "this";
     }
 
     static void CheckPath(string markup, StringBuilder checks)
