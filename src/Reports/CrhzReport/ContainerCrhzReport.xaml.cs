@@ -29,12 +29,10 @@ public sealed partial class ContainerCrhzReport : Page
              // Every column starts hidden. Only the five set to true below are shown: registration
              // number, date, event, state and breed.
              CRHZReportVisibleFields OtherColumns = new CRHZReportVisibleFields(
-                REGCISLO: false, DATUM: false,  UDALOST: false, Stav: false,
-                PLEMENO: false,  SUBJEKT_DATUM: false, RegistraceMaterskaFarma: false, RegistraceZarazovna: false,
-                Rasa: false, PocetKusuPuvodnich: false, PocetKusuCelkem: false, PocetKusuNaNovo: false, PocetKusuVadnych: false,
-                PostaTyden: false, DovozTyden: false, PrirustekCelkem: false, PocetZazarazenychSelatTyden: false,
-                OdchovPasazSelaty: false, UbytSelatyCelkem: false, HmotUbytTydenujiciCelkemSelata: false, PoklesCelkem: false,
-                NahaziCelkem: false, NahaziPocetKusu: false, RuzneCelkem: false, RuzneHmotnost: false
+                crhzReportId: false, dAIRYCOW: false, dATUM: false, dATUMNAROD: false, datumOdsunu: false,
+                dATUMUHYNU: false, exportFarm: false, farmId: false, id: false, otec: false, pLEMENO: false, pohlavie: false,
+                rEGCISLO: false, rEGCISLOMATKA: false, speciesCode: false, speciesShortName: false, sRST: false, stat: false,
+                sTATMATKA: false, sUCKLERCOW: false, transferFarm: false, transferState: false, typ: false, uDALOST: false, stav: false
             );
             var PLEMENO = data.Select(a=>a.UDALOST).Distinct().ToList();
              OtherColumns.REGCISLO = true;     OtherColumns.DATUM = true;     OtherColumns.UDALOST = true;     OtherColumns.Stav = true;     OtherColumns.PLEMENO = true;

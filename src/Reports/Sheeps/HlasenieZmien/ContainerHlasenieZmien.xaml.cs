@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.UI.Native;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Navigation;
