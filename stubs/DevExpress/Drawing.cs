@@ -39,7 +39,7 @@ namespace DevExpress.Drawing
 namespace DevExpress.XtraPrinting
 {
     [System.Flags]
-    public enum BorderSide { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, All = 15 }
+    public enum BorderSide { Left = 1, Top = 2, Right = 4, Bottom = 8, All = 15 }
     public enum TextAlignment { TopCenter, MiddleCenter, BottomLeft }
     public enum ImageSizeMode { ZoomImage }
 
