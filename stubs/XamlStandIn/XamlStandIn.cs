@@ -35,7 +35,8 @@ public class XamlStandIn : Task
         "Sorting", "CopyingRowClipboardContent", "CurrentCellChanged", "BeginningEdit", "CellEditEnded",
         "CellEditEnding", "RowEditEnded", "RowEditEnding", "PreparingCellForEdit", "AutoGeneratingColumn",
         "SizeChanged", "Activated", "DataContextChanged", "Navigated", "NavigationFailed", "DropDownOpened",
-        "DropDownClosed", "ContextRequested", "Holding", "ImageOpened", "ImageFailed" });
+        "DropDownClosed", "ContextRequested", "Holding", "ImageOpened", "ImageFailed", "LosingFocus", "GettingFocus",
+        "Invoked" });
     static readonly string[] DefaultNamespaces = {
         "Microsoft.UI.Xaml", "Microsoft.UI.Xaml.Controls", "Microsoft.UI.Xaml.Controls.Primitives",
         "Microsoft.UI.Xaml.Documents", "Microsoft.UI.Xaml.Media", "Microsoft.UI.Xaml.Media.Animation",
