@@ -63,7 +63,7 @@ namespace winreg.Helpers
         /// A new BackgroundWorker is made per call, so IsBusy is always false here and every call
         /// starts its own write; ordering between calls comes only from the writer lock.
         /// </summary>
-        public void SaveLogMessage(String level, String message,String stackTrace)
+        public void SaveLogMessage(String level, String message,String stackTrace = null)
         {
             BackgroundWorker logbw;
             logbw = new BackgroundWorker();

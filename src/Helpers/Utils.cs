@@ -1114,6 +1114,21 @@ namespace winreg.Helpers
         };
 
         /// <summary>
+        /// Retry start handed to the detail-report calls (they retry while it is below 4).
+        /// </summary>
+        public enum SyncBatchSize { REPORT_3M = 3 }
+
+        /// <summary>
+        /// Species codes of the CRHZ API, as in SpeciesList.
+        /// </summary>
+        public enum SpeciesCodeCRHZ { HD = 1, OS = 2, OV = 3, KY = 4 }
+
+        /// <summary>
+        /// Registry report states: 1 and 2 wait for processing, 3 is processed.
+        /// </summary>
+        public enum ReportStateEnum { SUBMITED = 1, INTEGRATED = 3 }
+
+        /// <summary>
         /// Evaluated once when the type loads. The earlier date applies when the configured CEHZ
         /// URL contains "test".
         /// </summary>

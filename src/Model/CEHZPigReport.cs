@@ -92,6 +92,57 @@ namespace winreg.Model
         public string pigAnimalId { get; set; }
     }
 
+    /// <summary>
+    /// Header of a pig report: the farm alone, or source, target and trader farms with the cancel
+    /// flag. Registration numbers are trimmed and upper-cased; null becomes an empty string.
+    /// </summary>
+    [XmlRoot(ElementName = "HLAVICKA")]
+    public class HLAVICKA
+    {
+        [XmlElement(ElementName = "ZDROJ_REG_CISLO")]
+        public string ZDROJREGCISLO { get; set; }
+
+        [XmlElement(ElementName = "ZDROJ_NAZOV")]
+        public string ZDROJNAZOV { get; set; }
+
+        [XmlElement(ElementName = "CIEL_REG_CISLO")]
+        public string CIELREGCISLO { get; set; }
+
+        [XmlElement(ElementName = "CIEL_NAZOV")]
+        public string CIELNAZOV { get; set; }
+
+        [XmlElement(ElementName = "OBCH_REG_CISLO")]
+        public string OBCHREGCISLO { get; set; }
+
+        [XmlElement(ElementName = "OBCH_NAZOV")]
+        public string OBCHNAZOV { get; set; }
+
+        [XmlElement(ElementName = "RUSENIE")]
+        public string RUSENIE { get; set; }
+
+        [XmlElement(ElementName = "REG_CISLO")]
+        public string REGCISLO { get; set; }
+
+        public HLAVICKA() { }
+
+        public HLAVICKA(string REGCISLO)
+        {
+            this.REGCISLO = string.IsNullOrEmpty(REGCISLO) ? "" : REGCISLO.Trim().ToUpper();
+        }
+
+        public HLAVICKA(string zDROJREGCISLO, string zDROJNAZOV, string cIELREGCISLO, string cIELNAZOV,
+                        string oBCHREGCISLO, string oBCHNAZOV, string rUSENIE)
+        {
+            ZDROJREGCISLO = string.IsNullOrEmpty(zDROJREGCISLO) ? "" : zDROJREGCISLO.Trim().ToUpper();
+            ZDROJNAZOV = string.IsNullOrEmpty(zDROJNAZOV) ? "" : zDROJNAZOV;
+            CIELREGCISLO = string.IsNullOrEmpty(cIELREGCISLO) ? "" : cIELREGCISLO.Trim().ToUpper();
+            CIELNAZOV = string.IsNullOrEmpty(cIELNAZOV) ? "" : cIELNAZOV;
+            OBCHREGCISLO = string.IsNullOrEmpty(oBCHREGCISLO) ? "" : oBCHREGCISLO.Trim().ToUpper();
+            OBCHNAZOV = string.IsNullOrEmpty(oBCHNAZOV) ? "" : oBCHNAZOV;
+            RUSENIE = string.IsNullOrEmpty(rUSENIE) ? "" : rUSENIE;
+        }
+    }
+
     [XmlRoot(ElementName = "RIADKY")]
     public class RIADKY
     {

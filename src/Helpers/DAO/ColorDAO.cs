@@ -30,7 +30,7 @@ namespace winreg.Helpers.DAO
             // not be sent as one.
             List<MySqlParameter> parameters = new List<MySqlParameter> {
                 new MySqlParameter("@id", color.id),
-                new MySqlParameter("@colorCode", color.colorCode ?? (object)DBNull.Value),
+                new MySqlParameter("@colorCode", color.colorCode),
                 new MySqlParameter("@colorName", color.colorName ?? (object)DBNull.Value)
             };
 

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using System.Data;
 using System.Linq;
@@ -119,7 +121,7 @@ namespace winreg.Helpers.DAO
             List<MySqlParameter> parameters = new List<MySqlParameter>() {
                 new MySqlParameter("@farmId", farmId),
                 new MySqlParameter("@animalCode", animalId),
-                new MySqlParameter("@speciesCode", winreg.AppDataDAO.Instance.speciesCode)
+                new MySqlParameter("@speciesCode", winreg.Helpers.DAO.AppDataDAO.Instance.speciesCode)
             };
 
             var data = dbHelper.ExecuteQuery(@"select f.id, f.farmId, f.animalCode, f.bornDate, f.species, f.color, f.villageName,
@@ -167,7 +169,7 @@ namespace winreg.Helpers.DAO
             {
                 List<MySqlParameter> parameters = new List<MySqlParameter>(){
                     new MySqlParameter("@motherCode", motherCode),
-                    new MySqlParameter("@speciesCode", winreg.AppDataDAO.Instance.speciesCode)
+                    new MySqlParameter("@speciesCode", winreg.Helpers.DAO.AppDataDAO.Instance.speciesCode)
                 };
 
                 string sql = @"
@@ -287,8 +289,8 @@ namespace winreg.Helpers.DAO
             // @farmId is bound but the query below never uses it, so suggestions are not limited
             // to the current farm.
             List<MySqlParameter> parameters = new List<MySqlParameter>() {
-                new MySqlParameter("@farmId", winreg.AppDataDAO.Instance.farmId),
-                new MySqlParameter("@speciesCode", winreg.AppDataDAO.Instance.animalType),
+                new MySqlParameter("@farmId", winreg.Helpers.DAO.AppDataDAO.Instance.farmId),
+                new MySqlParameter("@speciesCode", winreg.Helpers.DAO.AppDataDAO.Instance.animalType),
                 new MySqlParameter("@animalCode", "%" + value + "%"),
             };
 

@@ -647,7 +647,7 @@ namespace winreg.Helpers.DAO
         {
             try
             {
-                foreach (RIADOK reportDetail in crhzReport.RIADKY.RIADOK)
+                foreach (Model.Goats.RIADOK reportDetail in crhzReport.RIADKY.RIADOK)
                 {
                     DateTime date = new DateTime();
                     // Report lines carry the date as ddMMyy, e.g. "050324" becomes 5 March 2024;

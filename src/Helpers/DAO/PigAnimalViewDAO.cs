@@ -1,3 +1,4 @@
+using System;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

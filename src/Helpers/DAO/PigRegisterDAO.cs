@@ -1,3 +1,5 @@
+using System.Linq;
+using System;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using winreg.Model;
 

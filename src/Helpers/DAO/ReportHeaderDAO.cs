@@ -363,7 +363,7 @@ namespace winreg.Helpers.DAO
                 new MySqlParameter("@zviera", AppDataDAO.Instance.animalType),
             };
 
-            UInt64 ret = dbHelper.ExecuteNonQuery(
+            UInt64 ret = (UInt64)dbHelper.ExecuteNonQuery(
                 @"DELETE FROM reportheader WHERE farmCode=@farmCode and DATE_FORMAT(reportDate, ""%Y-%m-%d"") >= @toDate and speciesCode = @zviera",
                 CommandType.Text,
                 parameters.ToArray());

@@ -637,7 +637,7 @@ namespace winreg.Helpers.DAO {
         public static bool updateCrhzReportId(Model.Sheeps.CEHZSheepReport crhzReport, string _crhzreportid) {
 
             try {
-                foreach (RIADOK element in crhzReport.RIADKY.RIADOK) {
+                foreach (Model.Sheeps.RIADOK element in crhzReport.RIADKY.RIADOK) {
                 
                     DateTime result = new DateTime();
                     // Rows whose DATUM does not parse as "ddMMyy" are skipped silently. For
