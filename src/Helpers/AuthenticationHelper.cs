@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Json;
+using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using winreg.Helpers.DAO;
 
@@ -11,8 +12,8 @@ namespace winreg.Helpers
     /// Sign-in to the CRHZ API and to PLIS, and the saved logins. The CRHZ token is kept in the
     /// local setting CehzAccessToken; credentials are kept as {Cehz|Plis}UserName and an encrypted
     /// {Cehz|Plis}Password.
-    /// CRHZ: POST {cehzApiPath}auth/login {username,password} -> LoginResponse.
-    /// PLIS: POST {plisApiPath}auth/login {username,password} -> LoginResponse (accessToken is the
+    /// CRHZ: POST {cehzApiPath}auth/login {username,password} -> LoginResponse (access_token, fullName).
+    /// PLIS: POST {plisApiPath}auth/login {username,password} -> LoginResponse (access_token is the
     /// login token, serviceToken the plain one).
     /// </summary>
     public class AuthenticationHelper
@@ -21,6 +22,7 @@ namespace winreg.Helpers
 
         public class LoginResponse
         {
+            [JsonPropertyName("access_token")]
             public string accessToken { get; set; }
             public string serviceToken { get; set; }
             public string fullName { get; set; }
@@ -51,6 +53,11 @@ namespace winreg.Helpers
         {
             Utils.AddOrUpdateAppSettings(prefix + "UserName", userName);
             Utils.AddOrUpdateAppSettings(prefix + "Password", string.IsNullOrEmpty(password) ? "" : CryptoHelper.Encrypt(password));
+            // A remembered CRHZ login is offered again by the login page (LoginsDAO.getLoginNames).
+            if (prefix == "Cehz" && !string.IsNullOrEmpty(userName))
+            {
+                LoginsDAO.create(userName, CryptoHelper.Encrypt(password), AppDataDAO.Instance.loginResponse?.fullName);
+            }
         }
 
         private static LoginResponse signIn(string baseUrl, string user, string pwd)

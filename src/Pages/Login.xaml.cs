@@ -62,7 +62,7 @@ namespace winreg.Pages
                 }
             }
 
-            string _userName = ah.getLocalSettingsValue("CehzUsername");
+            string _userName = ah.getLocalSettingsValue("CehzUserName");
             string _userPwd = ah.getLocalSettingsHashedValue("CehzPassword");
             txtUserName.Text = _userName;
             txtPassword.Password = _userPwd;
@@ -129,7 +129,7 @@ namespace winreg.Pages
                 return;
             }
             AuthenticationHelper ah = AuthenticationHelper.Instance;
-            string saved_userName = ah.getLocalSettingsValue("CehzUsername");
+            string saved_userName = ah.getLocalSettingsValue("CehzUserName");
             string saved_userPwd = ah.getLocalSettingsHashedValue("CehzPassword");
             string saved_fullUserName = ah.getLocalSettingsValue("CehzFullname");
 
@@ -644,11 +644,11 @@ namespace winreg.Pages
                 var ok = await ModalView.PromptDialogAsync(btnDelete, string.Format("Zrušiť zapamätanie prihlásenia ?", Array.Empty<object>()));
                 if (ok)
                 {
-                    if(txtUserName.Text == AuthenticationHelper.Instance.getLocalSettingsValue("CehzUsername"))
+                    if(txtUserName.Text == AuthenticationHelper.Instance.getLocalSettingsValue("CehzUserName"))
                     {
                         txtPassword.Password = "";
                         chckUlozit.IsChecked = false;
-                        Utils.AddOrUpdateAppSettings("CehzUsername", "");
+                        Utils.AddOrUpdateAppSettings("CehzUserName", "");
                         Utils.AddOrUpdateAppSettings("CehzPassword", "");
                         Utils.AddOrUpdateAppSettings("CehzFullname", "");
                         Utils.AddOrUpdateAppSettings("CehzAccessToken", "");

@@ -15,7 +15,6 @@ using Windows.Storage.Pickers;
 using winreg.Helpers.DAO;
 using winreg.Helpers;
 using winreg.ViewModel;
-using winreg.Pages.Pigs;
 using winreg.Services;
 using Microsoft.UI;
 using Windows.Storage.AccessCache;
