@@ -26,6 +26,7 @@ namespace winreg.Pages
             { "KY", "Kozy" }
         };
 
+        private readonly Dictionary<string, NavigationViewItem> speciesGroups;
         private List<FarmaSettings> farms = new List<FarmaSettings>();
         private List<string> farmSpecies = new List<string>();
         // The parameter the species pages read: { farmId: speciesCode }.
@@ -34,6 +35,7 @@ namespace winreg.Pages
         public ManWindow()
         {
             this.InitializeComponent();
+            speciesGroups = new Dictionary<string, NavigationViewItem> { { "HD", navHD }, { "OS", navOS }, { "OV", navOV }, { "KY", navKY } };
         }
 
         private async void Page_Loaded(object sender, RoutedEventArgs e)
@@ -59,7 +61,13 @@ namespace winreg.Pages
         private void loadFarms()
         {
             string selectedCode = AppDataDAO.Instance.farmCode;
-            farms = (FarmDAO.getAllFarms() ?? new List<FarmaSettings>()).Where(f => f.SHOWFARM).ToList();
+            List<FarmaSettings> shownFarms = (FarmDAO.getAllFarms() ?? new List<FarmaSettings>()).Where(f => f.SHOWFARM).ToList();
+            // An unchanged list keeps the choice and the open page.
+            if (shownFarms.Select(f => f.farmCode).SequenceEqual(farms.Select(f => f.farmCode)) && cbFarm.SelectedIndex >= 0)
+            {
+                return;
+            }
+            farms = shownFarms;
             cbFarm.ItemsSource = farms.Select(f => f.farmCode + " - " + f.farmName).ToList();
             int index = farms.FindIndex(f => f.farmCode == selectedCode);
             cbFarm.SelectedIndex = index >= 0 ? index : (farms.Count > 0 ? 0 : -1);
@@ -100,15 +108,12 @@ namespace winreg.Pages
             AppDataDAO.Instance.animalType = int.Parse(Utils.SpeciesList.First(s => s.Value == speciesCode).Key);
             farmParams = new Dictionary<string, string> { { AppDataDAO.Instance.farmId.ToString(), speciesCode } };
 
-            NavigationViewItem group = null;
-            foreach (NavigationViewItem item in new[] { navHD, navOS, navOV, navKY })
+            foreach (var group in speciesGroups)
             {
-                bool chosen = (string)item.Content == speciesNames[speciesCode];
-                item.Visibility = chosen ? Visibility.Visible : Visibility.Collapsed;
-                if (chosen) group = item;
+                group.Value.Visibility = group.Key == speciesCode ? Visibility.Visible : Visibility.Collapsed;
             }
             // Opens the species' first page for the new farm or species.
-            openPage((string)((NavigationViewItem)group.MenuItems[0]).Tag, true);
+            openPage((string)((NavigationViewItem)speciesGroups[speciesCode].MenuItems[0]).Tag, true);
         }
 
         private void navView_ItemInvoked(NavigationView sender, NavigationViewItemInvokedEventArgs args)
@@ -120,7 +125,7 @@ namespace winreg.Pages
             }
             if (args.InvokedItemContainer?.Tag is string tag)
             {
-                bool speciesPage = new[] { navHD, navOS, navOV, navKY }.Any(g => g.MenuItems.Contains(args.InvokedItemContainer));
+                bool speciesPage = speciesGroups.Values.Any(g => g.MenuItems.Contains(args.InvokedItemContainer));
                 openPage(tag, speciesPage);
             }
         }
