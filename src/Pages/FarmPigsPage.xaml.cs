@@ -43,7 +43,7 @@ namespace winreg.Pages
         private DispatcherTimer _timer;
         private DispatcherTimer _timer_Reports;
         string sFarmId = "";
-        private string specCode = SpeciesEnum.OS.ToString();
+        private string specCode = Utils.SpeciesCodeCRHZ.OS.ToString();
 
         public FarmPigsPage() 
         {

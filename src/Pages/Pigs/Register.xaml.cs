@@ -1,4 +1,5 @@
 #nullable disable
+using System;
 using System.Linq;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
