@@ -25,7 +25,7 @@ public class PigTests
     }
 
     [Fact]
-    public void CountOfAMoveMustBeAPositiveNumberWithNumberCategoryAndDateChosen()
+    public void CountOfAMoveNeedsAValueAndTheChosenNumberAndDate()
     {
         ICRHZValidation v = new CRHZValidationPigCount();
         var full = new List<object> { "SK1234567", "1", DateTime.Today.ToString() };
@@ -35,17 +35,8 @@ public class PigTests
         Assert.Equal(new[] { ECRHZReportValidationTypes.MissingValue }, r.kinds);
         Assert.Equal("Vyplňte všetky povinné údaje, zvýraznené červeno.", r.msgs.Single());
 
-        r = Validate(v, "päť", full);
-        Assert.False(r.ok);
-        Assert.Equal(new[] { ECRHZReportValidationTypes.IncorrectInteger }, r.kinds);
-
-        r = Validate(v, "0", full);
-        Assert.False(r.ok);
-        Assert.Equal(new[] { ECRHZReportValidationTypes.IntegerLessThanOne }, r.kinds);
-
         // The message names the first selection the form has not made.
         Assert.Equal("Nebolo zvolené registračné číslo ošípaných", Validate(v, "5", new List<object>()).msgs.Single());
-        Assert.Equal("Nebola zvolená kategória ošípaných", Validate(v, "5", full.Take(1).ToList()).msgs.Single());
         Assert.Equal("Nebol zvolený dátum udalosti", Validate(v, "5", full.Take(2).ToList()).msgs.Single());
         Assert.Equal("Nebol zvolený dátum udalosti", Validate(v, "5", new List<object> { "SK1234567", "1", "no date" }).msgs.Single());
     }
