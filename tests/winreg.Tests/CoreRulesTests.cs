@@ -1,0 +1,116 @@
+extern alias app;
+using app::winreg.Helpers;
+using app::winreg.Helpers.Converters;
+using app::winreg.Helpers.Validators;
+using app::winreg.Model;
+using app::winreg.Model.Enum;
+using app::winreg.Model.Interface;
+using Xunit;
+
+namespace winreg.Tests;
+
+/// <summary>Rules of the core layer that run without a database or a server.</summary>
+public class CoreRulesTests
+{
+    public CoreRulesTests()
+    {
+        TestEnv.Init();
+        TestEnv.Set("cehzApiPath", "http://127.0.0.1:9/");
+    }
+
+    [Fact]
+    public void CryptoHelper_round_trips_the_stored_values()
+    {
+        string lastSync = DateTime.Now.ToString();
+        string stored = CryptoHelper.Encrypt(lastSync);
+        Assert.NotEqual(lastSync, stored);
+        Assert.Equal(lastSync, CryptoHelper.Decrypt(stored));
+        Assert.Equal("heslo čšž", CryptoHelper.Decrypt(CryptoHelper.Encrypt("heslo čšž")));
+        // A user who never synced has no stored value.
+        Assert.Equal("", CryptoHelper.Decrypt(null));
+    }
+
+    [Fact]
+    public void FullFillAnimalId_completes_ear_tags_to_fourteen_characters()
+    {
+        string warning = "";
+        Assert.Equal("SK000000000123", Utils.FullFillAnimalId("123", ref warning));
+        Assert.Equal("SK000000000123", Utils.FullFillAnimalId("sk123", ref warning));
+        Assert.Equal("", warning);
+        Assert.Equal("AT123456789012", Utils.FullFillAnimalId("AT1234567890123", ref warning));
+
+        Assert.Equal("", Utils.FullFillAnimalId("SK12-3", ref warning));
+        Assert.Equal("Nepovolené špeciálne znaky", warning);
+
+        warning = "";
+        Assert.Equal("SK0000000012AB", Utils.FullFillAnimalId("12AB", ref warning));
+        Assert.Equal("Kód obsahuje písmená.", warning);
+    }
+
+    [Fact]
+    public void Serialize_writes_the_report_with_its_doctype_and_header()
+    {
+        var report = new CEHZPigReport
+        {
+            DRUH = "OS",
+            TYP = "P",
+            HLAVICKA = new HLAVICKA("sk123456 ", "", "SK654321", "", "", "", "1"),
+            RIADKY = new RIADKY { RIADOK = new List<RIADOK> { new RIADOK("1", "1", "010524", "5", "1", "SK123", "r1", "4_12_100") } }
+        };
+
+        string xml = Utils.Serialize(report, "OS");
+
+        Assert.Contains("<!DOCTYPE CEHZ PUBLIC \"-//CEHZ Mapping DTD 1.0//EN\" \"http://www.cehz.sk/dtd/OS.dtd\">", xml);
+        Assert.Contains("encoding=\"utf-8\"", xml);
+        Assert.Contains("<ZDROJ_REG_CISLO>SK123456</ZDROJ_REG_CISLO>", xml);
+        Assert.Contains("<CIEL_REG_CISLO>SK654321</CIEL_REG_CISLO>", xml);
+        Assert.Contains("<RUSENIE>1</RUSENIE>", xml);
+        Assert.Contains("cislo=\"r1\"", xml);
+    }
+
+    private static (bool ok, List<ECRHZReportValidationTypes> errors, List<string> messages) Validate(ICRHZValidation validation, object value, List<object> possibleValues)
+    {
+        var errors = new List<ECRHZReportValidationTypes>();
+        var messages = new List<string>();
+        bool ok = validation.validate(value, ref errors, possibleValues, ref messages);
+        return (ok, errors, messages);
+    }
+
+    [Fact]
+    public void Birth_date_validation_rejects_missing_future_and_late_dates()
+    {
+        var v = new CRHZValidationNarodDatValueOV();
+        DateTime reportDate = DateTime.Today;
+
+        Assert.True(Validate(v, reportDate.AddDays(-10), new List<object> { reportDate }).ok);
+        Assert.Equal(ECRHZReportValidationTypes.MissingValue, Validate(v, null, null).errors.Single());
+        Assert.Equal(ECRHZReportValidationTypes.IncorrectDate, Validate(v, "1.1.2024", null).errors.Single());
+        Assert.Equal(ECRHZReportValidationTypes.LargerDate, Validate(v, DateTime.Today.AddDays(1), null).errors.Single());
+        var late = Validate(v, reportDate, new List<object> { reportDate });
+        Assert.False(late.ok);
+        Assert.Equal("Narodenie je staršie alebo rovné dátumu hlásenia.", late.messages.Single());
+    }
+
+    [Fact]
+    public void Pig_count_validation_rejects_bad_counts_before_the_register_lookup()
+    {
+        var v = new CRHZValidationPigCount();
+
+        Assert.Equal(ECRHZReportValidationTypes.IncorrectInteger, Validate(v, "x", null).errors.Single());
+        Assert.Equal(ECRHZReportValidationTypes.IntegerLessThanOne, Validate(v, "0", null).errors.Single());
+        var noCategory = Validate(v, "3", new List<object> { "SK123" });
+        Assert.Equal(ECRHZReportValidationTypes.SystemError, noCategory.errors.Single());
+        Assert.Equal("Nebola zvolená kategória ošípaných", noCategory.messages.Single());
+    }
+
+    [Fact]
+    public void Pig_category_converter_shows_labels_and_stores_codes()
+    {
+        var c = new PigsCategoriesConverter();
+        Assert.Equal("Prasnice", c.Convert("p", typeof(string), null, ""));
+        Assert.Equal("Ostatné Ošípané", c.Convert("O", typeof(string), null, ""));
+        Assert.Equal("", c.Convert("X", typeof(string), null, ""));
+        Assert.Equal("Prasnice", c.Convert("Prasnice", typeof(string), null, ""));
+        Assert.Equal("P", c.ConvertBack("Prasnice", typeof(string), null, ""));
+    }
+}
