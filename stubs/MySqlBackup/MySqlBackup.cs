@@ -2,6 +2,7 @@
 // MySql.Data command, hands the export/import on to the served MySqlBackup.NET.MySqlConnector with the same
 // connection string.
 using System;
+using System.Reflection;
 
 namespace MySql.Data.MySqlClient
 {
@@ -16,9 +17,10 @@ namespace MySql.Data.MySqlClient
 
         private void run(Action<MySqlConnector.MySqlBackup> action)
         {
-            // Clone keeps the password, which an opened MySql.Data connection leaves out of ConnectionString.
-            using (var source = (MySqlConnection)command.Connection.Clone())
-            using (var connection = new MySqlConnector.MySqlConnection(source.ConnectionString))
+            // An opened MySql.Data connection leaves the password out of ConnectionString; its settings keep it.
+            var settings = (MySqlConnectionStringBuilder)typeof(MySqlConnection)
+                .GetProperty("Settings", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(command.Connection);
+            using (var connection = new MySqlConnector.MySqlConnection(settings.GetConnectionString(true)))
             using (var cmd = new MySqlConnector.MySqlCommand())
             using (var backup = new MySqlConnector.MySqlBackup(cmd))
             {
