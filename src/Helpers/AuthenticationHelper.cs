@@ -1,7 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Json;
+using System.Text.Json;
 using System.Threading.Tasks;
 using winreg.Helpers.DAO;
 
@@ -11,9 +11,9 @@ namespace winreg.Helpers
     /// Sign-in to the CRHZ API and to PLIS, and the saved logins. The CRHZ token is kept in the
     /// local setting CehzAccessToken; credentials are kept as {Cehz|Plis}UserName and an encrypted
     /// {Cehz|Plis}Password.
-    /// CRHZ: POST {cehzApiPath}auth/login {username,password} -> LoginResponse.
-    /// PLIS: POST {plisApiPath}auth/login {username,password} -> LoginResponse (accessToken is the
-    /// login token, serviceToken the plain one).
+    /// CRHZ: POST {cehzApiPath}auth/login {username,password} -> LoginResponse, 401 when wrong.
+    /// PLIS: GET {plisApiPath}transfer/login.aspx?login=..&amp;password=.. -> {token}, with the saved
+    /// PLIS login; the token serves both as login and as service token.
     /// </summary>
     public class AuthenticationHelper
     {
@@ -21,8 +21,9 @@ namespace winreg.Helpers
 
         public class LoginResponse
         {
-            public string accessToken { get; set; }
-            public string serviceToken { get; set; }
+            public string access_token { get; set; }
+            public string token_type { get; set; }
+            public string username { get; set; }
             public string fullName { get; set; }
         }
 
@@ -40,7 +41,7 @@ namespace winreg.Helpers
             {
                 return CryptoHelper.Decrypt(value);
             }
-            catch (FormatException)
+            catch (Exception)
             {
                 // SettingsDAO.saveCEHZCredentials stores the password as typed.
                 return value;
@@ -53,16 +54,6 @@ namespace winreg.Helpers
             Utils.AddOrUpdateAppSettings(prefix + "Password", string.IsNullOrEmpty(password) ? "" : CryptoHelper.Encrypt(password));
         }
 
-        private static LoginResponse signIn(string baseUrl, string user, string pwd)
-        {
-            using (var client = new HttpClient())
-            {
-                var response = client.PostAsJsonAsync(baseUrl + "auth/login", new { username = user, password = pwd }).GetAwaiter().GetResult();
-                if (!response.IsSuccessStatusCode) return null;
-                return response.Content.ReadFromJsonAsync<LoginResponse>().GetAwaiter().GetResult();
-            }
-        }
-
         /// <summary>
         /// Signs in to the CRHZ API; on success keeps the token and full name, and the
         /// credentials when save is true.
@@ -71,10 +62,16 @@ namespace winreg.Helpers
         {
             try
             {
-                LoginResponse login = signIn(ApiHelper.getCehzUrl(), user, pwd);
-                if (login == null || string.IsNullOrEmpty(login.accessToken)) return false;
+                LoginResponse login;
+                using (var client = new HttpClient())
+                {
+                    var response = client.PostAsJsonAsync(ApiHelper.getCehzUrl() + "auth/login", new { username = user, password = pwd }).GetAwaiter().GetResult();
+                    if (!response.IsSuccessStatusCode) return false;
+                    login = response.Content.ReadFromJsonAsync<LoginResponse>().GetAwaiter().GetResult();
+                }
+                if (login == null || string.IsNullOrEmpty(login.access_token)) return false;
                 AppDataDAO.Instance.loginResponse = login;
-                Utils.AddOrUpdateAppSettings("CehzAccessToken", login.accessToken);
+                Utils.AddOrUpdateAppSettings("CehzAccessToken", login.access_token);
                 Utils.AddOrUpdateAppSettings("CehzFullname", login.fullName);
                 if (save == true) saveLogin(user, pwd, "Cehz");
                 return true;
@@ -113,10 +110,17 @@ namespace winreg.Helpers
             if (!string.IsNullOrEmpty(PlisLoginToken)) return;
             try
             {
-                LoginResponse login = await Task.Run(() => signIn(PlisUrl, getLocalSettingsValue("PlisUserName"), getLocalSettingsHashedValue("PlisPassword")));
-                if (login == null) return;
-                PlisLoginToken = login.accessToken;
-                PlisToken = login.serviceToken;
+                using (var client = new HttpClient())
+                {
+                    string url = string.Format("{0}transfer/login.aspx?login={1}&password={2}", PlisUrl,
+                        Uri.EscapeDataString(getLocalSettingsValue("PlisUserName") ?? ""), Uri.EscapeDataString(getLocalSettingsHashedValue("PlisPassword") ?? ""));
+                    var response = await client.GetAsync(url);
+                    if (!response.IsSuccessStatusCode) return;
+                    using (var json = JsonDocument.Parse(await response.Content.ReadAsStringAsync()))
+                    {
+                        PlisLoginToken = PlisToken = json.RootElement.GetProperty("token").GetString();
+                    }
+                }
             }
             catch (Exception ex)
             {
