@@ -29,8 +29,8 @@ namespace winreg.Model
         public int rowIndex { get; set; }
 
         /// <summary>
-        /// Maps the rows of the animal list; a row whose animal code and report id match a line
-        /// already selected comes back selected.
+        /// Maps the rows of the animal list; a row whose animal code is among the selected lines
+        /// comes back selected (the view model keeps one selected line per animal code).
         /// </summary>
         public static ObservableCollection<CRHZAnimalsDataSource> toCRHZAnimalsDataSourceList(DataSet ds, ObservableCollection<CRHZAnimalsDataSource> selectedGridLines)
         {
@@ -42,8 +42,7 @@ namespace winreg.Model
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
                     string code = row["animalCode"].ToString();
-                    string withRId = Utils.setDbNullToEmpty(row["animalCodeWithRId"]);
-                    bool selected = selectedGridLines != null && selectedGridLines.Any(s => s.animalCode == code && s.animalCodeWithRId == withRId);
+                    bool selected = selectedGridLines != null && selectedGridLines.Any(s => s.animalCode == code);
                     collection.Add(toCRHZAnimalsDataSource(row, selected, rowIndex++));
                 }
             }
