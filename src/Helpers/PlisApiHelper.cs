@@ -23,6 +23,8 @@ namespace winreg.Helpers
     {
         static AuthenticationHelper authenticationHelper = AuthenticationHelper.Instance;
         static HttpClient client = new HttpClient();
+        /// <summary>Host of the app's own data kinds (farms, licence, versions); setting plisAppApiPath, else the fixed host.</summary>
+        static string PlisAppUrl => Utils.getLocalSettingsValue("plisAppApiPath") ?? "https://test.plis.sk/";
 
         public PlisApiHelper()
                 {
@@ -449,9 +451,9 @@ namespace winreg.Helpers
             {
                 apiPath = apiPath + "?TOKEN=" + apiToken;
             }
-            // These three data kinds always go to the fixed host instead of the configured
-            // PlisUrl; the match is a substring test on the whole path, including the token.
-            var baseUrl = (apiPath.Contains("winregappfarms") || apiPath.Contains("winregapplicence") || apiPath.Contains("winregapplastversion")) ? "https://test.plis.sk/" : authenticationHelper.PlisUrl;
+            // These three data kinds go to the app host (setting plisAppApiPath) instead of the
+            // configured PlisUrl; the match is a substring test on the whole path, including the token.
+            var baseUrl = (apiPath.Contains("winregappfarms") || apiPath.Contains("winregapplicence") || apiPath.Contains("winregapplastversion")) ? PlisAppUrl : authenticationHelper.PlisUrl;
             string fullPath = $"{baseUrl}{apiPath}";
 
             // A fresh HttpClient per request; the static client field is not used here.
@@ -493,8 +495,8 @@ namespace winreg.Helpers
             {
                 apiPath = apiPath + "?TOKEN=" + apiToken;
             }
-            // Only the new-farms upload is routed to the fixed host; other posts use PlisUrl.
-            var baseUrl = (apiPath.Contains("winregappnewfarms")) ? "https://test.plis.sk/" : authenticationHelper.PlisUrl;
+            // Only the new-farms upload is routed to the app host; other posts use PlisUrl.
+            var baseUrl = (apiPath.Contains("winregappnewfarms")) ? PlisAppUrl : authenticationHelper.PlisUrl;
             string fullPath = $"{baseUrl}{apiPath}";
             using (var client = new HttpClient())
             {

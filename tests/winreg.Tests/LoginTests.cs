@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using app::winreg.Helpers;
 using app::winreg.Helpers.DAO;
 using app::winreg.Pages;
-using CrhzApi;
 using Xunit;
 
 // The login tests switch the shared settings and the licence flag of the one program instance.
@@ -12,23 +11,13 @@ using Xunit;
 
 namespace winreg.Tests;
 
-/// <summary>One CRHZ stand-in for the login tests; the program's API path points at it.</summary>
-public sealed class CrhzFixture : IDisposable
-{
-    public CrhzServer Server { get; } = CrhzApi.CrhzApi.Start();
-    public void Dispose() => Server.DisposeAsync().AsTask().Wait();
-}
-
 /// <summary>Sign-in, remembered logins, the per-login database and the limited mode after a refused licence (jobs J4-J7).</summary>
-public class LoginTests : IClassFixture<CrhzFixture>
+public class LoginTests
 {
-    private readonly CrhzFixture crhz;
-
-    public LoginTests(CrhzFixture crhz)
+    public LoginTests()
     {
-        this.crhz = crhz;
         TestEnv.Init();
-        TestEnv.Set("cehzApiPath", crhz.Server.BaseUrl);
+        StandIns.PointAt();
         TestEnv.Set("CehzAccessToken", "");
         AppDataDAO.Instance.licenceExpired = false;
     }
@@ -90,8 +79,6 @@ public class LoginTests : IClassFixture<CrhzFixture>
     {
         Assert.True(AuthenticationHelper.Instance.doLogin("farmar1", "heslo1", false));
         ApiHelper api = new ApiHelper();
-        // ApiHelper keeps the API path it found first; it is pointed at the stand-in here.
-        typeof(ApiHelper).GetField("cehzUrl", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, crhz.Server.BaseUrl);
         Assert.NotNull(api.GetFarmList());
 
         // What Login.validateLicence sets when the licence is refused and the user goes on.

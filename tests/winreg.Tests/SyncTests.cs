@@ -1,0 +1,191 @@
+extern alias app;
+using System.Reflection;
+using System.Text.Json.Nodes;
+using app::winreg.Helpers;
+using app::winreg.Helpers.DAO;
+using app::winreg.Model.Sheeps;
+using Xunit;
+
+namespace winreg.Tests;
+
+/// <summary>
+/// The sync jobs as the program runs them once past the licence check (ManWindow and the pages), against the CRHZ and
+/// PLIS stand-ins; each result is read back through the DAOs. Farm SK100001 (id 101) keeps cattle and goats, SK100002
+/// (id 102) pigs and sheep.
+/// </summary>
+public class SyncTests : IClassFixture<SyncFixture>
+{
+    private static readonly SyncHelper Sync = SyncHelper.Instance;
+    private static bool farmsSynced;
+
+    public SyncTests()
+    {
+        SyncFixture.SignIn();
+        // The farm list comes first, as after the login (ManWindow -> SyncTable).
+        if (!farmsSynced)
+        {
+            Sync.SyncTable(true);
+            farmsSynced = true;
+        }
+    }
+
+    private static void Select(int farmId, string farmCode, string species)
+    {
+        AppDataDAO.Instance.farmId = farmId;
+        AppDataDAO.Instance.farmCode = farmCode;
+        AppDataDAO.Instance.speciesName = species;
+        AppDataDAO.Instance.speciesCode = species;
+        AppDataDAO.Instance.animalType = int.Parse(Utils.SpeciesList.First(s => s.Value == species).Key);
+    }
+
+    [Fact]
+    public async Task Code_books()
+    {
+        await Sync.SyncCRHZCountriesAsync();
+        await Sync.SyncCRHZRacesAsync();
+        await Sync.SyncCRHZHairColoursAsync();
+        await Sync.SyncCRHZBreedRegionsAsync();
+        // Nothing in the program starts the message-code sync; it is called as it stands.
+        typeof(SyncHelper).GetMethod("SyncCRHZMessageCodes", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(Sync, new object[] { new DbHelper(), new ApiHelper() });
+
+        Assert.Equal("Rakúsko", CountriesDAO.SearchCountryByCode("AT").countryName);
+        Assert.Equal("Lacaune", AnimalRacesDAO.SearchAnimalRaceByCode("LC", "3").fullName);
+        Assert.Contains(new HairColourDAO().getAllHairColourData(), c => c.colorCode == 12 && c.colorName == "červenostrakatá");
+        Assert.Contains(new BreedRegionsDAO().getAllBreedRegionsData(), r => r.code == "VY" && r.name == "Východ");
+        Assert.Equal("Úhyn", MessageCodesDAO.getMessageCodeBySpecAndCode(1, "U")?.operationName);
+    }
+
+    [Fact]
+    public void Farm_list_with_the_pig_register_number_and_PLIS_access()
+    {
+        var farms = FarmDAO.getAllFarms();
+        Assert.Equal(new[] { "SK100001", "SK100002" }, farms.Select(f => f.farmCode.Trim()).OrderBy(c => c));
+        Assert.Equal("SK100002-OS", FarmDAO.getFarmByCode("SK100002").osNumber);
+        Assert.Equal("SK100002", FarmDAO.getFarmCodeById(102));
+
+        // With farms stored, the farm list sync asks PLIS which species each farm may use.
+        var access = PlisApiHelper.getFarmAccess("farmar1");
+        Assert.True(access.Single(a => a.farmid == 101).HD);
+        Assert.False(access.Single(a => a.farmid == 101).OS);
+    }
+
+    [Theory]
+    [InlineData(101, "SK100001", "HD", 4)]   // the dead cow stays in the herd list
+    [InlineData(101, "SK100001", "KY", 2)]
+    [InlineData(102, "SK100002", "OV", 1)]
+    public void Herd_of_a_farm(int farmId, string farmCode, string species, int count)
+    {
+        Select(farmId, farmCode, species);
+        Sync.taskSyncAnimals();
+
+        Assert.Equal(count, FarmAnimalDAO.getFarmAnimalsCount(AppDataDAO.Instance.animalType.ToString(), farmId.ToString()));
+    }
+
+    [Fact]
+    public async Task Report_headers_and_details_of_each_species()
+    {
+        DateTime from = new DateTime(2024, 1, 1);
+        var db = new DbHelper();
+        var api = new ApiHelper();
+
+        Select(101, "SK100001", "HD");
+        await Sync.RunSyncHlaseniaToDate(db, api, "SK100001", "1", from);
+        var hd = new ReportHeaderDAO().getAllFarmerXmlReportDetail();
+        Assert.Contains(hd, h => h.id == 9001 && h.reportCode == "Z SK1000012025.4.2_HD_1");
+        Assert.Contains(hd, h => h.id == 9002);
+        var hdLines = new ReportDetailsDAO().getHDDetailReportByReportId(9001);
+        Assert.Equal(new[] { "SK000100000022", "SK000100000033" }, hdLines.Select(l => l.cisloZviera).OrderBy(c => c));
+
+        Select(102, "SK100002", "OS");
+        await Sync.RunSyncHlaseniaToDate(db, api, "SK100002", "2", from);
+        Assert.Contains(new ReportHeaderOsDAO().getAllFarmerXmlReportDetail(), h => h.id == 9003);
+        var osLine = Assert.Single(new ReportDetailsDAO().getOSDetailReportByReportId(9003, new DateTime(2025, 6, 30), "SK100002_OS_2025_6"));
+        Assert.Equal(42, osLine.pocetOsipanych);
+
+        Select(102, "SK100002", "OV");
+        await Sync.RunSyncHlaseniaToDate(db, api, "SK100002", "3", from);
+        Assert.Contains(new ReportHeaderOvDAO().getAllFarmerXmlReportDetail(), h => h.id == 9004);
+        Assert.Equal("SK100002000202", Assert.Single(ReportDetailsOvDAO.getOVDetailReportByReportId(9004)).cisloZviera);
+    }
+
+    [Fact]
+    public void Movements_with_their_details()
+    {
+        Select(101, "SK100001", "HD");
+        Sync.SyncPohybyCEHZ(101, new DateTime(2024, 1, 1), "1");
+
+        var movements = new FarmMovementDAO();
+        Assert.True(movements.existsMovement(101, 501));   // from the farm
+        Assert.True(movements.existsMovement(101, 502));   // to the farm
+        Assert.True(new FarmAnimalMovementDAO().existsAnimalMovement(501001));
+    }
+
+    [Fact]
+    public void Another_farm_found_by_code_goes_to_the_farm_register()
+    {
+        Sync.SyncFarmWithCode("SK300001", new ApiHelper());
+        Assert.Equal(StandIns.Crhz.Registry["farms"]!.AsArray().First(f => (string)f!["farmCode"] == "SK300001")!["farmName"]!.ToString(),
+            FarmySRDAO.getFarmByCode("SK300001").farmName);
+    }
+
+    [Fact]
+    public async Task PLIS_bulls_and_inseminations()
+    {
+        await SyncHelper.SyncPlisByci();
+        Assert.Equal("ADAM", ByciDAO.getByka("HO", 12001)?.MENO);
+
+        // The farm list sync stored the farm's PLIS herds (one thread per farm); the cattle sync then fetches inseminations.
+        for (int i = 0; i < 50 && new DbHelper().ExecuteScalar("select count(*) from plischovy where cisfarmy = 'SK100001'", System.Data.CommandType.Text).ToString() == "0"; i++)
+            await Task.Delay(100);
+        await SyncHelper.syncPlisInsem("SK100001");
+        var insem = PlisInsemDAO.getInsemByAnimal("SK000100000011");
+        Assert.NotNull(insem);
+        Assert.Equal("1001", insem.CHOV);
+    }
+
+    [Fact]
+    public void The_PLIS_licence_is_refused()
+    {
+        string msg = "";
+        var licence = new PlisApiHelper().getLicence("farmar1", ref msg);
+        Assert.Empty(licence.data);
+    }
+
+    [Fact]
+    public void Report_upload_confirm_delete_and_a_wrong_grid_code()
+    {
+        var report = new CEHZSheepReport
+        {
+            DRUH = "OV", TYP = "Z", DATUM = "01.07.2025", KOD = "Z SK1000022025.7.1_OV_1", crhzreporttype = "Z",
+            HLAVICKA = new HLAVICKA { REGCISLO = "SK100002" },
+            RIADKY = new RIADKY { RIADOK = new List<RIADOK> { new RIADOK { LIST = "1", CISLORIADKU = "1", REGCISLO = "SK100002000203", UDALOST = "N", DATUM = "01.07.2025" } } }
+        };
+        string xml = Utils.Serialize(report, "ov-z")
+            .Replace(@"xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""", "");
+        var api = new ApiHelper();
+
+        var wrong = api.ApiReportUpload(Utils.FormatXml(xml), report.KOD + ".xml", GridCode(ApiHelper.GetFarmerGrid()) + "9");
+        Assert.False(wrong.correctGrid);
+        Assert.Null(wrong.data);
+
+        var sent = api.ApiReportUpload(Utils.FormatXml(xml), report.KOD + ".xml", GridCode(ApiHelper.GetFarmerGrid()));
+        Assert.True(sent.correctGrid);
+        Assert.Equal(4, sent.data.reportState);
+        string id = sent.data.id.ToString();
+
+        Assert.False(ApiHelper.GetVerifyGridAndConfirmReport(id, "0000").correctGrid);
+        var confirmed = ApiHelper.GetVerifyGridAndConfirmReport(id, GridCode(ApiHelper.GetFarmerGrid()));
+        Assert.True(confirmed.correctGrid);
+        Assert.Empty(confirmed.messages);
+
+        var deleted = ApiHelper.GetverifyGridAndDeleteReport(id, GridCode(ApiHelper.GetFarmerGrid()));
+        Assert.True(deleted.correctGrid);
+        Assert.Empty(deleted.messages);
+        Assert.DoesNotContain(StandIns.Crhz.Registry["reports"]!.AsArray(), r => r!["id"]!.ToString() == id);
+    }
+
+    /// <summary>What the farmer reads off the grid card at the position the API asks for.</summary>
+    private static string GridCode(app::winreg.Helpers.ApiModel.FarmerGrid grid) =>
+        StandIns.Crhz.Registry["users"]!.AsArray().First(u => (string)u!["login"] == "farmar1")!["gridCard"]![grid.position]!.ToString();
+}
