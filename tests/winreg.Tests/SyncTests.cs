@@ -144,6 +144,13 @@ public class SyncTests : IClassFixture<SyncFixture>
         Assert.Equal("1001", insem.CHOV);
     }
 
+}
+
+/// <summary>The calls of the upload and licence jobs that need no local database.</summary>
+public class SyncApiTests
+{
+    public SyncApiTests() => SyncFixture.SignIn();
+
     [Fact]
     public void The_PLIS_licence_is_refused()
     {
