@@ -113,7 +113,7 @@ public class SyncTests : IClassFixture<SyncFixture>
     public void Movements_with_their_details()
     {
         Select(101, "SK100001", "HD");
-        Sync.SyncPohybyCEHZ(101, new DateTime(2024, 1, 1), "1");
+        Sync.CreatePohybyZvierat(new DbHelper(), "1", "SK100001", new DateTime(2024, 1, 1));
 
         var movements = new FarmMovementDAO();
         Assert.True(movements.existsMovement(101, 501));   // from the farm
