@@ -42,7 +42,7 @@ namespace winreg.Migration
         {
             string curDir = AppContext.BaseDirectory;
 
-            string[] paths = { curDir, @"Migration\MigrationScripts" };
+            string[] paths = { curDir, "Migration", "MigrationScripts" };
             string folder = Path.Combine(paths);
 
             // Sorting is by full path in ordinal-by-default culture string order; all files share

@@ -1,0 +1,49 @@
+-- Per-login database: the code lists the program only reads.
+CREATE TABLE IF NOT EXISTS `pig_status` (
+  `StatusId` int NOT NULL,
+  `StatusCode` varchar(255) NULL,
+  `StatusName` varchar(255) NULL,
+  PRIMARY KEY (`StatusId`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+CREATE TABLE IF NOT EXISTS `register_status` (
+  `StatusId` int NOT NULL,
+  `StatusCode` varchar(255) NULL,
+  `StatusName` varchar(255) NULL,
+  `SpeciesCode` int NULL,
+  PRIMARY KEY (`StatusId`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+CREATE TABLE IF NOT EXISTS `pig_animal_category` (
+  `CategoryId` int NOT NULL AUTO_INCREMENT,
+  `CategoryCode` varchar(255) NULL,
+  `CategoryName` varchar(255) NULL,
+  PRIMARY KEY (`CategoryId`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+CREATE TABLE IF NOT EXISTS `crhzreportstatus` (
+  `id` int NOT NULL,
+  `name` varchar(255) NULL,
+  PRIMARY KEY (`id`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+CREATE TABLE IF NOT EXISTS `countriescodes` (
+  `id` int NOT NULL AUTO_INCREMENT,
+  `CISLOKRAJINY` varchar(255) NULL,
+  `KODKRAJINYKRATKY` varchar(255) NULL,
+  PRIMARY KEY (`id`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+CREATE TABLE IF NOT EXISTS `plischovy` (
+  `id` int NOT NULL AUTO_INCREMENT,
+  `chov` varchar(255) NULL,
+  `cisfarmy` varchar(255) NULL,
+  PRIMARY KEY (`id`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+CREATE TABLE IF NOT EXISTS `sheep_podkrvi` (
+  `id` int NOT NULL AUTO_INCREMENT,
+  `CisKod` varchar(255) NULL,
+  `Pl1` varchar(255) NULL,
+  `Pl2` varchar(255) NULL,
+  `Pl3` varchar(255) NULL,
+  `Pl4` varchar(255) NULL,
+  PRIMARY KEY (`id`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+-- The report states the code names: 1 not sent, 2 sent, 3 processed.
+INSERT IGNORE INTO `pig_status` (`StatusId`, `StatusCode`, `StatusName`) VALUES (1, '1', 'Neodoslané'), (2, '2', 'Odoslané'), (3, '3', 'Spracované');
+INSERT IGNORE INTO `crhzreportstatus` (`id`, `name`) VALUES (1, 'Neodoslané'), (2, 'Odoslané'), (3, 'Spracované');
