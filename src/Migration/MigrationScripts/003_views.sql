@@ -50,7 +50,7 @@ WHERE h.speciesCode = 2;
 -- reportdetailview: cattle report lines with header, operation, colour, race names and line errors
 CREATE OR REPLACE VIEW `reportdetailview` AS
 SELECT d.id, d.reportId, h.reportType, h.reportCode, d.createDate, d.info, d.farmCode, d.farmName, d.farmToCode, d.farmToName,
-  d.pageNr, d.lineNr, d.riadok, d.cislo, d.udalost, d.datum, d.datumUhynu, d.statM, d.cisloM, d.deletion,
+  d.pageNr, d.lineNr, CONCAT(d.pageNr, '/', d.lineNr) AS riadok, d.cislo, d.udalost, d.datum, d.datumUhynu, d.statM, d.cisloM, d.deletion,
   d.udalost AS operationCode, m.operationName,
   d.race1Code, d.race1Rate, r1.fullName AS race1Text, d.race2Code, d.race2Rate, r2.fullName AS race2Text,
   d.race3Code, d.race3Rate, r3.fullName AS race3Text, d.race4Code, d.race4Rate, r4.fullName AS race4Text,
@@ -69,20 +69,26 @@ LEFT JOIN reportdetailerror e ON e.reportId = d.reportId AND e.pagenr = d.pageNr
 
 -- pig_reportdetailview: pig report lines with the header and the line status
 CREATE OR REPLACE VIEW `pig_reportdetailview` AS
-SELECT d.*, h.reportCode, h.reportDate, h.reportType, s.StatusName
+SELECT d.*, h.reportCode, h.reportDate, h.reportType, s.StatusName, m.operationName, d.datum AS datumUdalosti, e.errtext AS errText
 FROM pig_reportdetail d
 LEFT JOIN reportheader h ON h.id = d.reportId
-LEFT JOIN pig_status s ON s.StatusId = d.StatusCode;
+LEFT JOIN pig_status s ON s.StatusId = d.StatusCode
+LEFT JOIN messagecodes m ON m.id = (SELECT MIN(m2.id) FROM messagecodes m2 WHERE m2.operationCode = d.udalost AND m2.speciesCode = 2)
+LEFT JOIN reportdetailerror e ON e.reportId = d.reportId AND e.pagenr = d.pageNr AND e.linenr = d.lineNr;
 
 -- sheep_reportdetailview / goat_reportdetailview: lines of sent sheep/goat reports, and the local rows not sent yet
 -- (reportId NULL, StatusName 'Neodoslané')
 CREATE OR REPLACE VIEW `sheep_reportdetailview` AS
 SELECT d.id, d.reportId, d.farmCode, d.farmName, d.farmToCode, d.farmToName, d.pageNr, d.lineNr, d.riadok,
-  d.cislo, d.udalost, d.datum, d.datumUhynu, h.reportDate, h.reportCode, 'Odoslané' AS StatusName
+  d.cislo, d.udalost, d.datum, d.datumUhynu, h.reportDate, h.reportCode, 'Odoslané' AS StatusName,
+  (SELECT MIN(m.operationName) FROM messagecodes m WHERE m.operationCode = d.udalost AND m.speciesCode = 3) AS operationName,
+  d.datum AS datumUdalosti, e.errtext AS errText
 FROM sheep_reportdetail d JOIN reportheader h ON h.id = d.reportId AND h.speciesCode = 3
+LEFT JOIN reportdetailerror e ON e.reportId = d.reportId AND e.pagenr = d.pageNr AND e.linenr = d.lineNr
 UNION ALL
 SELECT a.id, NULL, a.farmCode, NULL, NULL, NULL, NULL, NULL, NULL,
-  a.REG_CISLO, a.UDALOST, a.datumUdalosti, a.DATUMUHYNU, a.datumUdalosti, NULL, 'Neodoslané'
+  a.REG_CISLO, a.UDALOST, a.datumUdalosti, a.DATUMUHYNU, a.datumUdalosti, NULL, 'Neodoslané',
+  (SELECT MIN(m.operationName) FROM messagecodes m WHERE m.operationCode = a.UDALOST AND m.speciesCode = 3), a.datumUdalosti, NULL
 FROM sheep_animals a WHERE a.crhzReportId IS NULL;
 
 CREATE OR REPLACE VIEW `goat_reportdetailview` AS
