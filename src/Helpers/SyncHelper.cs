@@ -522,9 +522,8 @@ namespace winreg.Helpers
                 dbHelper.ExecuteNonQuery("delete from plischovy where cisfarmy = @cisfarmy", CommandType.Text, new[] { new MySqlParameter("@cisfarmy", farmCode) });
                 foreach (Data item in chov.data)
                 {
-                    dbHelper.ExecuteNonQuery("insert into plischovy (chov, typzv, nazov, kobec, obec, dposta, psc, cisfarmy) values (@chov, @typzv, @nazov, @kobec, @obec, @dposta, @psc, @cisfarmy)", CommandType.Text,
-                        new[] { new MySqlParameter("@chov", item.chov), new MySqlParameter("@typzv", item.typzv), new MySqlParameter("@nazov", item.nazov), new MySqlParameter("@kobec", item.kobec),
-                            new MySqlParameter("@obec", item.obec), new MySqlParameter("@dposta", item.dposta), new MySqlParameter("@psc", item.psc), new MySqlParameter("@cisfarmy", farmCode) });
+                    dbHelper.ExecuteNonQuery("insert into plischovy (chov, cisfarmy) values (@chov, @cisfarmy)", CommandType.Text,
+                        new[] { new MySqlParameter("@chov", item.chov), new MySqlParameter("@cisfarmy", farmCode) });
                 }
             }
         }

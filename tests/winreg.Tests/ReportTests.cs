@@ -12,11 +12,12 @@ using Xunit;
 namespace winreg.Tests;
 
 /// <summary>Each report, built from rows as its container builds it, carries those rows and its header values.</summary>
-public class ReportTests
+public class ReportTests : IClassFixture<SyncFixture>
 {
     public ReportTests()
     {
-        TestEnv.Init();
+        // The report forms look the farm up in the login database.
+        SyncFixture.SignIn();
         AppDataDAO.Instance.farmCode = "SK123456";
     }
 

@@ -42,7 +42,12 @@ public sealed class SyncFixture
 {
     public const string LoginDb = "farmar1db";
 
-    public SyncFixture()
+    private static readonly Lazy<bool> Created = new(Create);
+
+    public SyncFixture() => _ = Created.Value;
+
+    /// <summary>Once for the test assembly: a fresh login database with the migrations run.</summary>
+    private static bool Create()
     {
         TestEnv.Init();
         StandIns.PointAt();
@@ -53,6 +58,7 @@ public sealed class SyncFixture
         }
         SignIn();
         new DbHelper().runMigrations();
+        return true;
     }
 
     /// <summary>Signs in again and points the DAOs at the login database (other test classes move them).</summary>

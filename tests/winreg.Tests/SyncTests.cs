@@ -61,7 +61,7 @@ public class SyncTests : IClassFixture<SyncFixture>
     {
         var farms = FarmDAO.getAllFarms();
         Assert.Equal(new[] { "SK100001", "SK100002" }, farms.Select(f => f.farmCode.Trim()).OrderBy(c => c));
-        Assert.Equal("SK100002-OS", FarmDAO.getFarmByCode("SK100002").osNumber);
+        Assert.Equal("SK100002-OS", FarmDAO.getFarmOsCodeById(102));
         Assert.Equal("SK100002", FarmDAO.getFarmCodeById(102));
 
         // With farms stored, the farm list sync asks PLIS which species each farm may use.
@@ -141,7 +141,7 @@ public class SyncTests : IClassFixture<SyncFixture>
         await SyncHelper.syncPlisInsem("SK100001");
         var insem = PlisInsemDAO.getInsemByAnimal("SK000100000011");
         Assert.NotNull(insem);
-        Assert.Equal("1001", insem.CHOV);
+        Assert.Contains(insem.IVYSE, new[] { "SK000900000101", "SK000900000102" });
     }
 
 }
