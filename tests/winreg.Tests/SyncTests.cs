@@ -1,6 +1,5 @@
 extern alias app;
 using System.Reflection;
-using System.Text.Json.Nodes;
 using app::winreg.Helpers;
 using app::winreg.Helpers.DAO;
 using app::winreg.Model.Sheeps;
