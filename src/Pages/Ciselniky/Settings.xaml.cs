@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
-using winreg.Pages.Pigs;
 using winreg.Services;
 using winreg.ViewModel;
 using Windows.Networking.Connectivity;
