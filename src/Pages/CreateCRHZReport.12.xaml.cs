@@ -21,7 +21,6 @@ using winreg.Model;
 using winreg.Services;
 using winreg.ViewModel;
 using XAct;
-using XAct.Messages;
 using Windows.ApplicationModel.DataTransfer;
 using Microsoft.UI.Xaml.Input;
 
@@ -332,7 +331,7 @@ namespace winreg.Pages
                 ViewFarmerXmlReportDetail vFRD = (ViewFarmerXmlReportDetail)e.Row.DataContext;
 
                 int rowId = vFRD.id;
-                DataGrid gridPartner = (DataGrid)e.DetailsElement.Children[0];
+                DataGrid gridPartner = (DataGrid)((Panel)e.DetailsElement).Children[0];
 
                 // Every detail column is found by its Tag; First throws if a tag is missing and a
                 // null Tag throws too, so the XAML column tags must match these strings exactly.

@@ -31,7 +31,6 @@ public sealed partial class CreateCRHZReport : Page
     List<AnimalRacesData> raceList4;
     List<AnimalRacesData> query2List;
     AnimalRacesData CurrentRace;
-    private string raceUserInput = "";
 
     private async void lstRace_TextChanged(AutoSuggestBox sender, AutoSuggestBoxTextChangedEventArgs args)
     {
@@ -341,110 +340,6 @@ public sealed partial class CreateCRHZReport : Page
         }
     }
 
-    private async Task fatherCodeChanged(string fatherCode)
-    {
-        if (!string.IsNullOrWhiteSpace(fatherCode))
-        {
-            // The sire is searched within the current farm. A record with an empty vlastnik counts
-            // as not found and clears the sire inputs.
-            BullsByMatkaData bull = BullsByMatkaDAO.GetBullList(animalIdlist.FarmId, fatherCode);
-
-            if (bull != null && bull.vlastnik != string.Empty)
-            {
-                scOwner.SelectedItem = bull.predadca;
-                List<FarmInfoData> farmInfo = winreg.Helpers.DAO.FarmInfoDAO.ListCheckWithFilter(animalIdlist.FarmId, "15");
-                // A stored chip number is shown only for females. The chip box stays editable only
-                // when the record has an ear number.
-                txtOtecChipNumber.Text = bull.pohlavie == "samica" && bull.cislo_cipu != null ? bull.cislo_cipu : "";
-                txtOtecChipNumber.IsEnabled = !(bull.uscislo == null || bull.uscislo.Length == 0);
-                // Only AnimalStatus "1" allows a certificate. When the farm has a type "15"
-                // farm-info entry, a male must also have a clip date, and in all cases a chip
-                // number is required. Each failure clears the chip box, enables it for manual
-                // entry and explains why.
-                if (bull.AnimalStatus == "1")
-                {
-                    if (farmInfo != null && farmInfo.Count > 0)
-                    {
-                        if (!bull.cislo_dat.HasValue && bull.pohlavie == "samec")
-                        {
-                            txtOtecChipNumber.Text = "";
-                            txtOtecChipNumber.IsEnabled = true;
-                            await ModalView.MessageDialogAsync(gvMain, "Informácia", "Zvieraťu chýba dátum zostrihu, nie je možné vydať CRHZ");
-
-                        }
-                        else if (bull.cislo_cipu == null || bull.cislo_cipu == "")
-                        {
-                            txtOtecChipNumber.Text = "";
-                            txtOtecChipNumber.IsEnabled = true;
-                            await ModalView.MessageDialogAsync(gvMain, "Informácia", "Zvieraťu chýba číslo čipu, nie je možné vydať CRHZ");
-                        }
-                    }
-                    else
-                    {
-                        if (bull.cislo_cipu == null || bull.cislo_cipu == "")
-                        {
-                            txtOtecChipNumber.Text = "";
-                            txtOtecChipNumber.IsEnabled = true;
-                            await ModalView.MessageDialogAsync(gvMain, "Informácia", "Zvieraťu chýba číslo čipu, nie je možné vydať CRHZ");
-                        }
-                    }
-                }
-                else
-                {
-                    txtOtecChipNumber.Text = "";
-                    txtOtecChipNumber.IsEnabled = true;
-                    await ModalView.MessageDialogAsync(gvMain, "Informácia", "Zviera nemá status ID zvieraťa stálé - nie je možné vydať CRHZ");
-                }
-
-                // uscislo is expected as "ear number, line-register, name", the format the sire
-                // search builds, so parts 1 and 2 give line-register and name. A value with fewer
-                // parts throws, and the caller's catch logs it.
-                txtOtec.Text = bull.uscislo;
-                txtOtecLinReg.Text = bull.uscislo.Length > 0 ? bull.uscislo.Split(' ')[1] : "";
-                txtOtecName.Text = string.IsNullOrEmpty(bull.uscislo) ? "" : bull.uscislo.Split(' ')[2];
-
-                txtOtecRace.Text = bull.plemeno;
-                txtOtecExposition.Text = bull.vystavy;
-                txtOtecControl.Text = bull.kontroly;
-                txtOtecOwner.Text = bull.vlastnik;
-
-                txtOtecSex.Text = bull.pohlavie == null ? "" : bull.pohlavie;
-                txtOtecRemark.Text = bull.pozn_pozitie;
-
-                // check if female has remark "Storno", if so - show info message
-                if (bull.pohlavie == WinregEnums.Female.GetEnumDescription() && bull.pozn_pozitie == WinregEnums.Storno.GetEnumDescription())
-                {
-                    var result = await ModalView.MessageDialogAsync(gvMain, "Info", $"{WinregEnums.StornoMessage.GetEnumDescription()}", labelDecline: "Nie", labelAccept: "Áno");
-                    if (result != MirotoMessageDialogButton.Accept)
-                    {
-                        await ShowLoading(false);
-                        clearInputs(true);
-                        return;
-                    }
-                }
-
-            }
-            else
-            {
-                clearOtecInputs(false, true);
-            }
-
-            // After any lookup the sire must pass isBullValid. Otherwise the inputs are cleared
-            // and focus goes back to txtOtec after a short delay.
-            if (!isBullValid())
-            {
-                var result = await ModalView.MessageDialogAsync(grOtec, "Varovanie:", "Zadaný otec neexistuje.", "OK");
-                scOwner.SelectedItem = "17";
-                clearOtecInputs(true, true);
-                await Task.Delay(300);
-                txtOtec.Focus(FocusState.Programmatic);
-            }
-        }
-        else
-        {
-            clearOtecInputs(true, true);
-        }
-    }
     #endregion
 
     #region Buttons
@@ -479,7 +374,6 @@ public sealed partial class CreateCRHZReport : Page
     #endregion
 
     #region Search BoxT
-    private bool bSerachMotherStart;
     private void SearchBox_TextChanged(AutoSuggestBox sender, AutoSuggestBoxTextChangedEventArgs args)
     {
         // This flag is true only while the mother search handler runs, including while it triggers

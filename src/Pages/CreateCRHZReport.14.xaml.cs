@@ -9,12 +9,14 @@ using Microsoft.UI.Xaml.Media;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using Windows.Storage;
 using Windows.Storage.Pickers;
 using Windows.UI.Popups;
+using WinRT.Interop;
 using winreg.Helpers;
 using winreg.Helpers.ApiModel;
 using winreg.Helpers.DAO;
@@ -546,116 +548,54 @@ namespace winreg.Pages
         /// <param name="e"></param>
         private async void PickSingleFileButton_Click(object sender, RoutedEventArgs e)
         {
-            // Import permission is read from the third entry of usersMenu. When the user or the
-            // menu list is missing, the check is skipped.
-            if (GlobalVariables.LoggedUser != null && GlobalVariables.LoggedUser.permission != null &&
-                       GlobalVariables.LoggedUser.permission.usersMenu != null && GlobalVariables.LoggedUser.permission.usersMenu.Count > 0)
-            {
-                var usersMenu = GlobalVariables.LoggedUser.permission.usersMenu[2];
-                if (!usersMenu.enableImport.Equals(1))
-                {
-                    _ = new MessageDialog("Nemáte povolenie importovať zvieratá.", "Import neúspešný").ShowAsync();
-                    return;
-                }
-            }
-            // Breeds and state data are loaded before the picker opens, so validation does not
-            // query them per row.
-            var animalRace = AnimalRacesDAO.getAnimalRaceBySpeciesCode(animalIdlist.SpeciesCode.ToString());
-            var stateInitial = StateInitialDAO.getStateInitialDataByCodes();
-            // Create a file picker
-            var openPicker = new FileOpenPicker();
-            // Retrieve the window handle
-            var window = App._window;
-            var hWnd = WinRT.Interop.WindowNative.GetWindowHandle(window);
+            Button? button = sender as Button;
+            if (button == null) return;
 
-            // Initialize the file picker with the window handle
-            WinRT.Interop.InitializeWithWindow.Initialize(openPicker, hWnd);
-            // Set options for your file picker
-            openPicker.ViewMode = PickerViewMode.Thumbnail;
-            openPicker.SuggestedStartLocation = PickerLocationId.DocumentsLibrary;
+            button.IsEnabled = false;
+            FileOpenPicker openPicker = new FileOpenPicker();
+
+            var window = App.m_window;
+            var hwnd = WindowNative.GetWindowHandle(window);
+            InitializeWithWindow.Initialize(openPicker, hwnd);
+
             openPicker.FileTypeFilter.Add(".xlsx");
-            // Open the picker for the user to pick a file
-            var file = await openPicker.PickSingleFileAsync();
-            if (file != null)
-            {
-                ((Button)sender).IsEnabled = false;
-                //Create a file system data accessor
-                using (StreamReader stream = new StreamReader(await file.OpenStreamForReadAsync()))
+            openPicker.FileTypeFilter.Add(".xls");
+            openPicker.CommitButtonText = "Vyber súbor";
+
+            StorageFile file = await openPicker.PickSingleFileAsync();
+            if (file != null) { 
+                DataTable dataTable = Utils.ExcelToDataTable(file);
+                string resultTable = $"Počet riadkov: {dataTable.Rows.Count}";
+
+
+
+
+
+
+                List<CRHZReport> crhzList = new List<CRHZReport>();
+                // An empty result means every row passed; any text returned replaces the row count
+                // in the dialog and the grid is not refilled.
+                string validationResult = ValidateImport(dataTable, ref crhzList);
+
+                if (!string.IsNullOrEmpty(validationResult)) resultTable = validationResult;
+
+
+                ContentDialog dialog = new ContentDialog
                 {
-                    UserFarm usersFarm = new UserFarm();
-                    bool bHeaderValidation = true;
-                    // The reader works on the base stream directly. The StreamReader only owns the
-                    // stream and disposes it.
-                    IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader(stream.BaseStream);
-                    excelReader.Reset();
-                    var readAllData = excelReader.AsDataSet(new ExcelDataSetConfiguration()
-                    {
-                        UseColumnDataType = true,
-                        ConfigureDataTable = (tableReader) => new ExcelDataTableConfiguration()
-                        {
-                            UseHeaderRow = true // To set First Row As Column Names  
-                        }
-                    });
-                    if (readAllData != null)
-                    {
-                        // Sheets are taken by fixed position, so the import only works with the
-                        // template's sheet order: 1 actions, 3 breeds, 4 farms, 5 countries, 7
-                        // animals, 8 animal types.
-                        dtImportedAnimalTypes = readAllData.Tables[8];   //nacitanie druhov zvierat
-                        dtImportedActions = readAllData.Tables[1];      //nacitanie podporovanych operacii
-                        dtImportedRaces = readAllData.Tables[3];      //nacitanie plemien
-                        dtImportedCountries = readAllData.Tables[5];               // nacitanie zoznamov statov a identifikatorov
-                        dtImportedFarms = readAllData.Tables[4];               // nacitanie zoznamov stajni a identifikatorov
-                        var dtAnimalsRecord = readAllData.Tables[7]; 
-                        // With the first row used as column names, a sheet with one row or fewer
-                        // is treated as empty. The whole import stops if any required sheet is
-                        // empty.
-                        if (dtImportedActions.Rows.Count <= 1 || dtAnimalsRecord.Rows.Count <= 1 || dtImportedCountries.Rows.Count <= 1 ||
-                            dtImportedAnimalTypes.Rows.Count <= 1 || dtImportedCountries.Rows.Count <= 1 || dtImportedFarms.Rows.Count <= 1)
-                        {
-                            _ = new MessageDialog("V súbore nie sú žiadne záznamy na spracovanie.", "Prázdny súbor").ShowAsync();
-                            return;
-                        }
-                        // The first animal cell must name the operation. The three phrases cover
-                        // the wordings accepted from the template, and anything else is rejected.
-                        var firstCell = dtAnimalsRecord.Rows[0].Field<string>(0);
-                        if (firstCell.Contains("viesť zviera") || firstCell.Contains("registrovať zviera") || firstCell.Contains("zavesti zviera"))
-                        {
-                            for (int i = 0; i < GlobalVariables.excelHeaderValues.Length; i++)
-                            {
-                                // The header is checked cell by cell against excelHeaderValues,
-                                // using the second row of the animal types sheet. The first empty
-                                // or differing cell fails the import.
-                                string columnValue = dtImportedAnimalTypes.Rows[1].Field<string>(i);
-                                string columnKey = GlobalVariables.excelHeaderValues[i];
-                                if (String.IsNullOrEmpty(columnValue) || columnValue != columnKey)
-                                {
-                                    bHeaderValidation = false;
-                                    break;
-                                }
-                            }
-                            if (bHeaderValidation)
-                            {
-                                validateExcelTable(dtAnimalsRecord, animalRace, usersFarm, stateInitial);
-                                // validateExcelTable fills createReportWindowDataModel, which is
-                                // then shown in the grid.
-                                createdGrid.ItemsSource = createReportWindowDataModel;
-                            }
-                            else
-                            {
-                                _ = new MessageDialog("V excel súbore je chybná hlavička v bunkách.", "Import neúspešný").ShowAsync();
-                                return;
-                            }
-                        }
-                        else
-                        {
-                            _ = new MessageDialog("V excel súbore chýba informácia o typu operácie A/B.", "Import neúspešný").ShowAsync();
-                            return;
-                        }
-                    }
-                }
-                ((Button)sender).IsEnabled = true;
+                    Title = "Súbor importu nahraný",
+                    Content = resultTable,
+                    CloseButtonText = "OK",
+                    XamlRoot = this.Content.XamlRoot
+                };
+                await dialog.ShowAsync();
+
+                // The grid keeps its previous rows when validation fails.
+                if (String.IsNullOrEmpty(validationResult)) createdGrid.ItemsSource = crhzList;
             }
+
+            // The button is re-enabled without a finally block, so an exception from reading or
+            // validating the file leaves it disabled.
+            button.IsEnabled = true;
         }
 
         /// <summary>
@@ -665,40 +605,49 @@ namespace winreg.Pages
         /// <param name="e"></param>
         private async void DownloadTemplate_Click(object sender, RoutedEventArgs e)
         {
-            ((Button)sender).IsEnabled = false;
-            // The template is read from AppTemplates under the current working directory. The
-            // folder is created if missing, but the file itself must already be there.
-            var curPath = Directory.GetCurrentDirectory() + @"\\AppTemplates\\";
-            var files = GlobalVariables.NEW_ANIMALS_IMPORT_TEMPLATE;
-            if (!Directory.Exists(curPath))
-            {
-                Directory.CreateDirectory(curPath);
-            }
-            // Throws if the template file is absent. There is no handler here, so the button stays
-            // disabled.
-            var file = await StorageFile.GetFileFromPathAsync(System.IO.Path.Combine(curPath, files));
-            FileSavePicker fsp = new FileSavePicker()
-            {
-                SuggestedStartLocation = PickerLocationId.Downloads,
-                CommitButtonText = "Uložiť",
-                FileTypeChoices = { { "Excel", new string[] { ".xlsx" } } },
-                SuggestedFileName = files
-            };
-            // Retrieve the window handle
-            var window = App._window;
-            var hWnd = WinRT.Interop.WindowNative.GetWindowHandle(window);
+            Button? button = sender as Button;
+            if (button == null) return;
 
-            // Initialize the file save picker with the window handle
-            WinRT.Interop.InitializeWithWindow.Initialize(fsp, hWnd);
-            StorageFile sf = await fsp.PickSaveFileAsync();
-            if (sf != null)
+            button.IsEnabled = false;
+            try
             {
-                // Overwrites the chosen target file, then opens it with the default program for
-                // .xlsx files. The launch is not awaited.
-                await file.CopyAndReplaceAsync(sf);
-                Windows.System.Launcher.LaunchFileAsync(sf);
+                StorageFile templateImportFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri("ms-appx:///Assets/Templates/Import.xlsx"));
+
+                var picker = new FileSavePicker();
+
+                var window = App.m_window;
+                var hwnd = WindowNative.GetWindowHandle(window);
+                // Pickers in a desktop WinUI app need the owner window handle before they are
+                // shown; without this call showing them fails.
+                InitializeWithWindow.Initialize(picker, hwnd);
+
+                picker.SuggestedStartLocation = PickerLocationId.Desktop;
+                picker.SuggestedFileName = "Import";
+                picker.FileTypeChoices.Add("Excel file", new List<string> { ".xlsx" });
+
+                StorageFile file = await picker.PickSaveFileAsync();
+
+                if (file != null)
+                {
+                    using Stream sourceStream = await templateImportFile.OpenStreamForReadAsync();
+                    using Stream destinationStream = await file.OpenStreamForWriteAsync();
+
+                    // Truncating first matters when overwriting an existing file; otherwise bytes
+                    // of a longer old file would remain after the copied template.
+                    destinationStream.SetLength(0);
+                    await sourceStream.CopyToAsync(destinationStream);
+                }
             }
-            ((Button)sender).IsEnabled = true;
+            catch (Exception ex)
+            {
+                // Failures here only go to the debug output, so the user sees no message when the
+                // template copy fails.
+                Debug.WriteLine("An unexpected error occurred: " + ex.Message);
+            }
+            finally
+            {
+                button.IsEnabled = true;
+            }
         }
     }
 }

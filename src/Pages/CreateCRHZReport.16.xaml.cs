@@ -27,104 +27,6 @@ namespace winreg.Pages
     {
         private static Windows.Storage.ApplicationDataContainer localSettings = Windows.Storage.ApplicationData.Current.LocalSettings;
 
-        private async void btnSave_Click(object sender, RoutedEventArgs e)
-        {
-            Button? button = sender as Button;
-            if (button == null) return;
-
-            button.IsEnabled = false;
-            try
-            {
-                StorageFile templateImportFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri("ms-appx:///Assets/Templates/Import.xlsx"));
-
-                var picker = new FileSavePicker();
-
-                var window = App.m_window;
-                var hwnd = WindowNative.GetWindowHandle(window);
-                // Pickers in a desktop WinUI app need the owner window handle before they are
-                // shown; without this call showing them fails.
-                InitializeWithWindow.Initialize(picker, hwnd);
-
-                picker.SuggestedStartLocation = PickerLocationId.Desktop;
-                picker.SuggestedFileName = "Import";
-                picker.FileTypeChoices.Add("Excel file", new List<string> { ".xlsx" });
-
-                StorageFile file = await picker.PickSaveFileAsync();
-
-                if (file != null)
-                {
-                    using Stream sourceStream = await templateImportFile.OpenStreamForReadAsync();
-                    using Stream destinationStream = await file.OpenStreamForWriteAsync();
-
-                    // Truncating first matters when overwriting an existing file; otherwise bytes
-                    // of a longer old file would remain after the copied template.
-                    destinationStream.SetLength(0);
-                    await sourceStream.CopyToAsync(destinationStream);
-                }
-            }
-            catch (Exception ex)
-            {
-                // Failures here only go to the debug output, so the user sees no message when the
-                // template copy fails.
-                Debug.WriteLine("An unexpected error occurred: " + ex.Message);
-            }
-            finally
-            {
-                button.IsEnabled = true;
-            }
-        }
-
-        private async void Import_Click(object sender, RoutedEventArgs e)
-        {
-            Button? button = sender as Button;
-            if (button == null) return;
-
-            button.IsEnabled = false;
-            FileOpenPicker openPicker = new FileOpenPicker();
-
-            var window = App.m_window;
-            var hwnd = WindowNative.GetWindowHandle(window);
-            InitializeWithWindow.Initialize(openPicker, hwnd);
-
-            openPicker.FileTypeFilter.Add(".xlsx");
-            openPicker.FileTypeFilter.Add(".xls");
-            openPicker.CommitButtonText = "Vyber súbor";
-
-            StorageFile file = await openPicker.PickSingleFileAsync();
-            if (file != null) { 
-                DataTable dataTable = Utils.ExcelToDataTable(file);
-                string resultTable = $"Počet riadkov: {dataTable.Rows.Count}";
-
-
-
-
-
-
-                List<CRHZReport> crhzList = new List<CRHZReport>();
-                // An empty result means every row passed; any text returned replaces the row count
-                // in the dialog and the grid is not refilled.
-                string validationResult = ValidateImport(dataTable, ref crhzList);
-
-                if (!string.IsNullOrEmpty(validationResult)) resultTable = validationResult;
-
-
-                ContentDialog dialog = new ContentDialog
-                {
-                    Title = "Súbor importu nahraný",
-                    Content = resultTable,
-                    CloseButtonText = "OK",
-                    XamlRoot = this.Content.XamlRoot
-                };
-                await dialog.ShowAsync();
-
-                // The grid keeps its previous rows when validation fails.
-                if (String.IsNullOrEmpty(validationResult)) createdGrid.ItemsSource = crhzList;
-            }
-
-            // The button is re-enabled without a finally block, so an exception from reading or
-            // validating the file leaves it disabled.
-            button.IsEnabled = true;
-        }
 
         private async Task fatherCodeChanged(string fatherCode)
         {
@@ -186,7 +88,7 @@ namespace winreg.Pages
                   FROM byci
                   WHERE USCISLO LIKE @byk
                      OR (LIN LIKE @byk AND REG = @reg)",
-                        commandType: CommandType.Text, param: args.ToArray());
+                        commandType: CommandType.Text, parameters: args.ToArray());
 
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {

@@ -12,6 +12,7 @@ using winreg.Model;
 using winreg.Helpers;
 using static winreg.Helpers.ApiModel.FarmerAnimalMovement;
 using winreg.Helpers.ApiModel;
+using PlisApiModel = winreg.Helpers.PlisApiModel;
 using winreg.Services;
 
 namespace winreg.Pages

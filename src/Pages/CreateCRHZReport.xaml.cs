@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using Windows.Storage.Pickers;
 using ExcelDataReader;
@@ -21,8 +23,6 @@ using Thickness = Microsoft.UI.Xaml.Thickness;
 
 namespace winreg.Pages;
 
-[WinRTRuntimeClassName("Microsoft.UI.Xaml.IUIElementOverrides")]
-[WinRTExposedType(typeof(winregVtableClasses.winreg_Pages_Pigs_FarmPigsPageDifferencesWinRTTypeDetails))]
 public sealed partial class CreateCRHZReport : Page
 {
     public static WinRegWindow instanceWinRegWindow;

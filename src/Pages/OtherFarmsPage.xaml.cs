@@ -4,6 +4,7 @@ using Microsoft.UI.Xaml.Controls;
 using System.Linq;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
+using ApiModel = winreg.Helpers.ApiModel;
 using winreg.ViewModel;
 
 namespace winreg.Pages

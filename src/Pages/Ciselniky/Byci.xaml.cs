@@ -7,6 +7,7 @@ using System;
 using System.Collections.ObjectModel;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
+using PlisApiModel = winreg.Helpers.PlisApiModel;
 using winreg.ViewModel;
 
 namespace winreg.Pages.Ciselniky
