@@ -419,7 +419,7 @@ internal partial class CreateKyCRHZViewModel : ObservableObject
             {
                 typ = messageData.Typ;
             }
-            fillMoveCodes(typ);
+            fillMoveCodes(typ, false);
             if (InputTypeItems != null && messageData != null)
             {
                 ComboBoxItem selected = InputTypeItems.Find(t => t.Tag.ToString() == messageData.id.ToString());
@@ -481,7 +481,7 @@ internal partial class CreateKyCRHZViewModel : ObservableObject
              || (typeValue != null && typeValue.Tag.ToString() != "1105")
              )
             {
-                fillMoveCodes(typ);
+                fillMoveCodes(typ, false);
             }
             // InputTypes enabling here
             if (InputTypeItems != null && messageData != null)

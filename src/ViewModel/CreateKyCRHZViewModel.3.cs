@@ -21,6 +21,7 @@ using winreg.Model;
 using winreg.Model.Goats;
 using XAct;
 using CrhzModel = winreg.Model.CRHZCreateReportData;
+using DispatcherQueueHandler = Microsoft.UI.Dispatching.DispatcherQueueHandler;
 
 namespace winreg.ViewModel
 {

@@ -5,7 +5,11 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
 using System.Data;
 using System.Reflection;
 using System.Xml.Serialization;
@@ -88,6 +92,7 @@ namespace winreg.ViewModel
                 ContentEnabled = false;
                 // The root element name depends on the report type: "Z" serializes as "ov-z",
                 // anything else as "ov-p".
+                string xmlHeader = "";
                 string xmlTest = $"{xmlHeader}{Utils.Serialize(crhzReport, (crhzReport.crhzreporttype == "Z" ? "ov-z" : "ov-p"))}";
                 // This removes the xsi/xsd namespace declarations that XmlSerializer adds to the
                 // root. It is an exact text match, so a different attribute order or spacing would

@@ -223,7 +223,7 @@ namespace winreg.ViewModel
                         InputAnimal = fullfilledInputAnimal;
                         // The "already exists" check only runs in Create mode. Existing tags are
                         // allowed when editing.
-                        if (this.InputData.CrhzType.HasValue && this.InputData.CrhzType.Value == (int)Model.SheepsViewModel.CrhzType.Create)
+                        if (this.InputData.CrhzType.HasValue && this.InputData.CrhzType.Value == (int)ECRHZType.Prirastok)
                         {
                             SheepAnimal animal = SheepAnimalsDAO.getZvierataPodlaCislaSheep(fullfilledInputAnimal);
                             if (animal != null && !string.IsNullOrEmpty(animal.animalCode))

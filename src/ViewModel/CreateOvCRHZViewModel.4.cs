@@ -302,7 +302,7 @@ internal partial class CreateOvCRHZViewModel : ObservableObject
                 foreach (SheepAnimal item in SheepRegister)
                 {
                     var temp = item;
-                    SheepAnimalsDAO.saveSheepAnimalRegister(ref temp);
+                    SheepAnimalsDAO.saveSheepAnimalRegister(ref temp, false);
                 }
                 if (clearGrid)
                 {
@@ -314,7 +314,7 @@ internal partial class CreateOvCRHZViewModel : ObservableObject
             {
                 SheepAnimal sheepAnimal = prepareSheepAnimal();
                 editedRow = null;
-                if (SheepAnimalsDAO.saveSheepAnimalRegister(ref sheepAnimal))
+                if (SheepAnimalsDAO.saveSheepAnimalRegister(ref sheepAnimal, false))
                 {
                     List<string> _checkReporttype = new() { "91", "92", "115", "116" };
                     if (_checkReporttype.Contains(((FrameworkElement)InputTypeSelected).Tag.ToString()))
@@ -384,7 +384,7 @@ internal partial class CreateOvCRHZViewModel : ObservableObject
                         {
                             SheepAnimal updatedData = prepareSheepAnimal(row.animalCode);
                             editedRow = null;
-                            if (SheepAnimalsDAO.saveSheepAnimalRegister(ref updatedData))
+                            if (SheepAnimalsDAO.saveSheepAnimalRegister(ref updatedData, false))
                             {
                                 bOne = true;
                                 var deleted = SheepRegister.ToList().Find(p => p.animalCode == row.animalCode);
@@ -411,7 +411,7 @@ internal partial class CreateOvCRHZViewModel : ObservableObject
                 {
                     SheepAnimal updatedData = prepareSheepAnimal(row.animalCode);
                     editedRow = null;
-                    if (SheepAnimalsDAO.saveSheepAnimalRegister(ref updatedData))
+                    if (SheepAnimalsDAO.saveSheepAnimalRegister(ref updatedData, false))
                     {
                         bOne = true;
                         var deleted = SheepRegister.ToList().Find(p => p.animalCode == row.animalCode);
@@ -480,7 +480,7 @@ internal partial class CreateOvCRHZViewModel : ObservableObject
                             if (!string.IsNullOrEmpty(_animalCode))
                             {
                                 sheepAnimal.animalCode = _animalCode;
-                                if (SheepAnimalsDAO.saveSheepAnimalRegister(ref sheepAnimal))
+                                if (SheepAnimalsDAO.saveSheepAnimalRegister(ref sheepAnimal, false))
                                 {
                                     SheepAnimal _temp = new SheepAnimal(sheepAnimal);
                                     result.Add(_temp);

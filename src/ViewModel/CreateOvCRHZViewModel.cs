@@ -430,22 +430,5 @@ internal partial class CreateOvCRHZViewModel : ObservableObject
         }
     }
 
-    
-    #region INNER STRUCTURES
-    
-    /// <summary>
-    /// The fields hold property and class names that are resolved by name at run time;
-    /// possibleValues are extra arguments for the validator.
-    /// </summary>
-    internal struct ValidationStruc
-    {
-        public string visibilityFieldName;
-        public string valueFieldName;
-        public string foregroundFieldName;
-        public string validationClassName;
-        public List<object> possibleValues;
-        public bool bSetValueInError;
-    }
-    #endregion INNER STRUCTURES
 
 }

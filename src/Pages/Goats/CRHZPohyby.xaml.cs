@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using CommunityToolkit.WinUI.UI.Controls;
 using Microsoft.UI.Xaml;
