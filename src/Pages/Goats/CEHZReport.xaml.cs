@@ -24,7 +24,7 @@ namespace winreg.Pages.Goats
         public ReportKyViewModel ViewModel { get; } = new ReportKyViewModel();
 
         private string sFarmId = "";
-        private string specCode = "OV";
+        private string specCode = "KY";
         private DispatcherTimer _timer;
         private bool wasSyncWasRunning;
         List<StructCreateABReportAnimals> selectedAnimals = new List<StructCreateABReportAnimals>();
@@ -312,7 +312,7 @@ namespace winreg.Pages.Goats
                 // so the target page starts without a farm from an earlier transfer.
                 AppDataDAO.Instance.transferFarmId = "";
                 AppDataDAO.Instance.transferFarmName = "";
-                this.Frame.Navigate(Type.GetType("winreg.Pages.CreateOvCRHZReport"), data); // navigate with param
+                this.Frame.Navigate(Type.GetType("winreg.Pages.CreateKyCRHZReport"), data); // navigate with param
             }
         }
 
@@ -511,7 +511,7 @@ namespace winreg.Pages.Goats
                 CRHZCreateReportData data = new CRHZCreateReportData(this.sFarmId, 3, this.specCode, ids);
                 AppDataDAO.Instance.transferFarmId = "";
                 AppDataDAO.Instance.transferFarmName = "";
-                this.Frame.Navigate(Type.GetType("winreg.Pages.CreateOvCRHZReport"), data); // navigate with param
+                this.Frame.Navigate(Type.GetType("winreg.Pages.CreateKyCRHZReport"), data); // navigate with param
             }
         }
 
