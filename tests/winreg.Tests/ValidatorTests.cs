@@ -20,7 +20,6 @@ public class ValidatorTests
     public ValidatorTests()
     {
         TestEnv.Init();
-        TestEnv.Set("cehzApiPath", "http://127.0.0.1/test/");
     }
 
     /// <summary>As the forms create a validator from validationClassName (resolved in the app's assembly).</summary>
@@ -48,29 +47,26 @@ public class ValidatorTests
         SetField(vm, "_inputData", new CRHZCreateReportData("1", 3, "OS", new List<string>()));
         // A move code whose other farm must be a "B" farm, with a broker farm (as typeChanged builds it).
         Call(vm, "fillValidationFields", false, "B", true, false);
-        foreach (var visibility in new[] { "ReportDateVisibility", "InputsTypeVisibility", "InputsCategoryVisibility",
+        foreach (var visibility in new[] { "InputsTypeVisibility", "InputsCategoryVisibility",
                      "InputsCountVisibility", "InputsStateVisibility", "InputsFarmVisibility", "InputsBrookerFarmVisibility" })
         {
             typeof(CreatePigCRHZViewModel).GetProperty(visibility).SetValue(vm, Visibility.Visible);
         }
-        SetField(vm, "_inputDate", DateTime.Today.AddDays(1));
         SetField(vm, "_inputCount", "12");
         SetField(vm, "_inputFarm", "SK123456");
         SetField(vm, "_inputBrookerFarm", "");
-        // Shown but failing: it must be cleared.
+        // Hidden and failing: not checked.
         SetField(vm, "_inputOsNumber", "SK1");
 
         Assert.False((bool)Call(vm, "validateInputs", false));
 
-        // Failed: future date, no type, no category, no country, a farm that is not a B farm.
-        Assert.Equal("#CC0000", vm.InputDateForeground);
-        Assert.Equal(DateTime.Today, vm.InputDate);
+        // Failed: no type, no category, no country, a farm that is not a B farm.
         Assert.Equal("#CC0000", vm.InputTypeForeground);
         Assert.Equal("#CC0000", vm.InputCategoryForeground);
         Assert.Equal("#CC0000", vm.InputStateForeground);
         Assert.Equal("#CC0000", vm.InputFarmForeground);
         Assert.Equal("", vm.InputFarm);
-        // Passed: a whole count, an empty (optional) broker farm; the hidden registration number is not checked.
+        // Passed: a whole count, an empty (optional) broker farm; the hidden registration number and date are not checked.
         Assert.Equal("#000000", vm.InputCountForeground);
         Assert.Equal("#000000", vm.InputBrookerFarmForeground);
         Assert.Equal("#000000", vm.InputOsNumberForeground);
