@@ -37,6 +37,12 @@ internal static class StandIns
     }
 }
 
+/// <summary>The shared CRHZ stand-in, for the test classes that take it as a class fixture.</summary>
+public sealed class CrhzFixture
+{
+    public CrhzServer Server => StandIns.Crhz;
+}
+
 /// <summary>What Login does for farmar1 before the program syncs: sign-in, the per-login database and its migrations.</summary>
 public sealed class SyncFixture
 {
