@@ -11,15 +11,15 @@ namespace winreg.Tests;
 
 /// <summary>
 /// The report forms' rules that look the value up in the code lists the autosuggest boxes fill from (countries,
-/// the farm register farmySR) and in the pig register. Pending until the schema is merged.
+/// the farm register farmySR) and in the pig register.
 /// </summary>
-public class ValidatorDbTests
+public class ValidatorDbTests : IClassFixture<SyncFixture>
 {
     private const string Farm = "SK999002";
 
     public ValidatorDbTests()
     {
-        TestEnv.Init();
+        SyncFixture.SignIn();
         AppDataDAO.Instance.farmCode = Farm;
         // As the code-book syncs store them (SyncCRHZCountries, SyncCRHZFarmy).
         Sql("INSERT IGNORE INTO countries (id, countryCode, countryName, eu) VALUES (99001, 'DE', 'Nemecko', 1), (99002, 'SK', 'Slovensko', 1)");

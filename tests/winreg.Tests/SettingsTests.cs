@@ -1,6 +1,5 @@
 extern alias app;
 using System.Data;
-using System.Reflection;
 using app::winreg.Helpers;
 using app::winreg.Helpers.DAO;
 using app::winreg.ViewModel;
@@ -14,33 +13,13 @@ namespace winreg.Tests;
 /// program's migrations: the code lists synced and searched as the screens do (J92-J96) and the initial download
 /// of a farm's reports with its individual register (J101). Backup and restore (J102) run in CoreDbTests.
 /// </summary>
-public class SettingsTests : IClassFixture<CrhzFixture>
+public class SettingsTests : IClassFixture<SyncFixture>
 {
-    public SettingsTests(CrhzFixture crhz)
-    {
-        TestEnv.Init();
-        TestEnv.Set("cehzApiPath", crhz.Server.BaseUrl);
-        AppDataDAO.Instance.licenceExpired = false;
-        Assert.True(AuthenticationHelper.Instance.doLogin("farmar1", "heslo1", false));
-        AppDataDAO.Instance.loginName = "farmar1";
-        // ApiHelper keeps the API path it found first; it is pointed at the stand-in here.
-        typeof(ApiHelper).GetField("cehzUrl", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, crhz.Server.BaseUrl);
-    }
-
-    private static DbHelper freshDatabase(string name)
-    {
-        new DbHelper().ExecuteNonQuery("DROP DATABASE IF EXISTS `" + name + "`", CommandType.Text);
-        AppDataDAO.Instance.loginDB = name;
-        DbHelper.setConnection();
-        DbHelper db = new DbHelper();
-        db.runMigrations();
-        return db;
-    }
+    public SettingsTests() => SyncFixture.SignIn();
 
     [Fact]
     public async Task Code_lists_synced_from_CRHZ_are_searched_as_the_screens_search_them()
     {
-        freshDatabase("codelists_lists");
         SyncHelper sync = SyncHelper.Instance;
         // The synchronise buttons of BreedsPage, CountriesPage, HairColourPage and BreedRegions.
         await sync.SyncCRHZRacesAsync();
@@ -49,7 +28,8 @@ public class SettingsTests : IClassFixture<CrhzFixture>
         await sync.SyncCRHZBreedRegionsAsync();
 
         AnimalRacesViewModel races = new AnimalRacesViewModel();
-        Assert.Equal(7, races.LoadCRHZAnimalRacesData().Count);
+        // The program asks CRHZ for the breeds of cattle, sheep and goats (AnimalSpeciesEnum), not of pigs.
+        Assert.Equal(6, races.LoadCRHZAnimalRacesData().Count);
         Assert.Equal(new[] { "Holštajnské" }, races.SearchAnimalRacesDataDataByName("štajn").Select(r => r.fullName));
         // BreedsPage's species filter narrows the name search to the species it lists.
         Assert.Equal(3, races.SearchAnimalRacesDataDataByName("").Count(r => r.speciesName == "HD"));
@@ -63,7 +43,7 @@ public class SettingsTests : IClassFixture<CrhzFixture>
     [Fact]
     public async Task The_initial_download_builds_the_individual_register_of_a_farm()
     {
-        DbHelper db = freshDatabase("codelists_init");
+        DbHelper db = new DbHelper();
         SyncHelper sync = new SyncHelper();
         ApiHelper api = new ApiHelper();
         sync.SyncFarmList(api, db);
