@@ -48,12 +48,11 @@ public sealed class SyncFixture
 {
     public const string LoginDb = "farmar1db";
 
-    private static readonly Lazy<bool> Created = new(Create);
+    /// <summary>Set once the farm list of the fresh database is synced.</summary>
+    public bool FarmsSynced { get; set; }
 
-    public SyncFixture() => _ = Created.Value;
-
-    /// <summary>Once for the test assembly: a fresh login database with the migrations run.</summary>
-    private static bool Create()
+    /// <summary>A fresh login database with the migrations run, for each test class that takes it.</summary>
+    public SyncFixture()
     {
         TestEnv.Init();
         StandIns.PointAt();
@@ -64,7 +63,6 @@ public sealed class SyncFixture
         }
         SignIn();
         new DbHelper().runMigrations();
-        return true;
     }
 
     /// <summary>Signs in again and points the DAOs at the login database (other test classes move them).</summary>

@@ -15,16 +15,15 @@ namespace winreg.Tests;
 public class SyncTests : IClassFixture<SyncFixture>
 {
     private static readonly SyncHelper Sync = SyncHelper.Instance;
-    private static bool farmsSynced;
 
-    public SyncTests()
+    public SyncTests(SyncFixture fixture)
     {
         SyncFixture.SignIn();
         // The farm list comes first, as after the login (ManWindow -> SyncTable).
-        if (!farmsSynced)
+        if (!fixture.FarmsSynced)
         {
             Sync.SyncTable(true);
-            farmsSynced = true;
+            fixture.FarmsSynced = true;
         }
     }
 
