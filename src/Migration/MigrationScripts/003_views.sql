@@ -97,8 +97,7 @@ FROM goat_animals a WHERE a.crhzreportid IS NULL;
 -- piganimalsdetailview: every pig movement row (pig_animals) with its farm, operation and report status;
 -- typPohybu tells whether the animals come in (Prísun) or go out (Odsun)
 CREATE OR REPLACE VIEW `piganimalsdetailview` AS
-SELECT a.id, a.regNr, a.animalCategory, a.regNr AS animalCode, a.farmCode, f.farmName, a.eventDate, a.executionDate,
-  a.moveCode, m.operationName, a.nrAnimals, a.krajina, a.regNrMoveFarm, a.crhzreportid, a.reportState,
+SELECT a.*, a.regNr AS animalCode, f.farmName, m.operationName,
   a.reportState AS statusCode, s.StatusName, e.errtext AS errorText,
   CASE WHEN m.Typ = 'O' THEN 'Odsun' ELSE 'Prísun' END AS typPohybu
 FROM pig_animals a
@@ -122,7 +121,7 @@ SELECT
   COALESCE(m.dateMove, i.datumPohybu) AS dateMove,
   i.farmFromCode, m.farmFromName, i.farmToCode, m.farmToName,
   i.farmFromCode AS movefarmP, i.farmToCode AS movefarmO,
-  m.moveOpFullName, m.speciesShortName,
+  m.moveOpFullName, 'HD' AS speciesShortName,
   CASE WHEN i.moveType = 'P' THEN COALESCE(m.dateMove, i.datumPohybu) END AS datumPrisunu,
   CASE WHEN i.moveType = 'P' THEN i.farmFromCode END AS farmPrisunu,
   CASE WHEN i.moveType = 'P' THEN m.moveOpFullName END AS moveOpPrisunFullName,
@@ -156,7 +155,7 @@ SELECT
   COALESCE(m.dateMove, i.datumPohybu) AS dateMove,
   i.farmFromCode, m.farmFromName, i.farmToCode, m.farmToName,
   i.farmFromCode AS movefarmP, i.farmToCode AS movefarmO,
-  m.moveOpFullName, m.speciesShortName,
+  m.moveOpFullName, 'OV' AS speciesShortName,
   CASE WHEN i.moveType = 'P' THEN COALESCE(m.dateMove, i.datumPohybu) END AS datumPrisunu,
   CASE WHEN i.moveType = 'P' THEN i.farmFromCode END AS farmPrisunu,
   CASE WHEN i.moveType = 'P' THEN m.moveOpFullName END AS moveOpPrisunFullName,
@@ -190,7 +189,7 @@ SELECT
   COALESCE(m.dateMove, i.datumPohybu) AS dateMove,
   i.farmFromCode, m.farmFromName, i.farmToCode, m.farmToName,
   i.farmFromCode AS movefarmP, i.farmToCode AS movefarmO,
-  m.moveOpFullName, m.speciesShortName,
+  m.moveOpFullName, 'KY' AS speciesShortName,
   CASE WHEN i.moveType = 'P' THEN COALESCE(m.dateMove, i.datumPohybu) END AS datumPrisunu,
   CASE WHEN i.moveType = 'P' THEN i.farmFromCode END AS farmPrisunu,
   CASE WHEN i.moveType = 'P' THEN m.moveOpFullName END AS moveOpPrisunFullName,
