@@ -432,7 +432,6 @@ CREATE TABLE IF NOT EXISTS `messagecodes` (
   `infoMsg` varchar(255) NULL,
   `localOperationCode` varchar(255) NULL,
   `piginitcode` int NULL,
-  `farmPrefix` varchar(255) NULL,
   `Pohlavie` varchar(255) NULL,
   `revertCode` varchar(255) NULL,
   `showstate` int NULL,
