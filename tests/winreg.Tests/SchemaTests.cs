@@ -1,99 +1,137 @@
 extern alias app;
 using System.Data;
-using System.Text.RegularExpressions;
 using app::winreg.Helpers;
+using app::winreg.Helpers.ApiModel;
 using app::winreg.Helpers.DAO;
+using app::winreg.Model;
 using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace winreg.Tests;
 
 /// <summary>
-/// The per-login database the migrations build, and the round trips through the views the screens read that the
-/// other test files don't take: each species' herd with its blood races, and the movements screen.
+/// The schema of the per-login database (src/Migration/MigrationScripts): the login's migration gives a fresh
+/// database every table and view the code names, a second run changes nothing, and each area's DAOs write rows
+/// that the views of the screens read back.
 /// </summary>
-public class SchemaTests : IClassFixture<SyncFixture>
+public class SchemaTests
 {
-    private static bool farmsSynced;
+    private const string Db = "schematest_db";
+    private static string Server => $"server=127.0.0.1;port={TestEnv.DbPort};user id=winreg;password=winreg";
 
-    public SchemaTests()
+    private static readonly string[] Names = {
+        "aborts", "abortz", "animalraces", "animals", "bloodraces", "breedregion", "byci", "color", "countries", "cowattributes",
+        "crhzreport", "deletedunpairedreports", "enabledanimals", "farmanimals", "farmlist", "farmmovement", "farmmovementdetail",
+        "farmysr", "goat_animals", "indregisterhd", "indregisterky", "indregisterov", "messagecodes", "migrations", "otec",
+        "pig_animals", "pig_reportdetail", "plisinsem", "reportdetail", "reportdetailerror", "reportheader", "sheep_animals",
+        "sheep_reportdetail", "unconfirmedreports", "versions", "countriescodes", "crhzreportstatus", "pig_animal_category",
+        "pig_status", "plischovy", "register_status", "sheep_podkrvi", "checkrevertview", "crhzhlaseniaparab", "crhzhlaseniaview",
+        "crhzpohybyview", "goat_crhzhlaseniaview", "goat_reportdetailview", "goatanimalssummaryview", "indregisterview",
+        "indregisterviewky", "indregisterviewov", "pig_reportdetailview", "pig_rhzhlaseniaview", "piganimalsdetailview",
+        "piganimalssummaryview", "pohybyview", "reportdetailview", "sheep_crhzhlaseniaview", "sheep_reportdetailview",
+        "sheepanimalssummaryview", "zoznamzvieratview" };
+
+    private static DataTable Query(string sql)
     {
-        SyncFixture.SignIn();
-        if (!farmsSynced)
-        {
-            // The farm list, as after the login.
-            SyncHelper.Instance.SyncFarmList(new ApiHelper(), new DbHelper());
-            farmsSynced = true;
-        }
+        using var connection = new MySqlConnection(Server);
+        connection.Open();
+        var table = new DataTable();
+        new MySqlDataAdapter(new MySqlCommand(sql, connection)).Fill(table);
+        return table;
     }
 
-    private static List<string> Objects(DbHelper db) =>
-        db.ExecuteQuery("SELECT table_name FROM information_schema.tables WHERE table_schema = DATABASE() ORDER BY table_name", CommandType.Text)
-            .Tables[0].Rows.Cast<DataRow>().Select(r => r[0].ToString().ToLowerInvariant()).ToList();
+    private static string Shape() => string.Join("\n", Query($"select table_name, column_name, column_type from information_schema.columns " +
+        $"where table_schema = '{Db}' order by table_name, ordinal_position").Rows.Cast<DataRow>().Select(r => $"{r[0]}.{r[1]} {r[2]}"));
 
-    [Fact]
-    public void A_fresh_login_database_gets_the_whole_schema_once()
+    private static DbHelper Fresh()
     {
-        const string name = "farmar9db";
-        using (var server = new MySqlConnection(DbHelper.connectionStringServer))
-        {
-            server.Open();
-            new MySqlCommand($"DROP DATABASE IF EXISTS {name}", server).ExecuteNonQuery();
-        }
-        AppDataDAO.Instance.loginDB = name;
+        TestEnv.Init();
+        TestEnv.Set("cehzApiPath", "http://127.0.0.1:9/");
+        Query($"drop database if exists {Db}");
+        AppDataDAO.Instance.loginDB = Db;
         DbHelper.setConnection();
         var db = new DbHelper();
         db.runMigrations();
-
-        // Every table and view the scripts create is there, and every script ran without an error.
-        string folder = Path.Combine(AppContext.BaseDirectory, "Migration", "MigrationScripts");
-        var created = Directory.GetFiles(folder).SelectMany(f => Regex.Matches(File.ReadAllText(f),
-            @"CREATE (?:TABLE IF NOT EXISTS|OR REPLACE VIEW) `(\w+)`", RegexOptions.IgnoreCase).Select(m => m.Groups[1].Value.ToLowerInvariant()));
-        List<string> objects = Objects(db);
-        Assert.Empty(created.Except(objects));
-        var runs = db.ExecuteQuery("SELECT migration, error FROM migrations", CommandType.Text).Tables[0].Rows.Cast<DataRow>().ToList();
-        Assert.Equal(Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f), runs.Select(r => r["migration"].ToString()).OrderBy(f => f));
-        Assert.All(runs, r => Assert.Equal("", r["error"].ToString()));
-
-        // At the next login nothing runs again.
-        db.runMigrations();
-        Assert.Equal(objects, Objects(db));
-        Assert.Equal(runs.Count, Convert.ToInt32(db.ExecuteScalar("SELECT count(*) FROM migrations", CommandType.Text)));
-    }
-
-    private static void Select(int farmId, string farmCode, string species)
-    {
-        AppDataDAO.Instance.farmId = farmId;
-        AppDataDAO.Instance.farmCode = farmCode;
-        AppDataDAO.Instance.speciesName = species;
-        AppDataDAO.Instance.speciesCode = species;
-        AppDataDAO.Instance.animalType = int.Parse(Utils.SpeciesList.First(s => s.Value == species).Key);
-        SyncHelper.Instance.taskSyncAnimals();
+        return db;
     }
 
     [Fact]
-    public async Task Each_species_herd_is_listed_with_its_blood_races()
+    public void Migration_creates_every_table_and_view_once()
     {
-        // The breeds code list, as the daily sync loads it; the herd lists name the breeds by its codes.
-        await SyncHelper.Instance.SyncCRHZRacesAsync();
-        // The herd pages: cattle (FarmAnimals), sheep and goats (their summary views).
-        Select(101, "SK100001", "HD");
-        Assert.Matches(@"^HO - 75(\.0+)?, SL - 25(\.0+)?$", new AnimalViewDAO().getZvierataPodlaFarmy(DateTime.MinValue).Single(a => a.animalCode == "SK000100000011").plemSkladba);
-        Select(102, "SK100002", "OV");
-        Assert.Contains(SheepAnimalViewDAO.getZvierataPodlaFarmy(), a => a.animalCode == "SK100002000201" && a.plemSkladba.Contains("100"));
-        Select(101, "SK100001", "KY");
-        Assert.Equal(2, GoatAnimalViewDAO.getZvierataPodlaFarmy().Count(a => a.plemSkladba.Contains("100")));
+        Fresh();
+        var present = Query($"select lower(table_name) from information_schema.tables where table_schema = '{Db}'").Rows.Cast<DataRow>()
+            .Select(r => (string)r[0]).ToHashSet();
+        Assert.DoesNotContain(Names, n => !present.Contains(n));
+        Assert.All(Query($"select error from {Db}.migrations").Rows.Cast<DataRow>(), r => Assert.Equal("", r[0]));
+        Assert.Contains("winregdb", Query("show databases").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+
+        string shape = Shape();
+        long runs = Query($"select count(*) from {Db}.migrations").Rows[0].Field<long>(0);
+        new DbHelper().runMigrations();
+        Assert.Equal(shape, Shape());
+        Assert.Equal(runs, Query($"select count(*) from {Db}.migrations").Rows[0].Field<long>(0));
     }
 
     [Fact]
-    public void Movements_are_listed_with_the_moved_animal()
+    public void Areas_write_through_their_DAOs_and_read_back_through_the_views()
     {
-        // The movements screen (CRHZPohyby) after the movement sync of a cattle farm.
-        Select(101, "SK100001", "HD");
-        SyncHelper.Instance.CreatePohybyZvierat(new DbHelper(), "1", "SK100001", new DateTime(2024, 1, 1));
+        DbHelper db = Fresh();
 
-        var moved = new CRHZPohybyViewDAO().getAllCRHZPohyby(1).Single(p => p.animalCode == "SK000100000022");
-        Assert.Equal(("SK100001", "SK200001"), (moved.farmFromCode, moved.farmToCode));
-        Assert.Equal(("Holštajnské", 100m), (moved.plemeno_1, decimal.Parse(moved.krv_1, System.Globalization.CultureInfo.InvariantCulture)));
+        // Farms: the farm list sync's insert, read as the settings and report pages read it.
+        FarmDAO.insertFarm(new FarmListDetail { id = 101, farmCode = "SK100001", farmName = "Farma pri potoku", lat = 48.1, lng = 17.1 }, "OS1");
+        Assert.Equal("Farma pri potoku", FarmDAO.getFarmByCode("SK100001").farmName);
+        Assert.Equal("SK100001", FarmDAO.getFarmCodeById(101));
+
+        // Code lists: the colour sync runs its upsert twice, one row stays.
+        ColorDAO.createColor(new HairColourData { id = 7, colorCode = 3, colorName = "strakatá" });
+        ColorDAO.createColor(new HairColourData { id = 7, colorCode = 3, colorName = "strakatá červená" });
+        Assert.Equal("strakatá červená", Assert.Single(ColorDAO.getAllColors()).colorName);
+
+        // Logins: winregdb.logins, the login page's list.
+        if (LoginsDAO.getLoginByName("schemafarmar") != null) LoginsDAO.delete("schemafarmar");
+        LoginsDAO.create("schemafarmar", "tajne", "Ján Farmár");
+        Assert.Equal("schemafarmar", LoginsDAO.getLoginByName("schemafarmar")?.username);
+
+        // Local report rows (crhzreport) read back by the movements list (pohybyview), split into state and number.
+        new CRHZReportDAO().createCRHZReportRecord(new CRHZReport { FarmId = "101", speciesCode = "1", SpeciesShortName = "HD", Stat = "SK",
+            REGCISLO = "123456789012", UDALOST = "80", DATUM = "1.3.2024", STATMATKA = "SK", REGCISLOMATKA = "000000000001",
+            PLEMENO1 = "SM", KRV1 = "100", SRST = "1", Typ = "P" });
+        AppDataDAO.Instance.farmId = 101;
+        var pohyb = Assert.Single(new PohybyViewDAO().getAllPohyby());
+        Assert.Equal(("SK", "123456789012", "000000000001"), (pohyb.AnimalState, pohyb.AnimalNr, pohyb.MNr));
+        Assert.Equal(new DateTime(2024, 3, 1), pohyb.Datum);
+
+        // Report headers and details per species: a cattle header with two lines, a sheep header; each species' view
+        // lists only its own, with the row count.
+        db.ExecuteNonQuery("insert into reportheader (id, reportCode, reportDate, reportType, reportState, speciesCode, speciesShortName, farmCode, farmName, hasError) values " +
+            "(501, 'HD_Z_SK100001_1', '2024-03-02 10:00:00', 'Z', 3, 1, 'HD', 'SK100001', 'Farma pri potoku', 0)," +
+            "(502, 'OV_Z_SK100001_1', '2024-03-03 10:00:00', 'Z', 3, 3, 'OV', 'SK100001', 'Farma pri potoku', 0)", CommandType.Text);
+        db.ExecuteNonQuery("insert into reportdetail (reportId, pageNr, lineNr, cislo, udalost, datum, farmCode) values " +
+            "(501, 1, 1, 'SK123456789012', '80', '2024-03-01', 'SK100001'), (501, 1, 2, 'SK123456789013', '80', '2024-03-01', 'SK100001')", CommandType.Text);
+        AppDataDAO.Instance.farmCode = "SK100001";
+        AppDataDAO.Instance.speciesCode = "HD";
+        var header = Assert.Single(new ReportHeaderDAO().getAllFarmerXmlReportDetail());
+        Assert.Equal((501, 2L, new DateTime(2024, 3, 2, 10, 0, 0)), (header.id, header.nrOfRows, header.reportDate));
+        Assert.Equal(new[] { "502" }, Query($"select ID from {Db}.sheep_crhzhlaseniaview").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+        Assert.Empty(Query($"select ID from {Db}.goat_crhzhlaseniaview").Rows);
+
+        // Animals per species with their blood races: the animal sync's rows, a goat and a sheep of one farm; each
+        // species' herd list shows only its own animal with the breed make-up.
+        db.ExecuteNonQuery("insert into farmanimals (id, farmId, farmCode, farmName, animalCode, bornDate, sex, speciesCode, speciesShortName, abortCount) values " +
+            "(9001, 101, 'SK100001', 'Farma pri potoku', 'SK400000001', '2023-05-01', 'samica', 4, 'KY', 0)," +
+            "(9002, 101, 'SK100001', 'Farma pri potoku', 'SK300000001', '2023-05-01', 'samica', 3, 'OV', 0)", CommandType.Text);
+        BloodRacesDAO.createBloodRace(new app::winreg.Helpers.ApiModel.FarmerAnimalMovement.BloodRace { blood = 100, raceOrder = 1, speciesCode = 4, race = "Sánska" }, "SK400000001");
+        var goat = Assert.Single(GoatAnimalViewDAO.getZvierataPodlaFarmy());
+        Assert.Equal("SK400000001", goat.animalCode);
+        Assert.Contains("Sánska", goat.plemSkladba);
+        Assert.Equal("SK300000001", Assert.Single(SheepAnimalViewDAO.getZvierataPodlaFarmy()).animalCode);
+
+        // Movements from CRHZ: a movement with one moved calf, read by the movements page per species.
+        db.ExecuteNonQuery("insert into farmmovement (id, dateMove, farmFromCode, farmToCode, moveCode, moveOpFullName, speciesCodeInt, animalMovementsCount) values " +
+            "(701, '2024-04-01 08:00:00', 'SK100001', 'SK200002', 'PR', 'Predaj', 1, 1)", CommandType.Text);
+        db.ExecuteNonQuery("insert into farmmovementdetail (id, farmMovementId, animalCode, ageInMonths, bornDate, sex) values (801, 701, 'SK123456789012', 1, '2024-03-01', 'M')", CommandType.Text);
+        var move = Assert.Single(new CRHZPohybyViewDAO().getAllCRHZPohyby(1));
+        Assert.Equal(("SK123456789012", new DateTime(2024, 4, 1, 8, 0, 0), 801), (move.animalCode, move.dateMove, move.movementDetailId));
+        Assert.Empty(new CRHZPohybyViewDAO().getAllCRHZPohyby(3));
     }
 }
