@@ -45,9 +45,7 @@ public class CattleDbTests : IClassFixture<SyncFixture>
             p.Select(kv => new MySqlParameter(kv.Key, kv.Value)).ToArray()) > -1);
     }
 
-    private const string NeedsTextDates = "Schema: crhzreport.DATUMUHYNU and DATUMNAROD must be varchar (saveRequest writes the form's dd.MM.yyyy text or '')";
-
-    [Fact(Skip = NeedsTextDates)]
+    [Fact]
     public void Saved_rows_are_read_for_printing_with_their_breeds_in_one_column()
     {
         Save("SK123456789012", "80", "", "SM", "50", "HF", "50");
@@ -66,7 +64,7 @@ public class CattleDbTests : IClassFixture<SyncFixture>
         Assert.Equal("SK123456789013", Assert.Single(moved).REGCISLO);
     }
 
-    [Fact(Skip = NeedsTextDates)]
+    [Fact]
     public void An_animals_report_detail_names_its_event()
     {
         db.ExecuteNonQuery("DELETE FROM messagecodes WHERE speciesCode = 1 AND operationCode = '80'", CommandType.Text);

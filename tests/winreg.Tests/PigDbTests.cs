@@ -16,7 +16,7 @@ namespace winreg.Tests;
 /// and uploads (sendPigReport), the count check of FarmPigsPage and the restore of the register from processed
 /// reports (SyncHelper.restoreOs).
 /// </summary>
-public class PigDbTests : IClassFixture<SyncFixture>, IDisposable
+public class PigDbTests : IClassFixture<SyncFixture>
 {
     private const string Farm = "SK999001";
 
@@ -34,9 +34,6 @@ public class PigDbTests : IClassFixture<SyncFixture>, IDisposable
         MoveCode(902, "30", "P", "31", "O");
         MoveCode(903, "100", "PB", "-1", "P");
     }
-
-    /// <summary>The farm is no farm of the signed-in user: the farm list sync would take the database for another user's.</summary>
-    public void Dispose() => new FarmDAO().deleteFarm(Farm);
 
     private static int Sql(string sql, params MySqlParameter[] p) => new DbHelper().ExecuteNonQuery(sql, CommandType.Text, p);
 
@@ -67,9 +64,7 @@ public class PigDbTests : IClassFixture<SyncFixture>, IDisposable
         return XDocument.Parse(Utils.FormatXml(xml));
     }
 
-    private const string NeedsRegisterColumns = "Schema: piganimalsdetailview must select registerPage, registerRow, finalNrAnimals, regNrBrooker, crhzreporttype, localoperationCode, fromAnimalCategory, reportPageRow, computername (PigRegisterDetail.toPigRegister reads them)";
-
-    [Fact(Skip = NeedsRegisterColumns)]
+    [Fact]
     public void EachMoveTypeGivesItsOwnReportHeaderAndRows()
     {
         var init = Saved("01", "Z", 40);
@@ -131,7 +126,7 @@ public class PigDbTests : IClassFixture<SyncFixture>, IDisposable
         Assert.NotEqual((decimal?)FarmDAO.getOsipCount(Farm), PigAnimalsDAO.getOsipCount(Farm));
     }
 
-    [Fact(Skip = NeedsRegisterColumns)]
+    [Fact]
     public void RestoreReplacesTheRegisterWithTheProcessedReportsOldestFirst()
     {
         Saved("01", "Z", 99);

@@ -135,7 +135,7 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
         Assert.DoesNotContain("riadku 2", errors);
     }
 
-    [Fact(Skip = "Schema: indregisterviewov must give speciesShortName 'OV' also for register rows without a movement (births from reports)")]
+    [Fact]
     public void The_herd_lists_a_saved_sheep_and_the_register_its_movement()
     {
         var sheep = new SheepAnimal { animalCode = "SK930000001", farmCode = Farm, crhzreporttype = "Z", udalost = "01", Typ = "P",
