@@ -109,7 +109,7 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
         }
     }
 
-    [Fact(Skip = "Schema: sheep_podkrvi must ship its blood-share codes (at least CisKod '100' = 100/0/0/0) with Pl1-Pl4 as float (SheepBlood reads them as float)")]
+    [Fact]
     public async Task A_template_row_passes_the_sheep_import_into_the_grid()
     {
         // The code books the import checks against, from the CRHZ stand-in as the daily sync loads them.

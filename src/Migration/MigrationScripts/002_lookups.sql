@@ -38,12 +38,14 @@ CREATE TABLE IF NOT EXISTS `plischovy` (
 CREATE TABLE IF NOT EXISTS `sheep_podkrvi` (
   `id` int NOT NULL AUTO_INCREMENT,
   `CisKod` varchar(255) NULL,
-  `Pl1` varchar(255) NULL,
-  `Pl2` varchar(255) NULL,
-  `Pl3` varchar(255) NULL,
-  `Pl4` varchar(255) NULL,
+  `Pl1` float NULL,
+  `Pl2` float NULL,
+  `Pl3` float NULL,
+  `Pl4` float NULL,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+-- Sheep/goat blood codes (shares of breeds 1-4, read as numbers); the pure-bred code the import and the form offer.
+INSERT IGNORE INTO `sheep_podkrvi` (`id`, `CisKod`, `Pl1`, `Pl2`, `Pl3`, `Pl4`) VALUES (1, '100', 100, 0, 0, 0);
 -- The report states the code names: 1 not sent, 2 sent, 3 processed.
 INSERT IGNORE INTO `pig_status` (`StatusId`, `StatusCode`, `StatusName`) VALUES (1, '1', 'Neodoslané'), (2, '2', 'Odoslané'), (3, '3', 'Spracované');
 INSERT IGNORE INTO `crhzreportstatus` (`id`, `name`) VALUES (1, 'Neodoslané'), (2, 'Odoslané'), (3, 'Spracované');
