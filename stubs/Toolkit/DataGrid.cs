@@ -19,7 +19,6 @@ namespace CommunityToolkit.WinUI.UI.Controls
     public enum DataGridClipboardCopyMode { None, ExcludeHeader, IncludeHeader }
     public enum DataGridSelectionMode { Extended, Single }
     public enum DataGridGridLinesVisibility { None, Horizontal, Vertical, All }
-    public enum DataGridHeadersVisibility { None, Column, Row, All }
 
     public class DataGrid : Control
     {
@@ -41,13 +40,10 @@ namespace CommunityToolkit.WinUI.UI.Controls
         public bool AutoGenerateColumns { get; set; } = true;
         public bool IsReadOnly { get; set; }
         public bool CanUserReorderColumns { get; set; } = true;
-        public bool CanUserResizeColumns { get; set; } = true;
         public bool CanUserSortColumns { get; set; } = true;
-        public int FrozenColumnCount { get; set; }
         public DataGridClipboardCopyMode ClipboardCopyMode { get; set; } = DataGridClipboardCopyMode.ExcludeHeader;
         public DataGridSelectionMode SelectionMode { get; set; } = DataGridSelectionMode.Extended;
         public DataGridGridLinesVisibility GridLinesVisibility { get; set; } = DataGridGridLinesVisibility.None;
-        public DataGridHeadersVisibility HeadersVisibility { get; set; } = DataGridHeadersVisibility.Column;
         public IList SelectedItems { get; } = new List<object>();
 
         /// <summary>Selecting an item replaces the selection and raises SelectionChanged.</summary>
