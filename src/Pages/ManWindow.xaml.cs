@@ -138,16 +138,6 @@ namespace winreg.Pages
                 LogMessage.Instance.SaveLogMessage("Error", "ManWindow.openPage", "Page not found: " + pageName);
                 return;
             }
-            if (pageType == typeof(winreg.Services.SupportTicket))
-            {
-                // The support form runs in its own window, which it closes when sent.
-                Window window = new Window { Title = "WinReg - podpora" };
-                Frame frame = new Frame();
-                window.Content = frame;
-                frame.Navigate(pageType, window);
-                window.Activate();
-                return;
-            }
             contentFrame.Navigate(pageType, speciesPage ? farmParams : null);
         }
 
