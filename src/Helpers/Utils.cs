@@ -1124,9 +1124,9 @@ namespace winreg.Helpers
         public enum SpeciesCodeCRHZ { HD = 1, OS = 2, OV = 3, KY = 4 }
 
         /// <summary>
-        /// Registry report states: 1 and 2 wait for processing, 3 is processed.
+        /// Pig register report states (pig_status): 2 sent (updatePigAnimalRegister after the upload), 3 processed.
         /// </summary>
-        public enum ReportStateEnum { SUBMITED = 1, INTEGRATED = 3 }
+        public enum ReportStateEnum { SUBMITED = 2, INTEGRATED = 3 }
 
         /// <summary>
         /// Evaluated once when the type loads. The earlier date applies when the configured CEHZ
