@@ -40,11 +40,6 @@ namespace XAct
         public static bool IsNull(this object value) => value == null;
     }
 
-    public static class DateTimeExtensions
-    {
-        public static DateTime SetKindUtc(this DateTime value) => DateTime.SpecifyKind(value, DateTimeKind.Utc);
-    }
-
     public static class TaskExtensions
     {
         // Waits up to the given milliseconds; a task that has not finished by then gives default(T).
