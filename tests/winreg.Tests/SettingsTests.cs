@@ -1,5 +1,6 @@
 extern alias app;
 using System.Data;
+using System.Reflection;
 using app::winreg.Helpers;
 using app::winreg.Helpers.DAO;
 using app::winreg.ViewModel;
@@ -26,6 +27,16 @@ public class SettingsTests : IClassFixture<SyncFixture>
         await sync.SyncCRHZCountriesAsync();
         await sync.SyncCRHZHairColoursAsync();
         await sync.SyncCRHZBreedRegionsAsync();
+        // Nothing in the program starts the message-code sync; it is called as it stands.
+        typeof(SyncHelper).GetMethod("SyncCRHZMessageCodes", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(sync, new object[] { new DbHelper(), new ApiHelper() });
+
+        // The code lists as the forms and validators look them up.
+        Assert.Equal("Rakúsko", CountriesDAO.SearchCountryByCode("AT").countryName);
+        Assert.Equal("Lacaune", AnimalRacesDAO.SearchAnimalRaceByCode("LC", "3").fullName);
+        Assert.Contains(new HairColourDAO().getAllHairColourData(), c => c.colorCode == 12 && c.colorName == "červenostrakatá");
+        Assert.Contains(new BreedRegionsDAO().getAllBreedRegionsData(), r => r.code == "VY" && r.name == "Východ");
+        Assert.Equal("Úhyn", MessageCodesDAO.getMessageCodeBySpecAndCode(1, "U")?.operationName);
 
         AnimalRacesViewModel races = new AnimalRacesViewModel();
         // The program asks CRHZ for the breeds of cattle, sheep and goats (AnimalSpeciesEnum), not of pigs.

@@ -1,5 +1,4 @@
 extern alias app;
-using System.Reflection;
 using app::winreg.Helpers;
 using app::winreg.Helpers.DAO;
 using app::winreg.Model.Sheeps;
@@ -34,24 +33,6 @@ public class SyncTests : IClassFixture<SyncFixture>
         AppDataDAO.Instance.speciesName = species;
         AppDataDAO.Instance.speciesCode = species;
         AppDataDAO.Instance.animalType = int.Parse(Utils.SpeciesList.First(s => s.Value == species).Key);
-    }
-
-    [Fact]
-    public async Task Code_books()
-    {
-        await Sync.SyncCRHZCountriesAsync();
-        await Sync.SyncCRHZRacesAsync();
-        await Sync.SyncCRHZHairColoursAsync();
-        await Sync.SyncCRHZBreedRegionsAsync();
-        // Nothing in the program starts the message-code sync; it is called as it stands.
-        typeof(SyncHelper).GetMethod("SyncCRHZMessageCodes", BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(Sync, new object[] { new DbHelper(), new ApiHelper() });
-
-        Assert.Equal("Rakúsko", CountriesDAO.SearchCountryByCode("AT").countryName);
-        Assert.Equal("Lacaune", AnimalRacesDAO.SearchAnimalRaceByCode("LC", "3").fullName);
-        Assert.Contains(new HairColourDAO().getAllHairColourData(), c => c.colorCode == 12 && c.colorName == "červenostrakatá");
-        Assert.Contains(new BreedRegionsDAO().getAllBreedRegionsData(), r => r.code == "VY" && r.name == "Východ");
-        Assert.Equal("Úhyn", MessageCodesDAO.getMessageCodeBySpecAndCode(1, "U")?.operationName);
     }
 
     [Fact]
