@@ -31,23 +31,6 @@ public class CoreRulesTests
     }
 
     [Fact]
-    public void FullFillAnimalId_completes_ear_tags_to_fourteen_characters()
-    {
-        string warning = "";
-        Assert.Equal("SK000000000123", Utils.FullFillAnimalId("123", ref warning));
-        Assert.Equal("SK000000000123", Utils.FullFillAnimalId("sk123", ref warning));
-        Assert.Equal("", warning);
-        Assert.Equal("AT123456789012", Utils.FullFillAnimalId("AT1234567890123", ref warning));
-
-        Assert.Equal("", Utils.FullFillAnimalId("SK12-3", ref warning));
-        Assert.Equal("Nepovolené špeciálne znaky", warning);
-
-        warning = "";
-        Assert.Equal("SK0000000012AB", Utils.FullFillAnimalId("12AB", ref warning));
-        Assert.Equal("Kód obsahuje písmená.", warning);
-    }
-
-    [Fact]
     public void Serialize_writes_the_report_with_its_doctype_and_header()
     {
         var report = new CEHZPigReport

@@ -60,6 +60,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
     private static XDocument UploadXml(CEHZPigReport report)
     {
         string xml = Utils.Serialize(report, report.crhzreporttype == "Z" ? "os-zn" : "os-pn");
+        Assert.Contains("encoding=\"utf-8\"", xml);
         xml = xml.Replace("xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"", "");
         return XDocument.Parse(Utils.FormatXml(xml));
     }
@@ -80,6 +81,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
         Assert.Equal("Z", z.Root.Element("TYP").Value);
         Assert.Equal(Farm, z.Root.Element("HLAVICKA").Element("REG_CISLO").Value);
         XElement zRow = z.Root.Element("RIADKY").Element("RIADOK");
+        Assert.Equal("r1", zRow.Attribute("cislo").Value);
         Assert.Equal("01", zRow.Element("UDALOST").Value);
         Assert.Equal("40", zRow.Element("POCET").Value);
         Assert.Equal("P", zRow.Element("KATEGORIA1").Value);
