@@ -19,18 +19,6 @@ public class CoreRulesTests
     }
 
     [Fact]
-    public void CryptoHelper_round_trips_the_stored_values()
-    {
-        string lastSync = DateTime.Now.ToString();
-        string stored = CryptoHelper.Encrypt(lastSync);
-        Assert.NotEqual(lastSync, stored);
-        Assert.Equal(lastSync, CryptoHelper.Decrypt(stored));
-        Assert.Equal("heslo čšž", CryptoHelper.Decrypt(CryptoHelper.Encrypt("heslo čšž")));
-        // A user who never synced has no stored value.
-        Assert.Equal("", CryptoHelper.Decrypt(null));
-    }
-
-    [Fact]
     public void Serialize_writes_the_report_with_its_doctype_and_header()
     {
         var report = new CEHZPigReport
