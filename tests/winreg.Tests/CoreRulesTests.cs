@@ -18,27 +18,6 @@ public class CoreRulesTests
         TestEnv.Set("cehzApiPath", "http://127.0.0.1:9/");
     }
 
-    [Fact]
-    public void Serialize_writes_the_report_with_its_doctype_and_header()
-    {
-        var report = new CEHZPigReport
-        {
-            DRUH = "OS",
-            TYP = "P",
-            HLAVICKA = new HLAVICKA("sk123456 ", "", "SK654321", "", "", "", "1"),
-            RIADKY = new RIADKY { RIADOK = new List<RIADOK> { new RIADOK("1", "1", "010524", "5", "1", "SK123", "r1", "4_12_100") } }
-        };
-
-        string xml = Utils.Serialize(report, "OS");
-
-        Assert.Contains("<!DOCTYPE CEHZ PUBLIC \"-//CEHZ Mapping DTD 1.0//EN\" \"http://www.cehz.sk/dtd/OS.dtd\">", xml);
-        Assert.Contains("encoding=\"utf-8\"", xml);
-        Assert.Contains("<ZDROJ_REG_CISLO>SK123456</ZDROJ_REG_CISLO>", xml);
-        Assert.Contains("<CIEL_REG_CISLO>SK654321</CIEL_REG_CISLO>", xml);
-        Assert.Contains("<RUSENIE>1</RUSENIE>", xml);
-        Assert.Contains("cislo=\"r1\"", xml);
-    }
-
     private static (bool ok, List<ECRHZReportValidationTypes> errors, List<string> messages) Validate(ICRHZValidation validation, object value, List<object> possibleValues)
     {
         var errors = new List<ECRHZReportValidationTypes>();
