@@ -1,11 +1,8 @@
 extern alias app;
-using app::winreg.Helpers;
 using app::winreg.Helpers.Converters;
-using app::winreg.Helpers.Validators;
-using app::winreg.Model;
 using app::winreg.Model.Enum;
-using app::winreg.Model.Interface;
 using Xunit;
+using static winreg.Tests.ValidatorTests;
 
 namespace winreg.Tests;
 
@@ -18,39 +15,19 @@ public class CoreRulesTests
         TestEnv.Set("cehzApiPath", "http://127.0.0.1:9/");
     }
 
-    private static (bool ok, List<ECRHZReportValidationTypes> errors, List<string> messages) Validate(ICRHZValidation validation, object value, List<object> possibleValues)
-    {
-        var errors = new List<ECRHZReportValidationTypes>();
-        var messages = new List<string>();
-        bool ok = validation.validate(value, ref errors, possibleValues, ref messages);
-        return (ok, errors, messages);
-    }
-
     [Fact]
     public void Birth_date_validation_rejects_missing_future_and_late_dates()
     {
-        var v = new CRHZValidationNarodDatValueOV();
+        const string v = "CRHZValidationNarodDatValueOV";
         DateTime reportDate = DateTime.Today;
 
         Assert.True(Validate(v, reportDate.AddDays(-10), new List<object> { reportDate }).ok);
-        Assert.Equal(ECRHZReportValidationTypes.MissingValue, Validate(v, null, null).errors.Single());
-        Assert.Equal(ECRHZReportValidationTypes.IncorrectDate, Validate(v, "1.1.2024", null).errors.Single());
-        Assert.Equal(ECRHZReportValidationTypes.LargerDate, Validate(v, DateTime.Today.AddDays(1), null).errors.Single());
+        Assert.Equal(ECRHZReportValidationTypes.MissingValue, Validate(v, null, null).kinds.Single());
+        Assert.Equal(ECRHZReportValidationTypes.IncorrectDate, Validate(v, "1.1.2024", null).kinds.Single());
+        Assert.Equal(ECRHZReportValidationTypes.LargerDate, Validate(v, DateTime.Today.AddDays(1), null).kinds.Single());
         var late = Validate(v, reportDate, new List<object> { reportDate });
         Assert.False(late.ok);
-        Assert.Equal("Narodenie je staršie alebo rovné dátumu hlásenia.", late.messages.Single());
-    }
-
-    [Fact]
-    public void Pig_count_validation_rejects_bad_counts_before_the_register_lookup()
-    {
-        var v = new CRHZValidationPigCount();
-
-        Assert.Equal(ECRHZReportValidationTypes.IncorrectInteger, Validate(v, "x", null).errors.Single());
-        Assert.Equal(ECRHZReportValidationTypes.IntegerLessThanOne, Validate(v, "0", null).errors.Single());
-        var noCategory = Validate(v, "3", new List<object> { "SK123" });
-        Assert.Equal(ECRHZReportValidationTypes.SystemError, noCategory.errors.Single());
-        Assert.Equal("Nebola zvolená kategória ošípaných", noCategory.messages.Single());
+        Assert.Equal("Narodenie je staršie alebo rovné dátumu hlásenia.", late.msgs.Single());
     }
 
     [Fact]

@@ -1,7 +1,6 @@
-using winreg.Helpers.Validators;
 using winreg.Model.Enum;
-using winreg.Model.Interface;
 using Xunit;
+using static winreg.Tests.ValidatorTests;
 
 namespace winreg.Tests;
 
@@ -16,18 +15,10 @@ public class PigTests
         TestEnv.Init();
     }
 
-    private static (bool ok, List<ECRHZReportValidationTypes> kinds, List<string> msgs) Validate(ICRHZValidation v, object value, List<object> possibleValues)
-    {
-        List<ECRHZReportValidationTypes> kinds = null;
-        List<string> msgs = new List<string>();
-        bool ok = v.validate(value, ref kinds, possibleValues, ref msgs);
-        return (ok, kinds ?? new List<ECRHZReportValidationTypes>(), msgs);
-    }
-
     [Fact]
     public void CountOfAMoveNeedsAValueAndTheChosenNumberAndDate()
     {
-        ICRHZValidation v = new CRHZValidationPigCount();
+        const string v = "CRHZValidationPigCount";
         var full = new List<object> { "SK1234567", "1", DateTime.Today.ToString() };
 
         var r = Validate(v, "", full);
@@ -39,23 +30,30 @@ public class PigTests
         Assert.Equal("Nebolo zvolené registračné číslo ošípaných", Validate(v, "5", new List<object>()).msgs.Single());
         Assert.Equal("Nebol zvolený dátum udalosti", Validate(v, "5", full.Take(2).ToList()).msgs.Single());
         Assert.Equal("Nebol zvolený dátum udalosti", Validate(v, "5", new List<object> { "SK1234567", "1", "no date" }).msgs.Single());
+
+        // Bad counts fail before the register lookup.
+        Assert.Equal(new[] { ECRHZReportValidationTypes.IncorrectInteger }, Validate(v, "x", null).kinds);
+        Assert.Equal(new[] { ECRHZReportValidationTypes.IntegerLessThanOne }, Validate(v, "0", null).kinds);
+        var noCategory = Validate(v, "3", new List<object> { "SK123" });
+        Assert.Equal(new[] { ECRHZReportValidationTypes.SystemError }, noCategory.kinds);
+        Assert.Equal("Nebola zvolená kategória ošípaných", noCategory.msgs.Single());
     }
 
     [Fact]
     public void RegisterNumberStartsWithACountryAndASlovakOneHasSevenCharacters()
     {
-        ICRHZValidation v = new CRHZValidationRegOsNumberValue();
+        const string v = "CRHZValidationRegOsNumberValue";
 
         Assert.Equal(new[] { ECRHZReportValidationTypes.MissingValue }, Validate(v, null, null).kinds);
         Assert.Equal(new[] { ECRHZReportValidationTypes.IncorrectFormat }, Validate(v, "SK1234", null).kinds);
         Assert.Equal(new[] { ECRHZReportValidationTypes.IncorrectFormat }, Validate(v, "1234567", null).kinds);
-        Assert.Equal("", v.getDefaultValue());
+        Assert.Equal("", ByName(v).getDefaultValue());
     }
 
     [Fact]
     public void InitCheckNeedsNumberAndCategory()
     {
-        ICRHZValidation v = new CRHZValidationPigInitExists();
+        const string v = "CRHZValidationPigInitExists";
 
         var r = Validate(v, null, new List<object> { "SK1234567" });
         Assert.False(r.ok);
