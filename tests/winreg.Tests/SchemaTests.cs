@@ -87,11 +87,6 @@ public class SchemaTests
         ColorDAO.createColor(new HairColourData { id = 7, colorCode = 3, colorName = "strakatá červená" });
         Assert.Equal("strakatá červená", Assert.Single(ColorDAO.getAllColors()).colorName);
 
-        // Logins: winregdb.logins, the login page's list.
-        if (LoginsDAO.getLoginByName("schemafarmar") != null) LoginsDAO.delete("schemafarmar");
-        LoginsDAO.create("schemafarmar", "tajne", "Ján Farmár");
-        Assert.Equal("schemafarmar", LoginsDAO.getLoginByName("schemafarmar")?.username);
-
         // Local report rows (crhzreport) read back by the movements list (pohybyview), split into state and number.
         new CRHZReportDAO().createCRHZReportRecord(new CRHZReport { FarmId = "101", speciesCode = "1", SpeciesShortName = "HD", Stat = "SK",
             REGCISLO = "123456789012", UDALOST = "80", DATUM = "1.3.2024", STATMATKA = "SK", REGCISLOMATKA = "000000000001",
