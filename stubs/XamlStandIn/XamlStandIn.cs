@@ -28,7 +28,7 @@ public class XamlStandIn : Task
         "Click", "Tapped", "DoubleTapped", "RightTapped", "Loaded", "Unloaded", "KeyUp", "KeyDown", "PreviewKeyDown",
         "GotFocus", "LostFocus", "TextChanged", "DateChanged", "SelectionChanged", "Checked", "Unchecked", "Toggled",
         "QuerySubmitted", "SuggestionChosen", "PointerEntered", "PointerExited", "PointerPressed", "ValueChanged",
-        "Opened", "Closed", "Opening", "Closing", "ItemClick", "ItemInvoked", "SelectionChanged", "BackRequested",
+        "Opened", "Closed", "Opening", "Closing", "ItemClick", "ItemInvoked", "BackRequested",
         "DisplayModeChanged", "PaneOpening", "PaneClosing", "PrimaryButtonClick", "SecondaryButtonClick",
         "CloseButtonClick", "TabItemsChanged", "TabCloseRequested", "AddTabButtonClick", "CalendarViewDayItemChanging",
         "LoadingRow", "UnloadingRow", "LoadingRowDetails", "UnloadingRowDetails", "RowDetailsVisibilityChanged",
