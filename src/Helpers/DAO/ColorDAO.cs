@@ -26,8 +26,8 @@ namespace winreg.Helpers.DAO
                 return;
             }
 
-            // Null code or name is stored as SQL NULL because a plain null parameter value would
-            // not be sent as one.
+            // A null name is stored as SQL NULL because a plain null parameter value would
+            // not be sent as one (the code is an int).
             List<MySqlParameter> parameters = new List<MySqlParameter> {
                 new MySqlParameter("@id", color.id),
                 new MySqlParameter("@colorCode", color.colorCode),
