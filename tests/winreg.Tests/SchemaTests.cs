@@ -95,6 +95,10 @@ public class SchemaTests
         var pohyb = Assert.Single(new PohybyViewDAO().getAllPohyby());
         Assert.Equal(("SK", "123456789012", "000000000001"), (pohyb.AnimalState, pohyb.AnimalNr, pohyb.MNr));
         Assert.Equal(new DateTime(2024, 3, 1), pohyb.Datum);
+        // The page's type box passes the direction's name in lower case.
+        AppDataDAO.Instance.animalType = 1;
+        Assert.Single(new PohybyViewDAO().GetAllPohybyByFilter("prísun", null, null, null, null, null));
+        Assert.Empty(new PohybyViewDAO().GetAllPohybyByFilter("odsun", null, null, null, null, null));
 
         // Report headers and details per species: a cattle header with two lines, a sheep header; each species' view
         // lists only its own, with the row count.
@@ -108,7 +112,12 @@ public class SchemaTests
         var header = Assert.Single(new ReportHeaderDAO().getAllFarmerXmlReportDetail());
         Assert.Equal((501, 2L, new DateTime(2024, 3, 2, 10, 0, 0)), (header.id, header.nrOfRows, header.reportDate));
         Assert.Equal(new[] { "502" }, Query($"select ID from {Db}.sheep_crhzhlaseniaview").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
-        Assert.Empty(Query($"select ID from {Db}.goat_crhzhlaseniaview").Rows);
+        // The lists compare the state by its name, and the cattle state filter passes the name.
+        Assert.Equal("Spracované", header.reportState);
+        Assert.Single(new ReportHeaderDAO().getAllFarmerXmlReportDetailBasedOnFilter(null, "Spracované", null, null, null));
+        Assert.Empty(new ReportHeaderDAO().getAllFarmerXmlReportDetailBasedOnFilter(null, "Nespárované", null, null, null));
+        // A goat farm's reports are stored under species 3, and the goat list reads them there.
+        Assert.Equal("Spracované", Assert.Single(new ReportHeaderOvDAO().getAllFarmerXmlReportDetail_KY()).reportState);
 
         // Animals per species with their blood races: the animal sync's rows, a goat and a sheep of one farm; each
         // species' herd list shows only its own animal with the breed make-up.

@@ -141,7 +141,10 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
         var sheep = new SheepAnimal { animalCode = "SK930000001", farmCode = Farm, crhzreporttype = "Z", udalost = "01", Typ = "P",
             datumUdalosti = DateOnly.FromDateTime(DateTime.Today), bornDate = DateTime.Today, sex = "samica" };
         Assert.True(SheepAnimalsDAO.saveSheepAnimalRegister(ref sheep, false));
-        Assert.Contains(SheepAnimalViewDAO.getZvierataPodlaFarmy(), a => a.animalCode == "SK930000001");
+        // The herd page's actions find a local row by its CRHZStatus: 2 not sent, 3 once its report is uploaded.
+        Assert.Equal(2, SheepAnimalViewDAO.getZvierataPodlaFarmy().Single(a => a.animalCode == "SK930000001").CrhzReportStatus);
+        Assert.True(SheepAnimalsDAO.updateCrhzReportId(Farm, "SK930000001", "01", DateTime.Today, "9301", "0"));
+        Assert.Equal(3, SheepAnimalViewDAO.getZvierataPodlaFarmy().Single(a => a.animalCode == "SK930000001").CrhzReportStatus);
 
         new IndregisterOvDAO().createIndRegistersOv(new ApiIndRegister { animalCode = "SK930000001", farmCode = Farm, datumPohybu = DateTime.Today,
             moveType = "P", moveCode = "01", farmToCode = Farm });

@@ -46,6 +46,8 @@ CREATE TABLE IF NOT EXISTS `sheep_podkrvi` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
 -- Sheep/goat blood codes (shares of breeds 1-4, read as numbers); the pure-bred code the import and the form offer.
 INSERT IGNORE INTO `sheep_podkrvi` (`id`, `CisKod`, `Pl1`, `Pl2`, `Pl3`, `Pl4`) VALUES (1, '100', 100, 0, 0, 0);
--- The report states the code names: 1 not sent, 2 sent, 3 processed.
+-- The pig register rows' states the code names: 1 not sent, 2 sent, 3 processed.
 INSERT IGNORE INTO `pig_status` (`StatusId`, `StatusCode`, `StatusName`) VALUES (1, '1', 'Neodoslané'), (2, '2', 'Odoslané'), (3, '3', 'Spracované');
-INSERT IGNORE INTO `crhzreportstatus` (`id`, `name`) VALUES (1, 'Neodoslané'), (2, 'Odoslané'), (3, 'Spracované');
+-- The registry's report states, named as ApiHelper.stateToName names them: the report views give them, the filters list them.
+INSERT IGNORE INTO `crhzreportstatus` (`id`, `name`) VALUES (0, 'Prvé zadávanie'), (1, 'Nové'), (2, 'Pripravené na spracovanie'),
+  (3, 'Spracované'), (4, 'Nepotvrdené'), (5, 'Nevhodné na spracovanie'), (6, 'Nespárované');

@@ -1,13 +1,14 @@
 -- Per-login database: the views the screens and DAOs read (CREATE OR REPLACE, so a rerun changes nothing).
 -- Report headers with their row count, per species; formatedReportDate is the header date as d.m.Y.
+-- The report lists compare reportState with the state's name (crhzreportstatus, as ApiHelper.stateToName names them).
 -- crhzhlaseniaview: cattle (HD) reports with the detail lines of reportdetail
 CREATE OR REPLACE VIEW `crhzhlaseniaview` AS
 SELECT h.id, h.reportCode, h.reportDate, h.reportType, DATE_FORMAT(h.reportDate, '%d.%m.%Y') AS formatedReportDate,
-  h.farmCode, h.farmName, h.farmToCode, h.farmToName, h.reportState, h.speciesCode, h.speciesShortName, h.hasError,
+  h.farmCode, h.farmName, h.farmToCode, h.farmToName, s.name AS reportState, h.speciesCode, h.speciesShortName, h.hasError,
   (SELECT COUNT(*) FROM reportdetail d WHERE d.reportId = h.id) AS nrOfRows,
   (SELECT MAX(d.datumUhynu) FROM reportdetail d WHERE d.reportId = h.id) AS datumUhynu,
   (SELECT MAX(d.deletion) FROM reportdetail d WHERE d.reportId = h.id) AS deletion
-FROM reportheader h WHERE h.speciesCode = 1;
+FROM reportheader h LEFT JOIN crhzreportstatus s ON s.id = h.reportState WHERE h.speciesCode = 1;
 
 -- crhzhlaseniaparab: cattle reports of the pair A (odsun) / B (prísun) with the farms of their lines
 CREATE OR REPLACE VIEW `crhzhlaseniaparab` AS
@@ -21,30 +22,32 @@ CREATE OR REPLACE VIEW `checkrevertview` AS
 SELECT h.id AS reportid, h.farmCode AS farmcode, CASE WHEN h.reportState = 3 THEN 1 ELSE 0 END AS enableRevert
 FROM reportheader h;
 
--- sheep_crhzhlaseniaview / goat_crhzhlaseniaview: sheep (OV, 3) / goat (KY, 4) reports with sheep_reportdetail lines
+-- sheep_crhzhlaseniaview / goat_crhzhlaseniaview: sheep (OV, 3) / goat reports with sheep_reportdetail lines. The goat views
+-- hold species 3, under which the sync stores a goat farm's reports (SyncHelper.5) and the goat list reads them
+-- (ReportHeaderOvDAO), and 4, the registry's goat code.
 CREATE OR REPLACE VIEW `sheep_crhzhlaseniaview` AS
 SELECT h.id AS ID, h.reportCode, h.reportDate, h.reportType, DATE_FORMAT(h.reportDate, '%d.%m.%Y') AS formatedReportDate,
-  h.farmCode, h.farmName, h.farmToCode, h.farmToName, h.reportState, h.speciesCode, h.speciesShortName, h.hasError,
+  h.farmCode, h.farmName, h.farmToCode, h.farmToName, s.name AS reportState, h.speciesCode, h.speciesShortName, h.hasError,
   (SELECT COUNT(*) FROM sheep_reportdetail d WHERE d.reportId = h.id) AS nrOfRows,
   CASE WHEN h.reportState = 3 THEN 1 ELSE 0 END AS enableRevert
-FROM reportheader h WHERE h.speciesCode = 3;
+FROM reportheader h LEFT JOIN crhzreportstatus s ON s.id = h.reportState WHERE h.speciesCode = 3;
 
 CREATE OR REPLACE VIEW `goat_crhzhlaseniaview` AS
 SELECT h.id AS ID, h.reportCode, h.reportDate, h.reportType, DATE_FORMAT(h.reportDate, '%d.%m.%Y') AS formatedReportDate,
-  h.farmCode, h.farmName, h.farmToCode, h.farmToName, h.reportState, h.speciesCode, h.speciesShortName, h.hasError,
+  h.farmCode, h.farmName, h.farmToCode, h.farmToName, s.name AS reportState, h.speciesCode, h.speciesShortName, h.hasError,
   (SELECT COUNT(*) FROM sheep_reportdetail d WHERE d.reportId = h.id) AS nrOfRows,
   CASE WHEN h.reportState = 3 THEN 1 ELSE 0 END AS enableRevert
-FROM reportheader h WHERE h.speciesCode = 4;
+FROM reportheader h LEFT JOIN crhzreportstatus s ON s.id = h.reportState WHERE h.speciesCode IN (3, 4);
 
--- pig_rhzhlaseniaview: pig (OS, 2) reports, one row per detail line of pig_reportdetail
+-- pig_rhzhlaseniaview: pig (OS, 2) reports, one row per detail line of pig_reportdetail; StatusName is the state's name
 CREATE OR REPLACE VIEW `pig_rhzhlaseniaview` AS
 SELECT h.id AS ID, h.reportCode, h.reportDate, h.reportType, DATE_FORMAT(h.reportDate, '%d.%m.%Y') AS formatedReportDate,
   h.farmCode, h.farmName, h.farmToName, h.reportState, h.speciesCode AS speciescode, h.speciesShortName, h.hasError,
   (SELECT COUNT(*) FROM pig_reportdetail c WHERE c.reportId = h.id) AS nrOfRows,
-  d.identifikacnyKod, d.pageNr, d.lineNr, s.StatusName
+  d.identifikacnyKod, d.pageNr, d.lineNr, s.name AS StatusName
 FROM reportheader h
 LEFT JOIN pig_reportdetail d ON d.reportId = h.id
-LEFT JOIN pig_status s ON s.StatusId = h.reportState
+LEFT JOIN crhzreportstatus s ON s.id = h.reportState
 WHERE h.speciesCode = 2;
 
 -- reportdetailview: cattle report lines with header, operation, colour, race names and line errors
@@ -94,7 +97,7 @@ FROM sheep_animals a WHERE a.crhzReportId IS NULL;
 CREATE OR REPLACE VIEW `goat_reportdetailview` AS
 SELECT d.id, d.reportId, d.farmCode, d.farmName, d.farmToCode, d.farmToName, d.pageNr, d.lineNr, d.riadok,
   d.cislo, d.udalost, d.datum, d.datumUhynu, h.reportDate, h.reportCode, 'Odoslané' AS StatusName
-FROM sheep_reportdetail d JOIN reportheader h ON h.id = d.reportId AND h.speciesCode = 4
+FROM sheep_reportdetail d JOIN reportheader h ON h.id = d.reportId AND h.speciesCode IN (3, 4)
 UNION ALL
 SELECT a.id, NULL, a.farmCode, NULL, NULL, NULL, NULL, NULL, NULL,
   a.REG_CISLO, a.UDALOST, a.datumUdalosti, a.DATUMUHYNU, a.datumUdalosti, NULL, 'Neodoslané'
@@ -223,11 +226,12 @@ LEFT JOIN farmmovementdetail d ON d.id = i.moveDetailId
 LEFT JOIN cowattributes c ON c.id = (SELECT MAX(c2.id) FROM cowattributes c2 WHERE c2.animalCode = i.animalCode);
 
 -- sheepanimalssummaryview: animals of species 3 on the farm (farmanimals, from CEHZ: status 1 'Spracované') and the local
--- rows of sheep_animals not sent yet (status 0 'Neodoslané')
+-- rows of sheep_animals with their CRHZStatus as the cattle herd query gives it: 2 not sent, 3 sent, 4 an error marked '*'
+-- on the row's report line
 CREATE OR REPLACE VIEW `sheepanimalssummaryview` AS
 SELECT a.id, a.farmId, a.animalCode, a.animalCode AS regNr, 1 AS CrhzReportStatus, 'Spracované' AS CrhzReportStatusText, a.sex, a.color,
   (SELECT GROUP_CONCAT(CONCAT(br.race, ' ', br.blood) ORDER BY br.raceOrder SEPARATOR ', ') FROM bloodraces br WHERE br.animalCode = a.animalCode) AS plemSkladba,
-  CAST(TIMESTAMPDIFF(MONTH, a.bornDate, COALESCE(a.deadDate, NOW())) AS INTEGER) AS ageInMonths,
+  CAST(TIMESTAMPDIFF(MONTH, a.bornDate, COALESCE(a.deadDate, NOW())) AS UNSIGNED INTEGER) AS ageInMonths,
   a.farmCode, a.farmName, a.villageName, a.bornDate, a.bornFarmCode, a.bornFarmName, a.bornVillageName, a.deadDate, a.et, a.imported,
   a.motherCode, a.motherSpecies, a.motherColor, a.fatherCode, a.fatherSpecies, a.fatherColor, a.passDate, a.passDeadDate,
   a.abortCount, a.speciesCode, a.speciesShortName, a.speciesFullName,
@@ -235,21 +239,26 @@ SELECT a.id, a.farmId, a.animalCode, a.animalCode AS regNr, 1 AS CrhzReportStatu
   a.donorCode, NULL AS datumUdalosti, a.productionKindCode, NULL AS udalost, NULL AS TransferFarm
 FROM farmanimals a WHERE a.speciesCode = 3
 UNION ALL
-SELECT l.id, f.id, l.REG_CISLO, l.REG_CISLO, 0, 'Neodoslané', l.pohlavie, NULL,
+SELECT l.id, f.id, l.REG_CISLO, l.REG_CISLO,
+  CASE WHEN l.errText LIKE '%*%' THEN 4 WHEN l.crhzReportId > 0 THEN 3 ELSE 2 END,
+  CASE WHEN l.errText IS NOT NULL THEN 'Chyba' WHEN l.crhzReportId > 0 THEN 'Odoslané' ELSE 'Neodoslané' END, l.pohlavie, NULL,
   CONCAT_WS(', ', l.PLEMENO_1, l.PLEMENO_2, l.PLEMENO_3, l.PLEMENO_4),
-  CAST(TIMESTAMPDIFF(MONTH, l.DATUMNAROD, NOW()) AS INTEGER),
+  CAST(TIMESTAMPDIFF(MONTH, l.DATUMNAROD, NOW()) AS UNSIGNED INTEGER),
   l.farmCode, f.farmName, NULL, l.DATUMNAROD, NULL, NULL, NULL, l.DATUMUHYNU, NULL, NULL,
   l.REG_CISLO_MATKA, NULL, NULL, l.fatherCode, NULL, NULL, NULL, NULL,
   0, l.speciesCode, l.speciesShortName, NULL,
   0, NULL, l.datumUdalosti, l.productionKindCode, l.UDALOST, l.TransferFarm
-FROM sheep_animals l LEFT JOIN farmlist f ON f.farmCode = l.farmCode WHERE l.crhzreportid IS NULL AND l.speciesCode = 3;
+FROM (SELECT r.*, (SELECT e.errtext FROM sheep_reportdetail d JOIN reportdetailerror e ON e.reportId = d.reportId AND e.pagenr = d.pageNr
+    AND e.linenr = d.lineNr WHERE d.reportId = r.crhzReportId AND d.cislo = r.REG_CISLO ORDER BY INSTR(e.errtext, '*') DESC LIMIT 1) AS errText
+  FROM sheep_animals r) l LEFT JOIN farmlist f ON f.farmCode = l.farmCode WHERE l.speciesCode = 3;
 
 -- goatanimalssummaryview: animals of species 4 on the farm (farmanimals, from CEHZ: status 1 'Spracované') and the local
--- rows of goat_animals not sent yet (status 0 'Neodoslané')
+-- rows of goat_animals with their CRHZStatus as the cattle herd query gives it: 2 not sent, 3 sent, 4 an error marked '*'
+-- on the row's report line
 CREATE OR REPLACE VIEW `goatanimalssummaryview` AS
 SELECT a.id, a.farmId, a.animalCode, a.animalCode AS regNr, 1 AS CrhzReportStatus, 'Spracované' AS CrhzReportStatusText, a.sex, a.color,
   (SELECT GROUP_CONCAT(CONCAT(br.race, ' ', br.blood) ORDER BY br.raceOrder SEPARATOR ', ') FROM bloodraces br WHERE br.animalCode = a.animalCode) AS plemSkladba,
-  CAST(TIMESTAMPDIFF(MONTH, a.bornDate, COALESCE(a.deadDate, NOW())) AS INTEGER) AS ageInMonths,
+  CAST(TIMESTAMPDIFF(MONTH, a.bornDate, COALESCE(a.deadDate, NOW())) AS UNSIGNED INTEGER) AS ageInMonths,
   a.farmCode, a.farmName, a.villageName, a.bornDate, a.bornFarmCode, a.bornFarmName, a.bornVillageName, a.deadDate, a.et, a.imported,
   a.motherCode, a.motherSpecies, a.motherColor, a.fatherCode, a.fatherSpecies, a.fatherColor, a.passDate, a.passDeadDate,
   a.abortCount, a.speciesCode, a.speciesShortName, a.speciesFullName,
@@ -257,14 +266,18 @@ SELECT a.id, a.farmId, a.animalCode, a.animalCode AS regNr, 1 AS CrhzReportStatu
   a.donorCode, NULL AS datumUdalosti, a.productionKindCode, NULL AS udalost, NULL AS TransferFarm
 FROM farmanimals a WHERE a.speciesCode = 4
 UNION ALL
-SELECT l.id, f.id, l.REG_CISLO, l.REG_CISLO, 0, 'Neodoslané', l.pohlavie, NULL,
+SELECT l.id, f.id, l.REG_CISLO, l.REG_CISLO,
+  CASE WHEN l.errText LIKE '%*%' THEN 4 WHEN l.crhzReportId > 0 THEN 3 ELSE 2 END,
+  CASE WHEN l.errText IS NOT NULL THEN 'Chyba' WHEN l.crhzReportId > 0 THEN 'Odoslané' ELSE 'Neodoslané' END, l.pohlavie, NULL,
   CONCAT_WS(', ', l.PLEMENO_1, l.PLEMENO_2, l.PLEMENO_3, l.PLEMENO_4),
-  CAST(TIMESTAMPDIFF(MONTH, l.DATUMNAROD, NOW()) AS INTEGER),
+  CAST(TIMESTAMPDIFF(MONTH, l.DATUMNAROD, NOW()) AS UNSIGNED INTEGER),
   l.farmCode, f.farmName, NULL, l.DATUMNAROD, NULL, NULL, NULL, l.DATUMUHYNU, NULL, NULL,
   l.REG_CISLO_MATKA, NULL, NULL, l.fatherCode, NULL, NULL, NULL, NULL,
   0, l.speciesCode, l.speciesShortName, NULL,
   0, NULL, l.datumUdalosti, l.productionKindCode, l.UDALOST, l.TransferFarm
-FROM goat_animals l LEFT JOIN farmlist f ON f.farmCode = l.farmCode WHERE l.crhzreportid IS NULL AND l.speciesCode = 4;
+FROM (SELECT r.*, (SELECT e.errtext FROM sheep_reportdetail d JOIN reportdetailerror e ON e.reportId = d.reportId AND e.pagenr = d.pageNr
+    AND e.linenr = d.lineNr WHERE d.reportId = r.crhzReportId AND d.cislo = r.REG_CISLO ORDER BY INSTR(e.errtext, '*') DESC LIMIT 1) AS errText
+  FROM goat_animals r) l LEFT JOIN farmlist f ON f.farmCode = l.farmCode WHERE l.speciesCode = 4;
 
 -- zoznamzvieratview: the farm's animals of every species (farmanimals) by farm code
 CREATE OR REPLACE VIEW `zoznamzvieratview` AS
@@ -291,10 +304,12 @@ FROM farmmovement m
 LEFT JOIN farmmovementdetail d ON d.farmMovementId = m.id
 LEFT JOIN cowattributes c ON c.id = (SELECT MAX(c2.id) FROM cowattributes c2 WHERE c2.animalCode = d.animalCode);
 
--- pohybyview: the local movement records (crhzreport) with the animal and mother numbers split into state and number
+-- pohybyview: the local movement records (crhzreport) with the animal and mother numbers split into state and number;
+-- Typ is the direction as the Pohyby page names it (its type box: prísun, odsun), farmtoid the other farm's code
 CREATE OR REPLACE VIEW `pohybyview` AS
-SELECT r.id, r.farmId, r.FarmToId AS farmtoid, r.speciesCode, r.speciesShortName,
-  LEFT(r.REG_CISLO, 2) AS AnimalState, SUBSTRING(r.REG_CISLO, 3) AS AnimalNr, r.UDALOST AS udalost, r.Typ, r.DATUM AS Datum,
+SELECT r.id, r.farmId, r.TransferFarm AS farmtoid, r.speciesCode, r.speciesShortName,
+  LEFT(r.REG_CISLO, 2) AS AnimalState, SUBSTRING(r.REG_CISLO, 3) AS AnimalNr, r.UDALOST AS udalost,
+  CASE r.Typ WHEN 'O' THEN 'Odsun' WHEN 'N' THEN 'Zmena' ELSE 'Prísun' END AS Typ, r.DATUM AS Datum,
   r.TransferFarm, LEFT(r.REG_CISLO_MATKA, 2) AS m_state, SUBSTRING(r.REG_CISLO_MATKA, 3) AS m_animalnr,
   r.PLEMENO_1 AS plemeno_1, r.KRV_1 AS krv_1, r.PLEMENO_2 AS plemeno_2, r.KRV_2 AS krv_2,
   r.PLEMENO_3 AS plemeno_3, r.KRV_3 AS krv_3, r.PLEMENO_4 AS plemeno_4, r.KRV_4 AS krv_4, r.SRST AS farba
