@@ -89,16 +89,18 @@ namespace winreg.Helpers
         }
 
         /// <summary>
-        /// The saved token is valid when the API accepts it.
+        /// The saved token is valid until the expiry it carries, read without the network so that a
+        /// remembered login signs in offline: the bearer token is header.payload.signature
+        /// (base64url), its payload holding "exp" in Unix seconds.
         /// </summary>
         public bool ValidateToken()
         {
             try
             {
-                using (var client = new HttpClient())
+                string payload = CehzToken.Split('.')[1].Replace('-', '+').Replace('_', '/');
+                using (var json = JsonDocument.Parse(Convert.FromBase64String(payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '='))))
                 {
-                    client.DefaultRequestHeaders.Add("Authorization", "Bearer " + CehzToken);
-                    return client.GetAsync(ApiHelper.getCehzUrl() + "farmerMyFarms/list").GetAwaiter().GetResult().IsSuccessStatusCode;
+                    return DateTimeOffset.FromUnixTimeSeconds(json.RootElement.GetProperty("exp").GetInt64()) > DateTimeOffset.UtcNow;
                 }
             }
             catch (Exception)

@@ -1,6 +1,7 @@
 extern alias app;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text.Json;
 using app::winreg.Helpers;
 using app::winreg.Helpers.DAO;
 using app::winreg.Pages;
@@ -32,8 +33,13 @@ public class LoginTests
         Assert.True(ah.doLogin("farmar1", "heslo1", false));
         Assert.False(string.IsNullOrEmpty(ah.CehzToken));
         Assert.Equal("Ján Hraško", ah.getLocalSettingsValue("CehzFullname"));
-        // The next start of the login page takes the kept token as valid.
+        // The next start of the login page takes the kept, unexpired token as valid, with no server reachable (offline).
+        TestEnv.Set("cehzApiPath", "http://127.0.0.1:1/");
         Assert.True(ah.ValidateToken());
+        // A token past its expiry is not valid, nor one that carries none.
+        string expired = Convert.ToBase64String(JsonSerializer.SerializeToUtf8Bytes(new { exp = DateTimeOffset.UtcNow.AddMinutes(-1).ToUnixTimeSeconds() }));
+        TestEnv.Set("CehzAccessToken", "e30." + expired.TrimEnd('=') + ".e30");
+        Assert.False(ah.ValidateToken());
         TestEnv.Set("CehzAccessToken", "neplatny");
         Assert.False(ah.ValidateToken());
     }
