@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Reflection;
 using System.Xml.Linq;
 using MySql.Data.MySqlClient;
 using winreg.Helpers;
@@ -18,7 +19,7 @@ namespace winreg.Tests;
 /// </summary>
 public class PigDbTests : IClassFixture<SyncFixture>
 {
-    private const string Farm = "SK999001";
+    private const string Farm = "SK100002";   // a pig farm of farmar1 at the CRHZ stand-in
 
     public PigDbTests()
     {
@@ -57,13 +58,15 @@ public class PigDbTests : IClassFixture<SyncFixture>
     }
 
     /// <summary>The upload body as sendPigReport makes it.</summary>
-    private static XDocument UploadXml(CEHZPigReport report)
+    private static string UploadText(CEHZPigReport report)
     {
         string xml = Utils.Serialize(report, report.crhzreporttype == "Z" ? "os-zn" : "os-pn");
         Assert.Contains("encoding=\"utf-8\"", xml);
         xml = xml.Replace("xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"", "");
-        return XDocument.Parse(Utils.FormatXml(xml));
+        return Utils.FormatXml(xml);
     }
+
+    private static XDocument UploadXml(CEHZPigReport report) => XDocument.Parse(UploadText(report));
 
     [Fact]
     public void EachMoveTypeGivesItsOwnReportHeaderAndRows()
@@ -108,13 +111,22 @@ public class PigDbTests : IClassFixture<SyncFixture>
         Assert.Equal(Farm, pbHead.Element("CIEL_REG_CISLO").Value);
         Assert.Equal("1", pbHead.Element("RUSENIE").Value);
 
-        // After the upload the rows carry the sheet and line the report gave them (updatePigAnimalRegister).
+        // Sent as sendPigReport sends it: the upload with the grid-card code, then the rows carry the report id and the sheet
+        // and line the report gave them (updatePigAnimalRegister).
         CEHZPigReport zReport = reports.Single(r => r.crhzreporttype == "Z");
-        Assert.True(PigAnimalsDAO.updatePigAnimalRegister(zReport.RIADKY.RIADOK.ToDictionary(r => r.pigAnimalId, r => r.LIST + "/" + r.CISLORIADKU), "555", "2"));
+        string code = (string)StandIns.Crhz.Registry["users"].AsArray().First(u => (string)u["login"] == "farmar1")["gridCard"][ApiHelper.GetFarmerGrid().position];
+        int id = new ApiHelper().ApiReportUpload(UploadText(zReport), zReport.KOD + ".xml", code).data.id;
+        Assert.True(PigAnimalsDAO.updatePigAnimalRegister(zReport.RIADKY.RIADOK.ToDictionary(r => r.pigAnimalId, r => r.LIST + "/" + r.CISLORIADKU), id.ToString(), "2"));
         PigRegisterDetail sent = PigAnimalsDAO.getPigAnimalRegisterByFarmCode(Farm).Single(r => r.moveCode == "01");
-        Assert.Equal(555, sent.crhzreportid);
-        Assert.Equal("2", sent.reportState);
-        Assert.Equal("1/1", sent.reportPageRow);
+        Assert.Equal((id, "2", "1/1"), (sent.crhzreportid, sent.reportState, sent.reportPageRow));
+
+        // The report's detail synced back (SyncOSHlaseniaPodlaHlasenieId): the row gets the report's state (waiting for
+        // confirmation) and the line comes back with its category.
+        typeof(SyncHelper).GetMethod("SyncCRHZ_OS_DetailHlaseni", BindingFlags.Static | BindingFlags.NonPublic)
+            .Invoke(null, new object[] { new DbHelper(), new ApiHelper(), new List<int> { id }, true });
+        Assert.Equal("9", PigAnimalsDAO.getPigAnimalRegisterByFarmCode(Farm).Single(r => r.moveCode == "01").reportState);
+        var line = Assert.Single(new ReportDetailsDAO().getOSDetailReportByReportId(id, DateTime.Today, zReport.KOD));
+        Assert.Equal(("01", "P", 40), (line.operationCode, line.kategoriaOsipanych, line.pocetOsipanych));
     }
 
     [Fact]

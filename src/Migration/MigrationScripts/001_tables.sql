@@ -489,7 +489,7 @@ CREATE TABLE IF NOT EXISTS `pig_reportdetail` (
   `pageNr` int NULL,
   `pocetOsipanych` int NULL,
   `reportId` int NULL,
-  `riadok` int NULL,
+  `riadok` varchar(255) NULL,
   `stat` varchar(255) NULL,
   `StatusCode` int NULL,
   `udalost` varchar(255) NULL,
