@@ -81,6 +81,8 @@ public class SchemaTests
         FarmDAO.insertFarm(new FarmListDetail { id = 101, farmCode = "SK100001", farmName = "Farma pri potoku", lat = 48.1, lng = 17.1 }, "OS1");
         Assert.Equal("Farma pri potoku", FarmDAO.getFarmByCode("SK100001").farmName);
         Assert.Equal("SK100001", FarmDAO.getFarmCodeById(101));
+        // A synced farm is shown until hidden in Settings (ManWindow.loadFarms lists those with SHOWFARM).
+        Assert.Contains(FarmDAO.getAllFarms().Where(f => f.SHOWFARM), f => f.farmCode == "SK100001");
 
         // Code lists: the colour sync runs its upsert twice, one row stays.
         ColorDAO.createColor(new HairColourData { id = 7, colorCode = 3, colorName = "strakatá" });

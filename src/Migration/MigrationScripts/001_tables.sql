@@ -242,7 +242,7 @@ CREATE TABLE IF NOT EXISTS `farmlist` (
   `osMatchCount_at` datetime NULL,
   `osNumber` varchar(255) NULL,
   `ovCount` int NULL,
-  `SHOWFARM` int NULL,
+  `SHOWFARM` int NULL DEFAULT 1,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
 CREATE TABLE IF NOT EXISTS `farmmovement` (
