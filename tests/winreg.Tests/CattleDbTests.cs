@@ -32,7 +32,7 @@ public class CattleDbTests : IClassFixture<SyncFixture>
             ["@farmId"] = "101", ["@crhzreportid"] = DBNull.Value, ["@speciesCode"] = 1, ["@speciesShortName"] = "HD",
             ["@REG_CISLO"] = regCislo, ["@UDALOST"] = udalost, ["@DATUM"] = new DateTime(2024, 3, 1), ["@REG_CISLO_MATKA"] = "",
             ["@SRST"] = "1", ["@SUCKLER_COW"] = false, ["@DAIRY_COW"] = true, ["@DATUMUHYNU"] = "",
-            ["@TransferFarm"] = transferFarm, ["@TransferState"] = "", ["@DatumOdsunu"] = DBNull.Value, ["@Typ"] = "X",
+            ["@TransferFarm"] = transferFarm, ["@TransferState"] = "", ["@DatumOdsunu"] = DBNull.Value, ["@Typ"] = "P",
             ["@ExportFarm"] = DBNull.Value, ["@DATUMNAROD"] = "", ["@Donorka"] = "", ["@BrookerFarm"] = ""
         };
         for (int i = 0; i < 4; i++)
@@ -67,15 +67,13 @@ public class CattleDbTests : IClassFixture<SyncFixture>
     [Fact]
     public void An_animals_report_detail_names_its_event()
     {
-        db.ExecuteNonQuery("DELETE FROM messagecodes WHERE speciesCode = 1 AND operationCode = '80'", CommandType.Text);
-        db.ExecuteNonQuery("INSERT INTO messagecodes (speciesCode, operationCode, operationName, crhzreporttype, Typ) VALUES (1, '80', 'Narodenie', 'Z', 'X')", CommandType.Text);
-        Save("SK123456789012", "80", "", "SM", "100");
+        Save("SK123456789012", "01", "", "SM", "100");
 
         CRHZReport row = Assert.Single(CRHZReportDAO.getCRHZReportByAnimalsText(new List<string> { "SK123456789012" }));
-        Assert.Equal("Narodenie", row.UDALOST);
+        Assert.Equal("Narodenie býčka", row.UDALOST);
 
-        // The report type a selection of births needs (CreateCRHZReport.submitAllReportTypes).
-        var codes = MessageCodesDAO.getMessageCodeBySpecAndCodes(1, new[] { "80_X", "99" });
-        Assert.Equal("Z", Assert.Single(codes).crhzreporttype);
+        // The report types a selection of a birth and a move out needs (CreateCRHZReport.submitAllReportTypes).
+        var codes = MessageCodesDAO.getMessageCodeBySpecAndCodes(1, new[] { "01_P", "100_O", "99" });
+        Assert.Equal(new[] { "Z", "PA" }, codes.Select(c => c.crhzreporttype));
     }
 }

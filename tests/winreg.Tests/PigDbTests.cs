@@ -28,20 +28,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
         var farm = new FarmListDetail { id = 990001, farmCode = Farm, farmName = "Farma", osipCount = 40 };
         if (FarmDAO.getFarmByCode(Farm) == null) FarmDAO.insertFarm(farm, "SK1234567"); else FarmDAO.updateFarm(farm, "SK1234567");
         PigAnimalsDAO.deletePigAnimalAll(Farm);
-        Sql("DELETE FROM messagecodes WHERE speciesCode = 2 AND operationCode IN ('01', '30', '100')");
-        // The move codes the form offers (fillMoveCodes), as the code-book sync stores them.
-        MoveCode(901, "01", "Z", "-1", "P");
-        MoveCode(902, "30", "P", "31", "O");
-        MoveCode(903, "100", "PB", "-1", "P");
     }
-
-    private static int Sql(string sql, params MySqlParameter[] p) => new DbHelper().ExecuteNonQuery(sql, CommandType.Text, p);
-
-    private static void MoveCode(int id, string code, string reportType, string revertCode, string typ) =>
-        Sql("INSERT INTO messagecodes (id, operationCode, operationName, speciesCode, speciesShortName, crhzreporttype, revertCode, Typ) " +
-            "VALUES (@id, @code, @code, 2, 'OS', @type, @revert, @typ) ON DUPLICATE KEY UPDATE crhzreporttype = @type, revertCode = @revert, Typ = @typ",
-            new MySqlParameter("@id", id), new MySqlParameter("@code", code), new MySqlParameter("@type", reportType),
-            new MySqlParameter("@revert", revertCode), new MySqlParameter("@typ", typ));
 
     /// <summary>A row as preparePigAnimal fills it from the form, saved as saveData saves it.</summary>
     private static PigRegisterDetail Saved(string moveCode, string reportType, int count, string moveFarm = null)
@@ -69,8 +56,8 @@ public class PigDbTests : IClassFixture<SyncFixture>
     public void EachMoveTypeGivesItsOwnReportHeaderAndRows()
     {
         var init = Saved("01", "Z", 40);
-        var move = Saved("30", "P", 5, "SK777001");
-        var transfer = Saved("100", "PB", 3, "SK777002");
+        var move = Saved("100", "PA", 5, "SK777001");
+        var transfer = Saved("101", "PB", 3, "SK777002");
 
         List<CEHZPigReport> reports = CEHZPigReport.toCEHZPigReportList(new List<PigRegisterDetail> { init, move, transfer });
         Assert.Equal(3, reports.Count);
@@ -90,7 +77,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
         Assert.Equal("1234567", zRow.Element("REG_CISLO").Value);
 
         // Move out: "P" report from this farm to the other one, cancellable by its revert code.
-        XDocument p = UploadXml(reports.Single(r => r.crhzreporttype == "P"));
+        XDocument p = UploadXml(reports.Single(r => r.crhzreporttype == "PA"));
         Assert.Equal("http://www.cehz.sk/dtd/os-pn.dtd", p.DocumentType.SystemId);
         Assert.Equal("P", p.Root.Element("TYP").Value);
         XElement pHead = p.Root.Element("HLAVICKA");
@@ -100,7 +87,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
         Assert.Null(p.Root.Element("RIADKY").Element("RIADOK").Element("UDALOST"));
         Assert.Equal("5", p.Root.Element("RIADKY").Element("RIADOK").Element("POCET").Value);
 
-        // Transfer in (B part): the partner farm is the source, this farm the target, and the code names both.
+        // Cancelled transfer in (B part, 101): the partner farm is the source, this farm the target, the code names both.
         CEHZPigReport pbReport = reports.Single(r => r.crhzreporttype == "PB");
         Assert.StartsWith(Farm + " SK777002 ", pbReport.KOD);
         XElement pbHead = UploadXml(pbReport).Root.Element("HLAVICKA");
@@ -124,7 +111,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
         Assert.Equal(40, FarmDAO.getOsipCount(Farm));
         Assert.Equal(40m, PigAnimalsDAO.getOsipCount(Farm));
 
-        Saved("30", "P", 5, "SK777001");
+        Saved("100", "PA", 5, "SK777001");
         Assert.NotEqual((decimal?)FarmDAO.getOsipCount(Farm), PigAnimalsDAO.getOsipCount(Farm));
     }
 
@@ -134,7 +121,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
         Saved("01", "Z", 99);
         var reports = new ObservableCollection<ReportOsDetailViewModel>
         {
-            new ReportOsDetailViewModel { strana = 1, riadok = 2, reportId = 71, reportType = "P", operationCode = "30", pocetOsipanych = 5,
+            new ReportOsDetailViewModel { strana = 1, riadok = 2, reportId = 71, reportType = "PA", operationCode = "100", pocetOsipanych = 5,
                 kategoriaOsipanych = "P", identifikacnyKod = "SK1234567", farmCode = Farm, kodKrajiny = "SK", datum = new DateTime(2025, 3, 21),
                 datumUdalosti = new DateTime(2025, 3, 20), farmToCode = "SK777001", reportState = "3" },
             new ReportOsDetailViewModel { strana = 1, riadok = 1, reportId = 70, reportType = "Z", operationCode = "01", pocetOsipanych = 40,
@@ -146,7 +133,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
 
         Assert.False(AppDataDAO.Instance.crhzRestoreOSProgressBar.running);
         List<PigRegisterDetail> register = PigAnimalsDAO.getPigAnimalRegisterByFarmCode(Farm).OrderBy(r => r.registerRow).ToList();
-        Assert.Equal(new[] { "01", "30" }, register.Select(r => r.moveCode));
+        Assert.Equal(new[] { "01", "100" }, register.Select(r => r.moveCode));
         Assert.Equal(new[] { 40, 5 }, register.Select(r => r.nrAnimals));
         Assert.Equal(new[] { "1/1", "1/2" }, register.Select(r => r.reportPageRow));
         Assert.Equal(new[] { 70, 71 }, register.Select(r => r.crhzreportid));

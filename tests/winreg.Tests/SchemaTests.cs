@@ -64,6 +64,9 @@ public class SchemaTests
         Assert.DoesNotContain(Names, n => !present.Contains(n));
         Assert.All(Query($"select error from {Db}.migrations").Rows.Cast<DataRow>(), r => Assert.Equal("", r[0]));
         Assert.Contains("winregdb", Query("show databases").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+        // The shipped event codes: each form mode of each species lists its events (P in, O out, Z changes).
+        foreach (var (species, typ) in new[] { (1, "P"), (1, "O"), (2, "P"), (2, "O"), (3, "P"), (3, "O"), (3, "Z"), (4, "P"), (4, "O"), (4, "Z") })
+            Assert.NotEmpty(MessageCodesDAO.getMessageCodesBySpecAndTyp(species, typ));
 
         string shape = Shape();
         long runs = Query($"select count(*) from {Db}.migrations").Rows[0].Field<long>(0);

@@ -26,20 +26,6 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
     {
         SyncFixture.SignIn();
         AppDataDAO.Instance.farmCode = Farm;
-
-        // The sheep event codes the reports look up (the sync stores only their names): 01 a birth
-        // reported on its own row pair, 100 a movement of lambs; 91 and 190 revert them.
-        DbHelper db = new DbHelper();
-        foreach (var (id, code, typ, type, local, revert) in new[] {
-            (9001, "01", "P", "Z", "1", ""), (9002, "100", "O", "PA", "", ""),
-            (9003, "91", "Z", "Z", "", "01"), (9004, "190", "Z", "Z", "", "100") })
-        {
-            db.ExecuteNonQuery("delete from messagecodes where id = @id", CommandType.Text, new[] { new MySqlParameter("@id", id) });
-            db.ExecuteNonQuery(@"insert into messagecodes (id, operationCode, operationName, speciesCode, speciesShortName, Typ, crhzreporttype, localoperationCode, revertCode)
-                values (@id, @code, @code, 3, 'OV', @typ, @type, @local, @revert)", CommandType.Text, new[] {
-                new MySqlParameter("@id", id), new MySqlParameter("@code", code), new MySqlParameter("@typ", typ),
-                new MySqlParameter("@type", type), new MySqlParameter("@local", local), new MySqlParameter("@revert", revert) });
-        }
     }
 
     /// <summary>What sendSheepReport/sendGoatReport upload: the report under its DTD, without the serializer's namespaces.</summary>

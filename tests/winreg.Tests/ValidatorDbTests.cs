@@ -54,10 +54,8 @@ public class ValidatorDbTests : IClassFixture<SyncFixture>
     public void PigInitDateIsNotAfterTheFirstReportedEvent()
     {
         PigAnimalsDAO.deletePigAnimalAll(Farm);
-        Sql("INSERT INTO messagecodes (id, operationCode, operationName, speciesCode, speciesShortName, piginitcode) " +
-            "VALUES (99017, '17', 'Inicializácia', 2, 'OS', 1) ON DUPLICATE KEY UPDATE piginitcode = 1");
-        // A reported move on 14.3.2025 and a reported initialization later; the initialization does not count.
-        foreach (var (code, date) in new[] { ("30", new DateTime(2025, 3, 14)), ("17", new DateTime(2025, 4, 1)) })
+        // A reported birth on 14.3.2025 and a reported initialization later; the initialization does not count.
+        foreach (var (code, date) in new[] { ("01", new DateTime(2025, 3, 14)), ("17", new DateTime(2025, 4, 1)) })
         {
             var row = new PigRegisterDetail
             {

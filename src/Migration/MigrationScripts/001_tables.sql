@@ -432,7 +432,7 @@ CREATE TABLE IF NOT EXISTS `messagecodes` (
   `infoMsg` varchar(255) NULL,
   `localOperationCode` varchar(255) NULL,
   `piginitcode` int NULL,
-  `Pohlavie` varchar(255) NULL,
+  `Pohlavie` int NULL,
   `revertCode` varchar(255) NULL,
   `showstate` int NULL,
   `Typ` varchar(255) NULL,
