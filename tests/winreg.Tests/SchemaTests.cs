@@ -64,6 +64,9 @@ public class SchemaTests
         Assert.DoesNotContain(Names, n => !present.Contains(n));
         Assert.All(Query($"select error from {Db}.migrations").Rows.Cast<DataRow>(), r => Assert.Equal("", r[0]));
         Assert.Contains("winregdb", Query("show databases").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+        // The shipped event codes: each form mode of each species lists its events (P in, O out, Z changes).
+        foreach (var (species, typ) in new[] { (1, "P"), (1, "O"), (2, "P"), (2, "O"), (3, "P"), (3, "O"), (3, "Z"), (4, "P"), (4, "O"), (4, "Z") })
+            Assert.NotEmpty(MessageCodesDAO.getMessageCodesBySpecAndTyp(species, typ));
 
         string shape = Shape();
         long runs = Query($"select count(*) from {Db}.migrations").Rows[0].Field<long>(0);
@@ -81,6 +84,8 @@ public class SchemaTests
         FarmDAO.insertFarm(new FarmListDetail { id = 101, farmCode = "SK100001", farmName = "Farma pri potoku", lat = 48.1, lng = 17.1 }, "OS1");
         Assert.Equal("Farma pri potoku", FarmDAO.getFarmByCode("SK100001").farmName);
         Assert.Equal("SK100001", FarmDAO.getFarmCodeById(101));
+        // A synced farm is shown until hidden in Settings (ManWindow.loadFarms lists those with SHOWFARM).
+        Assert.Contains(FarmDAO.getAllFarms().Where(f => f.SHOWFARM), f => f.farmCode == "SK100001");
 
         // Code lists: the colour sync runs its upsert twice, one row stays.
         ColorDAO.createColor(new HairColourData { id = 7, colorCode = 3, colorName = "strakatá" });
