@@ -133,9 +133,9 @@ public class PigDbTests : IClassFixture<SyncFixture>
         Saved("01", "Z", 99);
         var reports = new ObservableCollection<ReportOsDetailViewModel>
         {
-            new ReportOsDetailViewModel { strana = 1, riadok = 2, reportId = 71, reportType = "PA", operationCode = "100", pocetOsipanych = 5,
+            new ReportOsDetailViewModel { strana = 1, riadok = 2, reportId = 71, reportType = "PB", operationCode = "100", pocetOsipanych = 5,
                 kategoriaOsipanych = "P", identifikacnyKod = "SK1234567", farmCode = Farm, kodKrajiny = "SK", datum = new DateTime(2025, 3, 21),
-                datumUdalosti = new DateTime(2025, 3, 20), farmToCode = "SK777001", reportState = "3" },
+                datumUdalosti = new DateTime(2025, 3, 20), farmToCode = "SK777001", reportState = "3", localOperationCode = "30" },
             new ReportOsDetailViewModel { strana = 1, riadok = 1, reportId = 70, reportType = "Z", operationCode = "01", pocetOsipanych = 40,
                 kategoriaOsipanych = "P", identifikacnyKod = "SK1234567", farmCode = Farm, kodKrajiny = "SK", datum = new DateTime(2025, 3, 15),
                 datumUdalosti = new DateTime(2025, 3, 14), reportState = "3" },
@@ -149,5 +149,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
         Assert.Equal(new[] { 40, 5 }, register.Select(r => r.nrAnimals));
         Assert.Equal(new[] { "1/1", "1/2" }, register.Select(r => r.reportPageRow));
         Assert.Equal(new[] { 70, 71 }, register.Select(r => r.crhzreportid));
+        // The herd count: the move in from another farm (100 with local code 30, the B part) adds to it.
+        Assert.Equal(45m, PigAnimalsDAO.getOsipCount(Farm));
     }
 }

@@ -104,23 +104,28 @@ SELECT a.id, NULL, a.farmCode, NULL, NULL, NULL, NULL, NULL, NULL,
 FROM goat_animals a WHERE a.crhzreportid IS NULL;
 
 -- piganimalsdetailview: every pig movement row (pig_animals) with its farm, operation and report status;
--- typPohybu tells whether the animals come in (Prísun) or go out (Odsun)
+-- typPohybu tells whether the animals come in (Prísun) or go out (Odsun): the Typ of the row's pig message code, found by
+-- its code and local code as PigAnimalsDAO.getPigAnimalRegisterTypeByRegNrCategory finds it; 18 comes into its category
 CREATE OR REPLACE VIEW `piganimalsdetailview` AS
 SELECT a.*, a.regNr AS animalCode, f.farmName, m.operationName,
   a.reportState AS statusCode, s.StatusName, e.errtext AS errorText,
-  CASE WHEN m.Typ = 'O' THEN 'Odsun' ELSE 'Prísun' END AS typPohybu
+  CASE WHEN a.moveCode <> '18' AND m.Typ = 'O' THEN 'Odsun' ELSE 'Prísun' END AS typPohybu
 FROM pig_animals a
 LEFT JOIN farmlist f ON f.farmCode = a.farmCode
-LEFT JOIN messagecodes m ON m.id = (SELECT MIN(m2.id) FROM messagecodes m2 WHERE m2.operationCode = a.moveCode AND m2.speciesCode = 2)
+LEFT JOIN messagecodes m ON m.id = (SELECT MIN(m2.id) FROM messagecodes m2 WHERE m2.operationCode = a.moveCode AND m2.speciesCode = 2
+  AND (((a.localoperationCode IS NULL OR a.localoperationCode = '') AND (m2.localoperationCode IS NULL OR m2.localoperationCode = a.moveCode))
+    OR a.localoperationCode = m2.localoperationCode))
 LEFT JOIN pig_status s ON s.StatusId = a.reportState
 LEFT JOIN reportdetailerror e ON e.id = (SELECT MIN(e2.id) FROM reportdetailerror e2 WHERE e2.reportId = a.crhzreportid);
 
--- piganimalssummaryview: pigs on hand per farm, register number and category
+-- piganimalssummaryview: pigs on hand per farm, register number and category; a move between categories (18) also
+-- leaves its fromAnimalCategory, as the register's detail gives it
 CREATE OR REPLACE VIEW `piganimalssummaryview` AS
 SELECT dv.farmCode, dv.farmName, dv.regNr, dv.animalCategory, dv.statusCode, dv.typPohybu,
   SUM(CASE WHEN dv.typPohybu = 'Prísun' THEN dv.nrAnimals ELSE -dv.nrAnimals END) AS nrAnimals,
   SUM(CASE WHEN dv.typPohybu = 'Prísun' THEN dv.nrAnimals ELSE -dv.nrAnimals END) AS pocetCelkom
-FROM piganimalsdetailview dv
+FROM (SELECT farmCode, farmName, regNr, animalCategory, statusCode, typPohybu, nrAnimals FROM piganimalsdetailview
+  UNION ALL SELECT farmCode, farmName, regNr, fromAnimalCategory, statusCode, 'Odsun', nrAnimals FROM piganimalsdetailview WHERE moveCode = '18') dv
 GROUP BY dv.farmCode, dv.farmName, dv.regNr, dv.animalCategory, dv.statusCode, dv.typPohybu;
 
 -- indregisterview: the cattle (HD) register rows (indregisterhd) with the movement, the moved animal and its blood races
