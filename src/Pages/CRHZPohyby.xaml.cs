@@ -28,6 +28,7 @@ namespace winreg.Pages
         public CRHZPohyby()
         {
             this.InitializeComponent();
+            DataContext = this.ViewModel;
 
             // Both print buttons are disabled while the licence has 10 or fewer days left.
             if (AppDataDAO.Instance.licenceValidDays <= 10)
@@ -40,10 +41,7 @@ namespace winreg.Pages
             }
         }
 
-        private IndRegisterViewModel ViewModel
-        {
-            get => DataContext as IndRegisterViewModel;
-        }
+        private IndRegisterViewModel ViewModel { get; } = new IndRegisterViewModel();
 
         /// <summary>
         /// Depth-first walk of the visual tree; the given element itself is not returned, only its
