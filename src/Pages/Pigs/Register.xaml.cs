@@ -13,6 +13,7 @@ public sealed partial class Register : Page
     public Register()
     {
         this.InitializeComponent();
+        DataContext = this.ViewModel;
     }
 
     /// <summary>
@@ -35,11 +36,7 @@ public sealed partial class Register : Page
         }
     }
 
-    /// <summary>
-    /// Null when DataContext is not a RegisterOsViewModel, so every handler here expects it to be
-    /// set.
-    /// </summary>
-    private RegisterOsViewModel ViewModel => DataContext as RegisterOsViewModel;
+    private RegisterOsViewModel ViewModel { get; } = new RegisterOsViewModel();
 
     private void SearchBoxRegCislo_TextChanged(AutoSuggestBox sender, AutoSuggestBoxTextChangedEventArgs args)
     {
