@@ -40,7 +40,7 @@ namespace winreg.Pages
         DataGrid selectedGrid;
         
         private String sFarmId = "";
-        private String specCode = "";
+        private String specCode = "HD";
 
         ReportViewModel _ReportSource = new ReportViewModel();
         ReportDetailViewModel _ReportDetailSource = new ReportDetailViewModel();
