@@ -78,4 +78,21 @@ public class CattleDbTests : IClassFixture<SyncFixture>
         var codes = MessageCodesDAO.getMessageCodeBySpecAndCodes(1, new[] { "80_X", "99" });
         Assert.Equal("Z", Assert.Single(codes).crhzreporttype);
     }
+
+    [Fact]
+    public void The_register_filtered_by_a_partner_farm_with_no_move_type_lists_its_moves_either_way()
+    {
+        AppDataDAO.Instance.speciesCode = "HD";
+        string farm = AppDataDAO.Instance.farmCode;
+        db.ExecuteNonQuery("DELETE FROM indregisterhd", CommandType.Text);
+        var register = new IndregisterhdDAO();
+        foreach (var (animal, type, from, to) in new[] { ("SK160000000001", "P", "SK200001", farm), ("SK160000000002", "O", farm, "SK200001"), ("SK160000000003", "O", farm, "SK200002") })
+            register.createIndRegistersHD(new app::winreg.Helpers.ApiModel.ApiIndRegister { animalCode = animal, farmCode = farm, datumPohybu = DateTime.Today, moveType = type, moveCode = "30", farmFromCode = from, farmToCode = to });
+
+        // The page the register shows and the list its print buttons take (CRHZPohyby), with the farm filter alone.
+        var view = new IndregisterViewDAO();
+        string[] expected = { "SK160000000001", "SK160000000002" };
+        Assert.Equal(expected, view.getStrankuPohybovFiltered(0, 20, null, null, null, null, null, "SK200001", null).Select(r => r.animalCode).OrderBy(c => c));
+        Assert.Equal(expected, view.getStrankuPohybovFiltered(null, null, null, null, null, "SK200001", null).Select(r => r.animalCode).OrderBy(c => c));
+    }
 }

@@ -355,6 +355,12 @@ namespace winreg.Helpers.DAO
             // when no direction is set, the source farm for 'P', the destination farm for 'O'.
             if (!string.IsNullOrWhiteSpace(selectedFarmCode))
             {
+                // With no direction filter, @operationTypeCode is bound as SQL NULL, so the
+                // "IS NULL" branch matches the partner farm on either side.
+                if (!parametry.Any(p => p.ParameterName == "@operationTypeCode"))
+                {
+                    parametry.Add(new MySqlParameter("@operationTypeCode", MySqlDbType.VarChar) { Value = DBNull.Value });
+                }
                 queryBuilder.Append(@"
           AND (
                 (@operationTypeCode IS NULL AND (farmFromCode = @farmCodeM OR farmToCode = @farmCodeM))
@@ -442,6 +448,12 @@ namespace winreg.Helpers.DAO
             // 'O' for the destination.
             if (!string.IsNullOrWhiteSpace(selectedFarmCode))
             {
+                // With no direction filter, @operationTypeCode is bound as SQL NULL, so the
+                // "IS NULL" branch matches the partner farm on either side.
+                if (!parametry.Any(p => p.ParameterName == "@operationTypeCode"))
+                {
+                    parametry.Add(new MySqlParameter("@operationTypeCode", MySqlDbType.VarChar) { Value = DBNull.Value });
+                }
                 queryBuilder.Append(@"
           AND (
                 (@operationTypeCode IS NULL AND (farmFromCode = @farmCodeM OR farmToCode = @farmCodeM))
@@ -523,6 +535,12 @@ namespace winreg.Helpers.DAO
             // 'O' for the destination.
             if (!string.IsNullOrWhiteSpace(selectedFarmCode))
             {
+                // With no direction filter, @operationTypeCode is bound as SQL NULL, so the
+                // "IS NULL" branch matches the partner farm on either side.
+                if (!parametry.Any(p => p.ParameterName == "@operationTypeCode"))
+                {
+                    parametry.Add(new MySqlParameter("@operationTypeCode", MySqlDbType.VarChar) { Value = DBNull.Value });
+                }
                 queryBuilder.Append(@"
           AND (
                 (@operationTypeCode IS NULL AND (farmFromCode = @farmCodeM OR farmToCode = @farmCodeM))
@@ -612,6 +630,12 @@ namespace winreg.Helpers.DAO
             // 'O' for the destination.
             if (!string.IsNullOrWhiteSpace(selectedFarmCode))
             {
+                // With no direction filter, @operationTypeCode is bound as SQL NULL, so the
+                // "IS NULL" branch matches the partner farm on either side.
+                if (!parametry.Any(p => p.ParameterName == "@operationTypeCode"))
+                {
+                    parametry.Add(new MySqlParameter("@operationTypeCode", MySqlDbType.VarChar) { Value = DBNull.Value });
+                }
                 queryBuilder.Append(@"
           AND (
                 (@operationTypeCode IS NULL AND (farmFromCode = @farmCodeM OR farmToCode = @farmCodeM))
@@ -695,6 +719,12 @@ namespace winreg.Helpers.DAO
             // farmFromCode and farmToCode, not the aliases.
             if (!string.IsNullOrWhiteSpace(selectedFarmCode))
             {
+                // With no direction filter, @operationTypeCode is bound as SQL NULL, so the
+                // "IS NULL" branch matches the partner farm on either side.
+                if (!parametry.Any(p => p.ParameterName == "@operationTypeCode"))
+                {
+                    parametry.Add(new MySqlParameter("@operationTypeCode", MySqlDbType.VarChar) { Value = DBNull.Value });
+                }
                 queryBuilder.Append(@"
           AND (
                 (@operationTypeCode IS NULL AND (farmFromCode = @farmCodeM OR farmToCode = @farmCodeM))
@@ -776,6 +806,12 @@ namespace winreg.Helpers.DAO
             // 'O' for the destination.
             if (!string.IsNullOrWhiteSpace(selectedFarmCode))
             {
+                // With no direction filter, @operationTypeCode is bound as SQL NULL, so the
+                // "IS NULL" branch matches the partner farm on either side.
+                if (!parametry.Any(p => p.ParameterName == "@operationTypeCode"))
+                {
+                    parametry.Add(new MySqlParameter("@operationTypeCode", MySqlDbType.VarChar) { Value = DBNull.Value });
+                }
                 queryBuilder.Append(@"
           AND (
                 (@operationTypeCode IS NULL AND (farmFromCode = @farmCodeM OR farmToCode = @farmCodeM))
