@@ -495,6 +495,13 @@ namespace winreg.ViewModel
             }
         }
 
+        /// <summary>
+        /// The upload's check of the chosen file: in mode 0 the import template the download hands
+        /// out (passing rows go to gridData), otherwise the export template (animal keys).
+        /// </summary>
+        private string ValidateUpload(DataTable dt, ref List<string> animalIds, ref ObservableCollection<SheepAnimal> gridData) =>
+            InputData.CrhzType == 0 ? ValidateImport(dt, ref gridData) : ValidateExport(dt, ref animalIds);
+
         private async void uploadTemplate()
         {
             try
@@ -514,17 +521,25 @@ namespace winreg.ViewModel
                 if (file != null)
                 {
                     DataTable dt = Utils.ExcelToDataTable(file);
-                    // The row count is shown only when ValidateExport returns no error text;
+                    // The row count is shown only when the validation returns no error text;
                     // otherwise the error replaces it.
                     string message = $"Počet riadkov: {dt.Rows.Count}";
                     List<string> SpeciaKeys = new List<string>();
-                    string errorMessageFromValidate = ValidateExport(dt, ref SpeciaKeys);
+                    ObservableCollection<SheepAnimal> importRows = new ObservableCollection<SheepAnimal>();
+                    string errorMessageFromValidate = ValidateUpload(dt, ref SpeciaKeys, ref importRows);
                     if (!String.IsNullOrEmpty(errorMessageFromValidate))
                     {
                         message = errorMessageFromValidate;
                     }
 
                     await ModalView.MessageDialogAsync(this.frameworkElement, "Súbor importu nahraný", message);
+                    // The imported rows replace the grid, as the goat form's import does, only
+                    // when the file has no errors.
+                    if (InputData.CrhzType == 0 && string.IsNullOrEmpty(errorMessageFromValidate))
+                    {
+                        SheepRegister = importRows;
+                        this.BtnSubmitVisibility = BtnSaveVisibility = Visibility.Visible;
+                    }
                     // AnimalIds is replaced, and the submit and save buttons shown, only when
                     // validation produced at least one key; an empty result leaves the previous
                     // input as it was.

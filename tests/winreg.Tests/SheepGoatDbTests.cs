@@ -123,9 +123,12 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
         dt.Rows.Add("", "7", "XX1", race, "", "", "", "100", "1", "", "", "SK", "");
 
         object form = RuntimeHelpers.GetUninitializedObject(typeof(CreateOvCRHZViewModel));
+        // The upload's check in mode 0, whose download hands out this template.
+        typeof(CreateOvCRHZViewModel).GetField("_inputData", BindingFlags.Instance | BindingFlags.NonPublic)
+            .SetValue(form, new app::winreg.Model.CRHZCreateReportData(null, 0, "OV", null));
         var grid = new ObservableCollection<SheepAnimal>();
-        object[] args = { dt, grid };
-        string errors = (string)typeof(CreateOvCRHZViewModel).GetMethod("ValidateImport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        object[] args = { dt, new List<string>(), grid };
+        string errors = (string)typeof(CreateOvCRHZViewModel).GetMethod("ValidateUpload", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
 
         SheepAnimal row = Assert.Single(grid);
         // The ear tag is filled up to its full length (Utils.FullFillAnimalId).
