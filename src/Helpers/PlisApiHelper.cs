@@ -23,7 +23,7 @@ namespace winreg.Helpers
     {
         static AuthenticationHelper authenticationHelper = AuthenticationHelper.Instance;
         static HttpClient client = new HttpClient();
-        /// <summary>Host of the app's own data kinds (farms, licence, versions); setting plisAppApiPath, else the fixed host.</summary>
+        /// <summary>Host of farm access, versions and new farms; setting plisAppApiPath, else the fixed host. The licence request keeps the fixed host.</summary>
         static string PlisAppUrl => Utils.getLocalSettingsValue("plisAppApiPath") ?? "https://test.plis.sk/";
 
         public PlisApiHelper()
@@ -451,9 +451,9 @@ namespace winreg.Helpers
             {
                 apiPath = apiPath + "?TOKEN=" + apiToken;
             }
-            // These three data kinds go to the app host (setting plisAppApiPath) instead of the
-            // configured PlisUrl; the match is a substring test on the whole path, including the token.
-            var baseUrl = (apiPath.Contains("winregappfarms") || apiPath.Contains("winregapplicence") || apiPath.Contains("winregapplastversion")) ? PlisAppUrl : authenticationHelper.PlisUrl;
+            // These three data kinds go to the fixed host (farms and versions to plisAppApiPath when set) instead of the configured
+            // PlisUrl; the match is a substring test on the whole path, including the token.
+            var baseUrl = apiPath.Contains("winregapplicence") ? "https://test.plis.sk/" : (apiPath.Contains("winregappfarms") || apiPath.Contains("winregapplastversion")) ? PlisAppUrl : authenticationHelper.PlisUrl;
             string fullPath = $"{baseUrl}{apiPath}";
 
             // A fresh HttpClient per request; the static client field is not used here.

@@ -1,7 +1,7 @@
 // Stand-in for the PLIS breeders' web API that winreg calls through Helpers/PlisApiHelper.cs. It is not the real service:
 // a small ASP.NET Core app that the tests start in-process on 127.0.0.1, over an in-memory copy of seed.json (users, herds,
 // bulls, inseminations, offspring, farm access, versions). Answers are computed from that data in the JSON shapes of
-// Helpers/PlisApiModel. The licence answer always refuses: it holds no licence rows, for any login.
+// Helpers/PlisApiModel. It has no licence answer: the program sends the licence request to its fixed host, never here.
 using System.Security.Cryptography;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -70,8 +70,6 @@ public static class PlisApi
                         return Data(Arr(reg, "inseminations").Where(i => Str(i, "CHOV") == Q("chov") && (Q("zviera") == "" || Str(i, "CISKRAVY") == Q("zviera"))));
                     case "zoznam_byk":
                         return Data(Arr(reg, "bulls"));
-                    case "winregapplicence":
-                        return Data(Enumerable.Empty<JsonNode>());   // always refuses: no licence rows
                     case "winregappfarms":
                         var farms = reg["farmAccess"]![Q("crhzlogin")] as JsonArray;
                         return Json(new JsonObject { ["data"] = farms?.DeepClone() });

@@ -28,7 +28,7 @@ internal static class StandIns
         AuthenticationHelper.Instance.saveLogin("farmar1", "plisheslo1", "Plis");
     }
 
-    /// <summary>CRHZ, PLIS and the PLIS app host (farms, licence, versions) at the stand-ins.</summary>
+    /// <summary>CRHZ, PLIS and the PLIS app host (farm access, versions, new farms) at the stand-ins.</summary>
     public static void PointAt()
     {
         TestEnv.Set("cehzApiPath", Crhz.BaseUrl);

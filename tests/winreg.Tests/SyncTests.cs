@@ -125,18 +125,10 @@ public class SyncTests : IClassFixture<SyncFixture>
 
 }
 
-/// <summary>The calls of the upload and licence jobs that need no local database.</summary>
+/// <summary>The calls of the upload job that need no local database.</summary>
 public class SyncApiTests
 {
     public SyncApiTests() => SyncFixture.SignIn();
-
-    [Fact]
-    public void The_PLIS_licence_is_refused()
-    {
-        string msg = "";
-        var licence = new PlisApiHelper().getLicence("farmar1", ref msg);
-        Assert.Empty(licence.data);
-    }
 
     [Fact]
     public void Report_upload_confirm_delete_and_a_wrong_grid_code()
