@@ -45,7 +45,7 @@ namespace winreg.Model
         public string imported { get; set; }
         public string sex { get; set; }
         public int? abortCount { get; set; }
-        public int speciesCode { get; set; }
+        public int? speciesCode { get; set; }
         public string speciesShortName { get; set; }
         public string speciesFullName { get; set; }
         public string plemSkladba { get; set; }
@@ -91,7 +91,7 @@ namespace winreg.Model
             a.imported = Utils.GetValue<string>(dr, "imported");
             a.sex = Utils.GetValue<string>(dr, "sex");
             a.abortCount = Utils.GetValue<int?>(dr, "abortCount");
-            a.speciesCode = Utils.GetValue<int>(dr, "speciesCode");
+            a.speciesCode = Utils.GetValue<int?>(dr, "speciesCode");
             a.speciesShortName = Utils.GetValue<string>(dr, "speciesShortName");
             a.speciesFullName = Utils.GetValue<string>(dr, "speciesFullName");
             a.plemSkladba = Utils.GetValue<string>(dr, "plemSkladba");

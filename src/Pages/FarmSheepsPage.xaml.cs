@@ -1263,7 +1263,7 @@ public sealed partial class FarmSheepsPage : Page
             // The species code falls back to "3" when it is missing. "HD_B" is used when the
             // transfer farm equals the animal's own farm, and "HD_A" otherwise. The rows are
             // numbered from 1.
-            codes.Add(new CRHZReport(item.speciesCode != 0 ? item.speciesCode.ToString() : "3",
+            codes.Add(new CRHZReport(item.speciesCode.HasValue ? item.speciesCode.Value.ToString() : "3",
                 item.transferFarm == item.farmCode ? "HD_B" : "HD_A",
                 item.farmCode,
                 item.transferFarm,
