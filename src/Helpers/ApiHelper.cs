@@ -136,7 +136,8 @@ namespace winreg.Helpers
                         }
                         if (res != null && res.animals.Count != 0 && res.animals != null)
                         {
-                            // Adds the page's animals through XAct's Add(range) extension.
+                            // The list of animals is added to itself as one element. This relies
+                            // on the Add overload that XAct.Core provides for list-to-list.
                             animals.Add(res.animals);
                             count -= res.animals.Count();
                         }

@@ -1,6 +1,3 @@
-using System.Linq;
-using System;
-using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Globalization;

@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using System.Linq;
 using System.Data;
 using winreg.Helpers;
 using winreg.Helpers.DAO;
@@ -7,7 +6,8 @@ using winreg.Helpers.DAO;
 namespace winreg.Model
 {
     /// <summary>
-    /// One selectable animal code for each row of the first table.
+    /// A row of the animal list of the CRHZ animals page (CRHZAnimalsDAO), also the one animal the report form looks up:
+    /// the animal, the state of its report and whether it is selected. The plain mapper below fills only the animal code.
     /// </summary>
     public class CRHZAnimalsDataSource
     {

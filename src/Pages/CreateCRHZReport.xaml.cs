@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
 using Windows.Storage.Pickers;
 using ExcelDataReader;

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using System.Text;
 using winreg.Model;

@@ -1,4 +1,3 @@
-using System;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,3 @@
-using System.Linq;
-using System;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using winreg.Model;
 

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using CommunityToolkit.WinUI.UI.Controls;
 using Microsoft.UI.Xaml;

@@ -1,5 +1,4 @@
 #nullable disable
-using System;
 using System.Linq;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
