@@ -42,7 +42,7 @@ public class SettingsTests : IClassFixture<SyncFixture>
         // The program asks CRHZ for the breeds of cattle, sheep and goats (AnimalSpeciesEnum), not of pigs.
         Assert.Equal(6, races.LoadCRHZAnimalRacesData().Count);
         Assert.Equal(new[] { "Holštajnské" }, races.SearchAnimalRacesDataDataByName("štajn").Select(r => r.fullName));
-        // BreedsPage's species filter narrows the name search to the species it lists.
+        // Each breed carries the species name (AnimalSpeciesEnum) that BreedsPage's species filter compares.
         Assert.Equal(3, races.SearchAnimalRacesDataDataByName("").Count(r => r.speciesName == "HD"));
 
         CountryViewModel country = Assert.Single(new CountryViewModel().SearchCountriesDataByName("Ukraj"));

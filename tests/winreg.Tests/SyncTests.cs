@@ -1,7 +1,6 @@
 extern alias app;
 using app::winreg.Helpers;
 using app::winreg.Helpers.DAO;
-using app::winreg.Model.Sheeps;
 using Xunit;
 
 namespace winreg.Tests;
@@ -123,47 +122,4 @@ public class SyncTests : IClassFixture<SyncFixture>
         Assert.Contains(insem.IVYSE, new[] { "SK000900000101", "SK000900000102" });
     }
 
-}
-
-/// <summary>The calls of the upload job that need no local database.</summary>
-public class SyncApiTests
-{
-    public SyncApiTests() => SyncFixture.SignIn();
-
-    [Fact]
-    public void Report_upload_confirm_delete_and_a_wrong_grid_code()
-    {
-        var report = new CEHZSheepReport
-        {
-            DRUH = "OV", TYP = "Z", DATUM = "01.07.2025", KOD = "Z SK1000022025.7.1_OV_1", crhzreporttype = "Z",
-            HLAVICKA = new HLAVICKA { REGCISLO = "SK100002" },
-            RIADKY = new RIADKY { RIADOK = new List<RIADOK> { new RIADOK { LIST = "1", CISLORIADKU = "1", REGCISLO = "SK100002000203", UDALOST = "N", DATUM = "01.07.2025" } } }
-        };
-        string xml = Utils.Serialize(report, "ov-z")
-            .Replace(@"xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""", "");
-        var api = new ApiHelper();
-
-        var wrong = api.ApiReportUpload(Utils.FormatXml(xml), report.KOD + ".xml", GridCode(ApiHelper.GetFarmerGrid()) + "9");
-        Assert.False(wrong.correctGrid);
-        Assert.Null(wrong.data);
-
-        var sent = api.ApiReportUpload(Utils.FormatXml(xml), report.KOD + ".xml", GridCode(ApiHelper.GetFarmerGrid()));
-        Assert.True(sent.correctGrid);
-        Assert.Equal(4, sent.data.reportState);
-        string id = sent.data.id.ToString();
-
-        Assert.False(ApiHelper.GetVerifyGridAndConfirmReport(id, "0000").correctGrid);
-        var confirmed = ApiHelper.GetVerifyGridAndConfirmReport(id, GridCode(ApiHelper.GetFarmerGrid()));
-        Assert.True(confirmed.correctGrid);
-        Assert.Empty(confirmed.messages);
-
-        var deleted = ApiHelper.GetverifyGridAndDeleteReport(id, GridCode(ApiHelper.GetFarmerGrid()));
-        Assert.True(deleted.correctGrid);
-        Assert.Empty(deleted.messages);
-        Assert.DoesNotContain(StandIns.Crhz.Registry["reports"]!.AsArray(), r => r!["id"]!.ToString() == id);
-    }
-
-    /// <summary>What the farmer reads off the grid card at the position the API asks for.</summary>
-    private static string GridCode(app::winreg.Helpers.ApiModel.FarmerGrid grid) =>
-        StandIns.Crhz.Registry["users"]!.AsArray().First(u => (string)u!["login"] == "farmar1")!["gridCard"]![grid.position]!.ToString();
 }

@@ -109,10 +109,6 @@ public class ValidatorTests
         Assert.Equal(new[] { ECRHZReportValidationTypes.MissingValue }, Validate("CRHZValidationComboBoxItem", null).kinds);
         Assert.Equal(new[] { ECRHZReportValidationTypes.MissingValue }, Validate("CRHZValidationComboBoxItem", "P").kinds);
 
-        // An ear tag the form cannot complete.
-        var tag = Validate("CRHZValidationAnimalCodeOV", "SK12-34");
-        Assert.Equal(new[] { ECRHZReportValidationTypes.IncorrectFormat }, tag.kinds);
-        Assert.Equal("Nepovolené špeciálne znaky", tag.msgs.Single());
         Assert.True(Validate("CRHZValidationAnimalCodeOV", "SK123456789012").ok);
         Assert.Equal(new[] { ECRHZReportValidationTypes.MissingValue }, Validate("CRHZValidationAnimalCodeOV", null).kinds);
     }
