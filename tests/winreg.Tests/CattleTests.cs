@@ -58,10 +58,9 @@ public class CattleTests : IClassFixture<CrhzFixture>
         Assert.True(AuthenticationHelper.Instance.doLogin("farmar1", "heslo1", false));
         // ApiHelper keeps the API path it found first; it is pointed at this stand-in.
         typeof(ApiHelper).GetField("cehzUrl", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, crhz.Server.BaseUrl);
-        FarmerGrid grid = ApiHelper.GetFarmerGrid();
-        var card = crhz.Server.Registry["users"]!.AsArray().First(u => (string)u!["login"]! == "farmar1")!["gridCard"]!;
-        string code = rightGrid ? (string)card[grid.position]! : "0000";
-        return new ApiHelper().ApiReportUpload(xml, fileName + ".xml", code);
+        // The grid position is asked for in either case, as the form does before the farmer types the code.
+        string code = StandIns.GridCode();
+        return new ApiHelper().ApiReportUpload(xml, fileName + ".xml", rightGrid ? code : "0000");
     }
 
     [Fact]

@@ -101,8 +101,7 @@ public class PigDbTests : IClassFixture<SyncFixture>
         // Sent as sendPigReport sends it: the upload with the grid-card code, then the rows carry the report id and the sheet
         // and line the report gave them (updatePigAnimalRegister).
         CEHZPigReport zReport = reports.Single(r => r.crhzreporttype == "Z");
-        string code = (string)StandIns.Crhz.Registry["users"].AsArray().First(u => (string)u["login"] == "farmar1")["gridCard"][ApiHelper.GetFarmerGrid().position];
-        int id = new ApiHelper().ApiReportUpload(UploadText(zReport), zReport.KOD + ".xml", code).data.id;
+        int id = new ApiHelper().ApiReportUpload(UploadText(zReport), zReport.KOD + ".xml", StandIns.GridCode()).data.id;
         Assert.True(PigAnimalsDAO.updatePigAnimalRegister(zReport.RIADKY.RIADOK.ToDictionary(r => r.pigAnimalId, r => r.LIST + "/" + r.CISLORIADKU), id.ToString(), "2"));
         PigRegisterDetail sent = PigAnimalsDAO.getPigAnimalRegisterByFarmCode(Farm).Single(r => r.moveCode == "01");
         Assert.Equal((id, "2", "1/1"), (sent.crhzreportid, sent.reportState, sent.reportPageRow));

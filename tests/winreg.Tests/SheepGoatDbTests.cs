@@ -33,12 +33,8 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
         Utils.FormatXml(Utils.Serialize(report, type == "Z" ? "ov-z" : "ov-p")
             .Replace(@"xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""", ""));
 
-    /// <summary>The grid-card code at the position the stand-in asks for, as the farmer types it in.</summary>
-    private static string GridCode() =>
-        (string)StandIns.Crhz.Registry["users"].AsArray().First(u => (string)u["login"] == "farmar1")["gridCard"][ApiHelper.GetFarmerGrid().position];
-
     /// <summary>The upload with the grid-card code, as the forms send it.</summary>
-    private CRHZUploadResponse Upload(string xml, string kod) => new ApiHelper().ApiReportUpload(xml, kod + ".xml", GridCode());
+    private CRHZUploadResponse Upload(string xml, string kod) => new ApiHelper().ApiReportUpload(xml, kod + ".xml", StandIns.GridCode());
 
     [Fact]
     public void Sheep_reports_of_each_type_are_built_and_accepted()
@@ -75,8 +71,8 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
             // The form confirms it with the grid-card code (confirmSheepReports); the report list deletes it (ReportOvViewModel).
             string id = response.data.id.ToString();
             Assert.False(ApiHelper.GetVerifyGridAndConfirmReport(id, "0000").correctGrid);
-            Assert.Empty(ApiHelper.GetVerifyGridAndConfirmReport(id, GridCode()).messages);
-            Assert.Empty(ApiHelper.GetverifyGridAndDeleteReport(id, GridCode()).messages);
+            Assert.Empty(ApiHelper.GetVerifyGridAndConfirmReport(id, StandIns.GridCode()).messages);
+            Assert.Empty(ApiHelper.GetverifyGridAndDeleteReport(id, StandIns.GridCode()).messages);
             Assert.DoesNotContain(StandIns.Crhz.Registry["reports"].AsArray(), r => r["id"].ToString() == id);
         }
     }

@@ -35,6 +35,10 @@ internal static class StandIns
         TestEnv.Set("plisApiPath", Plis.BaseUrl);
         TestEnv.Set("plisAppApiPath", Plis.BaseUrl);
     }
+
+    /// <summary>farmar1's grid-card code at the position the CRHZ stand-in asks for, as the farmer types it in.</summary>
+    public static string GridCode() =>
+        (string)Crhz.Registry["users"].AsArray().First(u => (string)u["login"] == "farmar1")["gridCard"][ApiHelper.GetFarmerGrid().position];
 }
 
 /// <summary>The shared CRHZ stand-in, for the test classes that take it as a class fixture.</summary>
