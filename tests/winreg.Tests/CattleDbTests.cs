@@ -81,7 +81,7 @@ public class CattleDbTests : IClassFixture<SyncFixture>
     public void The_register_filtered_by_a_partner_farm_with_no_move_type_lists_its_moves_either_way()
     {
         AppDataDAO.Instance.speciesCode = "HD";
-        string farm = AppDataDAO.Instance.farmCode;
+        string farm = AppDataDAO.Instance.farmCode = "SK100001";
         db.ExecuteNonQuery("DELETE FROM indregisterhd", CommandType.Text);
         var register = new IndregisterhdDAO();
         foreach (var (animal, type, from, to) in new[] { ("SK160000000001", "P", "SK200001", farm), ("SK160000000002", "O", farm, "SK200001"), ("SK160000000003", "O", farm, "SK200002") })
