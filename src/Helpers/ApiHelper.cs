@@ -147,6 +147,7 @@ namespace winreg.Helpers
                 catch (Exception ex)
                 {
                     LogMessage.Instance.SaveLogMessage("Error", "Chyba pri volani API GetAllFarmAnimals", ex.Message);
+                    res = null;
                 }
             } while (res != null && res.animals != null && res.animals.Count() != 0);
             res2.animals = animals;
@@ -293,8 +294,8 @@ namespace winreg.Helpers
 
         /// <summary>
         /// Pages through every report header with no date filter. On page 1 it reads the server's
-        /// total into count and counts it down by each page's size. The loop runs while rows remain
-        /// by that count or the last page was not empty.
+        /// total into count and counts it down by each page's size. The loop runs while the last
+        /// page was not empty.
         /// </summary>
         public FarmerXmlReport GetAllFarmerXmlReport(string farmId, string speciesCode, string reportType, string reportState)
         {
@@ -338,7 +339,7 @@ namespace winreg.Helpers
                         count -= data.data.Count();
                         LogMessage.Instance.SaveLogMessage("Info", "Pocet zostavajucich hlaseni typi: " + reportType + " v databaze CEHZ je: " + count.ToString());
                     }
-                } while (count != 0 || data.data.Count != 0);
+                } while (data.data.Count != 0);
                 // count below 0, which happens when more rows came than the server reported, skips
                 // the "all downloaded" log line but still returns the rows.
                 if (count == 0)
