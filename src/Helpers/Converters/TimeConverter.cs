@@ -17,9 +17,9 @@ namespace winreg.Helpers.Converters
             }
 
             DateTime localDateTime = (DateTime)value;
-            // ToUniversalTime treats an unspecified Kind as local time, so a local value is
-            // shifted by the machine's UTC offset.
-            return new DateTimeOffset(localDateTime.ToUniversalTime());
+            // DateTimeOffset treats an unspecified Kind as local time, so a local value keeps
+            // its clock time with the machine's UTC offset.
+            return new DateTimeOffset(localDateTime);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, string language)
