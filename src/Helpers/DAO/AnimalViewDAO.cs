@@ -59,7 +59,7 @@ namespace winreg.Helpers.DAO
                 new MySqlParameter("@farmCode", AppDataDAO.Instance.farmCode),
                 new MySqlParameter("@offset", (object)offset),
                 new MySqlParameter("@limit", (object)pageSize),
-                new MySqlParameter("@statusDate", statusDate == DateTime.MinValue ? "" : (object)statusDate),
+                new MySqlParameter("@statusDate", statusDate == null || statusDate == DateTime.MinValue ? "" : (object)statusDate),
                 new MySqlParameter("@speciesCode", AppDataDAO.Instance.animalType)
             };
 
