@@ -24,9 +24,8 @@ namespace winreg.Helpers.DAO
         {
             if (bloodRace != null)
             {
-                // The existence check reads speciesCode 0 as 1, but the insert stores the raw
-                // value. A row saved with 0 will therefore not be found by later checks or
-                // updates, and another insert follows.
+                // The existence check, the update and the insert all read speciesCode 0 as 1,
+                // so a row saved with 0 is found by later checks and updates.
                 if (existsBloodRaces(bloodRace, animalCode))
                 {
                     BloodRacesDAO.updateBloodRaces(bloodRace, animalCode);
@@ -41,7 +40,7 @@ namespace winreg.Helpers.DAO
                         new MySql.Data.MySqlClient.MySqlParameter("@animalCode", animalCode),
                         new MySql.Data.MySqlClient.MySqlParameter("@blood", bloodRace.blood),
                         new MySql.Data.MySqlClient.MySqlParameter("@raceOrder", bloodRace.raceOrder),
-                        new MySql.Data.MySqlClient.MySqlParameter("@speciesCode", bloodRace.speciesCode),
+                        new MySql.Data.MySqlClient.MySqlParameter("@speciesCode", bloodRace.speciesCode == 0 ? 1 : bloodRace.speciesCode),
                         new MySql.Data.MySqlClient.MySqlParameter("@race", bloodRace.race)
                     };
 
