@@ -97,8 +97,8 @@ namespace winreg.Helpers.DAO
                                                                 CASE WHEN (r.errText is not null) THEN '#cc0000' WHEN (c.crhzReportId > 0) THEN '#999900' ELSE '#327094' END as ColumnForColorInDataTable,
                                                                 CASE WHEN (r.errText is not null) THEN 4 WHEN (c.crhzReportId > 0) THEN 2 ELSE 3 END as CrhzReportStatus,
                                                                 m.operationName as CrhzActionType,
-                                                                r.reportId,
-                                                                CASE WHEN (c.crhzReportId > 0) THEN concat(c.REG_CISLO,'-', r.reportId) else null end as animalCodeWithRId
+                                                                CASE WHEN (c.crhzReportId > 0) THEN c.crhzReportId else null end as reportId,
+                                                                CASE WHEN (c.crhzReportId > 0) THEN concat(c.REG_CISLO,'-', c.crhzReportId) else null end as animalCodeWithRId
 	                                                        from crhzreport c
                                                                 left join color f on c.SRST = f.colorCode
                                                                 left join farmlist f2 on c.TransferFarm = f2.farmCode 
