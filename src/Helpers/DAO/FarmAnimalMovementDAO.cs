@@ -160,7 +160,6 @@ namespace winreg.Helpers.DAO
                                 // Only e.Message is logged, not the stack trace.
                                 LogMessage.Instance.SaveLogMessage("Error", "saveFarmMovement Unable to insert farmmovement: " + fam.id, e.Message);
                             }
-                        }
 
 
 
@@ -208,6 +207,7 @@ namespace winreg.Helpers.DAO
                                 AbortzDAO abortZDAO = new AbortzDAO();
                                 abortZDAO.createAbortz(fam.animal.animalCode, abortZDate);
                             }
+                        }
                         }
 
                     }
@@ -286,9 +286,9 @@ namespace winreg.Helpers.DAO
                 param.Add(new MySqlParameter("@earDate", farmAnimalMovementData.animal.earDate));
                 param.Add(new MySqlParameter("@et", farmAnimalMovementData.animal.et));
                 param.Add(new MySqlParameter("@sex", farmAnimalMovementData.animal.sex));
-                // abortZCount is not part of this update, so the value stored at insert time is
-                // kept.
+                // abortZCount is refreshed along with abortCount.
                 param.Add(new MySqlParameter("@abortCount", farmAnimalMovementData.animal.abortCount));
+                param.Add(new MySqlParameter("@abortZCount", farmAnimalMovementData.animal.abortZCount));
 
                 param.Add(new MySqlParameter("@speciesShortName", farmAnimalMovementData.animal.speciesShortName));
                 param.Add(new MySqlParameter("@speciesFullName", farmAnimalMovementData.animal.speciesFullName));
@@ -322,6 +322,7 @@ namespace winreg.Helpers.DAO
                                             et = @et,
                                             sex = @sex,
                                             abortCount= @abortCount,
+                                            abortZCount = @abortZCount,
                                             speciesShortName = @speciesShortName,
                                             speciesFullName = @speciesFullName,
                                             productionKindCode = @productionKindCode
