@@ -469,7 +469,7 @@ namespace winreg.Helpers.DAO
             // ExecuteScalar yields null when no row matches the code, which is returned as null
             // here.
             object count = dbHelper.ExecuteScalar("select osipCount from farmlist " + "where farmCode = @farmCode", CommandType.Text, parameters.ToArray());
-            if (count == null)
+            if (count == null || count == DBNull.Value)
                 return null;
 
             return (int)count;
@@ -539,7 +539,7 @@ namespace winreg.Helpers.DAO
 
             // MySQL reads LIMIT a, b as offset then row count. With offset 40 and pageSize 20 this
             // returns rows 41 to 60.
-            DataSet dataSet = dbHelper.ExecuteQuery("SELECT  * FROM farmlist LIMIT @offset, @limit", CommandType.Text, parameters.ToArray());
+            DataSet dataSet = dbHelper.ExecuteQuery("SELECT  * FROM farmlist ORDER BY farmCode LIMIT @offset, @limit", CommandType.Text, parameters.ToArray());
             var listTemp = FarmaSettings.toFarmy(dataSet);
             return listTemp;
 
@@ -591,7 +591,7 @@ namespace winreg.Helpers.DAO
             }
             // The WHERE clause has to come before LIMIT. The offset and row count are applied
             // after filtering.
-            DataSet dataSet = dbHelper.ExecuteQuery(string.Format("SELECT * FROM farmlist {0} \r\n" +
+            DataSet dataSet = dbHelper.ExecuteQuery(string.Format("SELECT * FROM farmlist {0} ORDER BY farmCode \r\n" +
                             "                                                LIMIT @offset, @limit", sWhereSearch), CommandType.Text, parameters.ToArray());
 
             var listTemp = FarmaSettings.toFarmy(dataSet);
