@@ -79,8 +79,8 @@ namespace winreg.Helpers.DAO
 
         /// <summary>
         /// Returns one page of farms. offset is the number of rows to skip, not a page number: page
-        /// 3 with a pageSize of 20 needs an offset of 40. Without ORDER BY, the database is free to
-        /// return rows in any order, so rows may appear on more than one page or on none.
+        /// 3 with a pageSize of 20 needs an offset of 40. Rows are ordered by farmCode so that pages
+        /// stay consistent between calls.
         /// </summary>
         public ObservableCollection<FarmaSR> getStrankuFariemSearch(int offset, int pageSize, string farmState, string searchString)
         {
@@ -103,6 +103,7 @@ namespace winreg.Helpers.DAO
             // before @limit.
             DataSet ds1 = dbHelper.ExecuteQuery(string.Format(@"SELECT  * FROM farmySR WHERE 
                                                 (farmState = @farmState or @farmState is null) {0} 
+                                                ORDER BY farmCode 
                                                 LIMIT @offset, @limit", search), System.Data.CommandType.Text, parameters.ToArray());
             ObservableCollection<FarmaSR> data = farmaSR.toFarmySR(ds1);
             return data;
@@ -131,7 +132,7 @@ namespace winreg.Helpers.DAO
                new MySqlParameter("@limit", pageSize)
             };
 
-            DataSet ds1 = dbHelper.ExecuteQuery("SELECT  * FROM farmySR LIMIT @offset, @limit", System.Data.CommandType.Text, parameters.ToArray());
+            DataSet ds1 = dbHelper.ExecuteQuery("SELECT  * FROM farmySR ORDER BY farmCode LIMIT @offset, @limit", System.Data.CommandType.Text, parameters.ToArray());
             ObservableCollection<FarmaSR> data = farmaSR.toFarmySR(ds1);
             return data;
         }
