@@ -142,13 +142,14 @@ namespace winreg.Helpers.DAO
                         WHERE dv.farmCode = @farmCode {statusQuery} {dateQuery}
                         group by 
                         dv.regNr,
+                        dv.animalCode,
                         dv.animalCategory,
                         dv.farmCode,
                         f.farmName
                         ORDER BY dv.regNr", CommandType.Text, parameters.ToArray());
 
-            // Rows are grouped by regNr but return animalCode, so the mapper receives one row per
-            // regNr.
+            // Rows are grouped by regNr and animalCode, so the mapper receives one row per regNr
+            // and animalCode pair.
             ObservableCollection <GoatAnimal> statuses = GoatAnimal.toGoatAnimals(dt);
 
             return statuses;
