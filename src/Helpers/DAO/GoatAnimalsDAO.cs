@@ -1021,7 +1021,7 @@ namespace winreg.Helpers.DAO
             // row with no event is treated as operation "100", so each detail row maps to the
             // reverse of its event.
             DataSet dataSet = dbHelper.ExecuteQuery(@"select h.reportCode as reportName, d.farmCode, d.farmToCode as TransferFarm, d.cislo as animalCode, m.revertCode  as UDALOST, d.datum as datumUdalosti, statM as TransferState,
-                                                    d.cisloM as REG_CISLO_MATKA, h.reportState as CrhzReportStatus, 1pl as PLEMENO_1, 2pl as PLEMENO_2, 4pl as PLEMENO_3, 4pl as PLEMENO_4 ,
+                                                    d.cisloM as REG_CISLO_MATKA, h.reportState as CrhzReportStatus, 1pl as PLEMENO_1, 2pl as PLEMENO_2, 3pl as PLEMENO_3, 4pl as PLEMENO_4 ,
                                                     d.krv as KRV, d.datumUhynu as deadDate, m.crhzreporttype, m.Typ
                                                 from sheep_reportdetail d
                                                     join reportheader h on d.reportId = h.id
