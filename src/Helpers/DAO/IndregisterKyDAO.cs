@@ -212,7 +212,7 @@ namespace winreg.Helpers.DAO
                                           SELECT 1
                                           FROM indregisterky birthDetail
                                           WHERE birthDetail.animalCode = f.animalCode
-                                            AND birthDetail.moveCode IN ('01', '02')
+                                            AND birthDetail.moveCode IN ('03', '04')
                                             AND birthDetail.farmcode = f.bornFarmCode
                                       )
                                     ";
