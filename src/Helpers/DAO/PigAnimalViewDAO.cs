@@ -84,7 +84,14 @@ namespace winreg.Helpers.DAO
                                                         (IFNULL(SUM(CASE WHEN dv.typPohybu = 'Prísun' THEN dv.nrAnimals END), 0)
                                                   - IFNULL(SUM(CASE WHEN dv.typPohybu = 'Odsun'  THEN dv.nrAnimals END), 0)) as rozdiel
                         from pigAnimalsSummaryView dv
+                    LEFT JOIN farmlist f
+                        ON dv.farmCode = f.farmCode
                     WHERE dv.farmCode = @farmCode
+                    GROUP BY
+                        dv.regNr,
+                        dv.animalCategory,
+                        dv.farmCode,
+                        f.farmName
                     ORDER BY dv.regNr DESC LIMIT @offset, @limit", System.Data.CommandType.Text, parameters.ToArray());
             // Column aliases in the query must match the names toPigAnimals reads.
             ObservableCollection<PigAnimal> poultryAnimals = poultryAnimal.toPigAnimals(pig_animals);
