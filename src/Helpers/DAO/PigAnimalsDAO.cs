@@ -77,7 +77,14 @@ namespace winreg.Helpers.DAO
                                                     (IFNULL(SUM(CASE WHEN dv.typPohybu = 'Prísun' THEN dv.nrAnimals END), 0)
                                               - IFNULL(SUM(CASE WHEN dv.typPohybu = 'Odsun'  THEN dv.nrAnimals END), 0)) as rozdiel
                     from pigAnimalsSummaryView dv
+                    LEFT JOIN farmlist f
+                        ON dv.farmCode = f.farmCode
                     WHERE dv.farmCode = @farmCode
+                    GROUP BY
+                        dv.regNr,
+                        dv.animalCategory,
+                        dv.farmCode,
+                        f.farmName
                     ORDER BY dv.regNr DESC LIMIT @offset, @limit", CommandType.Text, parameters.ToArray());
             // Converts the result set into model objects. The query decides which columns exist.
             ObservableCollection<PigAnimal> aniamals = animal.toPigAnimals(ds);
@@ -1736,7 +1743,7 @@ namespace winreg.Helpers.DAO
 
         /// <summary>
         /// Deletes the farm's rows that point at a report id with no report header. Rows with
-        /// report id 0 also match and are deleted, unless a header with id 0 exists. Returns true
+        /// report id 0 are not yet reported and are kept. Returns true
         /// whenever the statement runs. Exceptions are swallowed and give false.
         /// </summary>
         public static bool deleteOldSendMissingInReports(string farmCode)
@@ -1753,7 +1760,7 @@ namespace winreg.Helpers.DAO
                                             delete c
                                             from pig_animals c
                                             left join reportheader h on c.crhzreportid = h.id
-                                            where c.farmCode = @farmCode and h.id is null and c.crhzreportid is not null ;";
+                                            where c.farmCode = @farmCode and h.id is null and c.crhzreportid is not null and c.crhzreportid <> 0 ;";
 
                 dbHelper.ExecuteNonQuery(query, CommandType.Text, parameters.ToArray());
                 return true;
