@@ -123,8 +123,8 @@ namespace winreg.Helpers.DAO
                 new MySqlParameter("@regNr", regNr),
                 new MySqlParameter("@animalCategory", animalCategory),
             };
-            // Uses the same filter and running sum as the history query, but returns one row per
-            // day, newest first.
+            // Uses the same filter as the history query, but the running sum spans every selected
+            // group, and returns one row per day, newest first.
             var pig_register = dbHelper.ExecuteQuery(@"WITH filtered AS (
                                                     SELECT
                                                         DATE(v.eventDate) AS eventDate,
@@ -163,12 +163,11 @@ namespace winreg.Helpers.DAO
                                                         regNr,
                                                         animalCategory,
                                                         SUM(dayTotal) OVER (
-                                                            PARTITION BY regNr, animalCategory
                                                             ORDER BY eventDate
                                                         ) AS runningTotal
                                                     FROM daily
                                                 )
-                                                SELECT
+                                                SELECT DISTINCT
                                                     eventDate,
                                                     runningTotal
                                                 FROM daily_running
