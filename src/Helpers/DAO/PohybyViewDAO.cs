@@ -87,7 +87,7 @@ namespace winreg.Helpers.DAO
         {
             MySqlParameter param = new MySqlParameter();
 
-            string query = @"use winreghd
+            string query = @"use winreghd;
                            SELECT  p.ZVStat, p.JCCEHZ, f.CisFarmy,LEFT(k.Popis,2) as Kod, p.DatUdal, p.POCisFarmy,
                            p.POStat, p.MaStat,  p.Majccehz, p.OtStat, p.OtJCCEHZ,  p.otlinia, 
                           case when (p.otregister is not null) and (p.otregister>0) then RIGHT(p.otregister+1000,3) 
