@@ -158,8 +158,7 @@ SELECT h.id
                 new MySqlParameter("@farmCode", AppDataDAO.Instance.farmCode)};
 
             // Filter parameters passed as null switch their condition off through the "IS NULL OR"
-            // pattern, but the date bounds have no such guard: a null @sDatStart or @sDatEnd makes
-            // the comparison unknown and the query returns no rows.
+            // pattern; a null @sDatStart or @sDatEnd likewise leaves that date bound open.
             DataSet ds = dbHelper.ExecuteQuery(@"SELECT h.id
 	                                                ,h.reportCode
 	                                                ,(case when h.reportState = 1 then STR_TO_DATE(DATE_FORMAT(h.reportDate, '%Y-%m-%d'), '%Y-%m-%d') else h.reportDate end) as reportDate
@@ -192,8 +191,8 @@ SELECT h.id
 			                                                AND h.StatusName = @stavHlasenia
 			                                                )
 		                                                )
-	                                                AND DATE_FORMAT(h.reportDate, ""%Y-%m-%d"") >= @sDatStart
-	                                                AND DATE_FORMAT(h.reportDate, ""%Y-%m-%d"") <= @sDatEnd
+	                                                AND (@sDatStart IS NULL OR DATE_FORMAT(h.reportDate, ""%Y-%m-%d"") >= @sDatStart)
+	                                                AND (@sDatEnd IS NULL OR DATE_FORMAT(h.reportDate, ""%Y-%m-%d"") <= @sDatEnd)
 	                                                AND (
 		                                                h.farmCode = @farmCode
 		                                                OR INSTR(h.reportCode, @farmCode) > 1
