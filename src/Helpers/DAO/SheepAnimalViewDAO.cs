@@ -143,11 +143,11 @@ namespace winreg.Helpers.DAO
                             dv.farmCode = f.farmCode
                         WHERE dv.farmCode = @farmCode {0} {1}
                         group by 
-                        dv.regNr,
+                        dv.animalCode,
                         dv.animalCategory,
                         dv.farmCode,
                         f.farmName
-                        ORDER BY dv.regNr", statusCondition, dateCondition), CommandType.Text, parameters.ToArray());
+                        ORDER BY dv.animalCode", statusCondition, dateCondition), CommandType.Text, parameters.ToArray());
 
             var zvierata = Model.Sheeps.SheepAnimal.toSheepAnimals(ds);
 
