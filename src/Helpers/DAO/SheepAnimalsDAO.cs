@@ -104,11 +104,12 @@ namespace winreg.Helpers.DAO {
         }
 
         /// <summary>
-        /// Returns true as soon as one report id clears at least one row, and stops there; ids
-        /// after it in the list are not processed. Returns false for an empty list or when no id
+        /// Returns true when at least one report id cleared at least one row; every id in the
+        /// list is processed. Returns false for an empty list or when no id
         /// matched.
         /// </summary>
         public static bool resetSheepAnimalStatus(List<int> crhzIds) {
+            bool bResult = false;
             foreach(int crhzId in crhzIds) {
                 List<MySqlParameter> parameters = new List<MySqlParameter>() {
                     new MySqlParameter("@crhzreportid", crhzId) ,
@@ -121,10 +122,10 @@ namespace winreg.Helpers.DAO {
 
                 int iResult = dbHelper.ExecuteNonQuery(strSqlCommand, CommandType.Text, parameters.ToArray());
                 if(iResult > 0) {
-                    return true;
+                    bResult = true;
                 }
             }
-            return false;
+            return bResult;
         }
 
         /// <summary>
