@@ -386,7 +386,7 @@ namespace winreg.Helpers
 
         /// <summary>
         /// Writes the dump to path plus "\backup.sql", so each backup into the same folder replaces
-        /// the previous one. Any exception is swallowed, so the caller gets no signal that the
+        /// the previous one. Any exception is logged and then rethrown, so the caller sees that the
         /// backup did not happen.
         /// </summary>
         public void backupDBm(string dbName, string path)
@@ -411,7 +411,11 @@ namespace winreg.Helpers
                     connection.Close();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                LogMessage.Instance.SaveLogMessage("Error", "DbHelper.backupDBm() failed", ex.ToString());
+                throw;
+            }
 
 
         }
