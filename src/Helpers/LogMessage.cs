@@ -90,11 +90,14 @@ namespace winreg.Helpers
         }
 
         /// <summary>
-        /// Writes synchronously without the level filter or the lock, so it can interleave with
+        /// Writes synchronously without the level filter, taking the same writer lock as
         /// background writes to the same file.
         /// </summary>
         public void logbw_JsutWrite(String level, String message, String stackTrace)
         {
+            locker.AcquireWriterLock(int.MaxValue);
+            try
+            {
             using (StreamWriter streamWriter = new StreamWriter(fullpath, true))
             {
                 String line ="";
@@ -109,6 +112,11 @@ namespace winreg.Helpers
                 }
                 if(!String.IsNullOrEmpty(line))
                     streamWriter.WriteLine(line);
+            }
+            }
+            finally
+            {
+                locker.ReleaseWriterLock();
             }
         }
 
