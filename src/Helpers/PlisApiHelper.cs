@@ -218,7 +218,7 @@ namespace winreg.Helpers
         {
             try
             {
-                var result = ApiGet<PlisVersions>("transfer/download.aspx?data=winregappversions)", false);
+                var result = ApiGet<PlisVersions>("transfer/download.aspx?data=winregappversions", false);
                 if (result != null && result.data.Count > 0)
                 {
                     return result.data;
@@ -281,7 +281,7 @@ namespace winreg.Helpers
                     // The service reports an unknown login through this exact message text, which
                     // ApiGet wraps as "PLIS Api failed: ..."; the message check is an exact
                     // equality, so any wording change stops the register-then-retry path.
-                    if (createFarms && ex.Message == "Nenašiel sa zadaný crhzlogin.")
+                    if (createFarms && (ex.InnerException ?? ex).Message == "Nenašiel sa zadaný crhzlogin.")
                     {
                         var newFarms = farms.Select(s => new PlisNewFarms(s.id,s.farmCode, s.farmName)).Distinct().ToList();
                         if (postAppNewFarms(login, authenticationHelper.getLocalSettingsValue("CehzFullname").ToString(), newFarms))
