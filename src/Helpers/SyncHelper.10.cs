@@ -265,7 +265,7 @@ namespace winreg.Helpers
                                                                      : apiHelper.GetAllFarmerXmlReports(FarmCode, reportType, yearTo, speciesCode);
             var zoznamHlasenia = xmlReportsResult?.data;
             // This logs the total count received before any filtering.
-            LogMessage.Instance.SaveLogMessage("Info", "SyncCRHZZoznamHlaseni: Celkovy pocet header hlaseni: " + zoznamHlasenia.Count().ToString(), null);
+            LogMessage.Instance.SaveLogMessage("Info", "SyncCRHZZoznamHlaseni: Celkovy pocet header hlaseni: " + (zoznamHlasenia?.Count ?? 0).ToString(), null);
             if (zoznamHlasenia != null && zoznamHlasenia.Count > 0)
             {
                 farmerXmlReportDetails.AddRange(zoznamHlasenia);
@@ -399,7 +399,7 @@ namespace winreg.Helpers
             ReportHeaderDAO reportHeaderDAO = new ReportHeaderDAO();
             List<FarmerXmlReportDetail> farmerXmlReportDetails = new List<FarmerXmlReportDetail>();
             var zoznamHlasenia = apiHelper.GetAllFarmerXmlReportsInit(FarmCode, reportType)?.data;
-            LogMessage.Instance.SaveLogMessage("Info", "SyncCRHZZoznamHlaseni: Celkovy pocet header hlaseni: " + zoznamHlasenia.Count().ToString(), null);
+            LogMessage.Instance.SaveLogMessage("Info", "SyncCRHZZoznamHlaseni: Celkovy pocet header hlaseni: " + (zoznamHlasenia?.Count ?? 0).ToString(), null);
             if (zoznamHlasenia != null && zoznamHlasenia.Count > 0)
             {
                 farmerXmlReportDetails.AddRange(zoznamHlasenia);
