@@ -547,16 +547,16 @@ namespace winreg.Helpers
             ReportDetailsKyDAO reportDetailsKyDAO = new ReportDetailsKyDAO();
 
             // Report details whose error text starts with "*" are dropped; details with no error
-            // text are kept. Only reports that pass this filter add events to the register.
-            var reportDetails = reportDetailsKyDAO.getKyDetailReportByEventTypes(eventTypes, myFarmCode).Where(x => x.errText == null || !x.errText.StartsWith("*"));
+            // text are kept. Details with no event date are dropped as well. Only reports that pass
+            // this filter add events to the register.
+            var reportDetails = reportDetailsKyDAO.getKyDetailReportByEventTypes(eventTypes, myFarmCode).Where(x => (x.errText == null || !x.errText.StartsWith("*")) && x.datumUdalosti != null);
 
             foreach (ReportOvDetailViewModel reportDetail in reportDetails) {
                 if (reportDetail.udalost == "03") {
                     ApiIndRegister indRegister = new ApiIndRegister();
                     indRegister.animalCode = reportDetail.cisloZviera;
-                    // The cast throws when datumUdalosti is null. Nothing catches it in this
-                    // method, so one report with no date stops the rebuild after the old register
-                    // was already deleted.
+                    // datumUdalosti is never null here, because details with no event date were
+                    // dropped by the filter above.
                     indRegister.datumPohybu = (DateTime)reportDetail.datumUdalosti;
                     indRegister.farmToCode = reportDetail.farmToCode.ToString();
                     indRegister.farmFromCode = reportDetail.farmCode.ToString();
