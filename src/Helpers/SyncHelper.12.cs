@@ -33,8 +33,6 @@ namespace winreg.Helpers
             // replaced by what is built here.
             cravPohybyList = cravPohybyViewDAO.getAllCRHZPohybyToDate(DatumDo, myFarmCode, speciesId);
 
-            //vymazanie udajov v indregisterpohyby
-            IndregisterOvDAO.deletendRegistersOVByFarmCode(myFarmCode, DatumDo);
 
             // This collects every register entry from both sources, movements first and report
             // events second. One source movement can add more than one entry, for example a birth
@@ -272,7 +270,7 @@ namespace winreg.Helpers
                     ApiIndRegister indRegisterPohybyNarodenie = new ApiIndRegister();
                     indRegisterPohybyNarodenie.animalCode = item.cisloZviera;
                     // datumUdalosti.Value throws if the date is missing. Nothing here catches
-                    // that, so the whole rebuild stops after the delete.
+                    // that, so the whole rebuild stops before the delete.
                     indRegisterPohybyNarodenie.datumPohybu = item.datumUdalosti.Value;
                     indRegisterPohybyNarodenie.farmToCode = item.farmToCode.ToString();
                     indRegisterPohybyNarodenie.farmFromCode = item.farmCode.ToString();
@@ -332,6 +330,9 @@ namespace winreg.Helpers
 
             //seradenie
             indRegisterPohyby = indRegisterPohyby.OrderBy(x => x.datumPohybu).ToList();
+
+            //vymazanie udajov v indregisterpohyby
+            IndregisterOvDAO.deletendRegistersOVByFarmCode(myFarmCode, DatumDo);
 
             //vlozenie zaznamov do databazy indregister
             IndregisterOvDAO indregisterOvDAO = new IndregisterOvDAO();
@@ -500,7 +501,7 @@ namespace winreg.Helpers
                         indRegisterPohybyDatum.datumPohybu = indDetail.datum.Value;
                         // If the destination farm code is empty, the cisloM value is used as the
                         // destination of code "80".
-                        indRegisterPohybyDatum.farmToCode = String.IsNullOrEmpty(indDetail.farmToCode.ToString()) ? indDetail.cisloM : indDetail.farmToCode.ToString();
+                        indRegisterPohybyDatum.farmToCode = String.IsNullOrEmpty(indDetail.farmToCode?.ToString()) ? indDetail.cisloM : indDetail.farmToCode.ToString();
                         indRegisterPohybyDatum.farmFromCode = indDetail.farmCode.ToString();
                         indRegisterPohybyDatum.moveCode = indDetail.udalost;
                         indRegisterPohybyDatum.moveType = "O";
