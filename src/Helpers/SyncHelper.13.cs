@@ -37,12 +37,13 @@ namespace winreg.Helpers
             Task restore = Task.Run(() => restoreOsForFarm(farmCode, force));
 
             // Polls completion once a second and logs each pass, so a long restore leaves a trail
-            // of "still running" entries; exceptions from the restore are not observed here.
+            // of "still running" entries; exceptions from the restore are rethrown once it ends.
             while (!restore.IsCompleted)
             {
                 LogMessage.Instance.SaveLogMessage("Info", "Some restoreOsForFarm still running...", null);
                 await Task.Delay(1000);
             }
+            await restore;
         }
 
         public static void restoreOsForFarm(string farmCode, bool force)
@@ -123,20 +124,25 @@ namespace winreg.Helpers
         public static void SyncWinregVersions()
         {
             // A plain flag, not a lock, so two callers reaching this check together can both run.
-            // If getAllVersions or a save throws, the flag stays true and later calls return
-            // immediately.
+            // The flag is cleared even if getAllVersions or a save throws.
             var changing = AppDataDAO.Instance.winregChangesSyncRunning;
             if (changing)
             {
                 return;
             }
             AppDataDAO.Instance.winregChangesSyncRunning = true;
-            List<PlisVersionsData> versions = PlisApiHelper.getAllVersions();
-            foreach (PlisVersionsData version in versions)
+            try
             {
-                VersionsDAO.saveWinregVersions(version);
+                List<PlisVersionsData> versions = PlisApiHelper.getAllVersions();
+                foreach (PlisVersionsData version in versions)
+                {
+                    VersionsDAO.saveWinregVersions(version);
+                }
             }
-            AppDataDAO.Instance.winregChangesSyncRunning = false;
+            finally
+            {
+                AppDataDAO.Instance.winregChangesSyncRunning = false;
+            }
         }
     }
 }
