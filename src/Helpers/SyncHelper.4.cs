@@ -203,9 +203,9 @@ namespace winreg.Helpers
                 // so their farms still take part in the purge at the end.
                 if (!farmCodes.Contains(farmCode) && !string.IsNullOrEmpty(farmCode))
                     farmCodes.Add(farmCode);
-                // Unlike the single-report path, a null response is also treated as a vanished
-                // report here, so a failed download removes the stored header.
-                if (res == null || string.IsNullOrEmpty(res.reportType))
+                // As in the single-report path, only a response without a report type marks a
+                // vanished report, so a failed download keeps the stored header.
+                if (res != null && string.IsNullOrEmpty(res.reportType))
                 {
                     try
                     {
