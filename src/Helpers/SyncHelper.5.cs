@@ -40,7 +40,7 @@ namespace winreg.Helpers
 
                 // When insertHeader is false, header rows are neither created nor updated here.
                 // Only details, errors and animal statuses are written.
-                if (insertHeader)
+                if (insertHeader && report != null)
                 {
                     // vlozim header hlasenia
                     try
@@ -126,7 +126,7 @@ namespace winreg.Helpers
                 }
 
                 // Ak je hlásenie nieje v systeme web CRHZ, potrebujem z databazy odstranit
-                if (string.IsNullOrEmpty(report.reportType))
+                if (report != null && string.IsNullOrEmpty(report.reportType))
                 {
                     try
                     {
@@ -255,7 +255,8 @@ namespace winreg.Helpers
                                 }
 
                                 //to znamena ze sa jedna o animal birth del or add report
-                                SheepAnimalsDAO.updateStatusByReportId(detail.farmCode, detail.reportId.Value, headers.FirstOrDefault(x => x.Key == "Číslo").Value.ToString(), detail.reportState.Value.ToString());
+                                if (detail.reportState.HasValue)
+                                    SheepAnimalsDAO.updateStatusByReportId(detail.farmCode, detail.reportId.Value, headers.FirstOrDefault(x => x.Key == "Číslo").Value.ToString(), detail.reportState.Value.ToString());
                             }
                         }
 
@@ -358,7 +359,8 @@ namespace winreg.Helpers
                             }
 
                             //to znamena ze sa jedna o animal delivery report
-                            SheepAnimalsDAO.updateStatusByReportId(detail.farmCode, detail.reportId.Value, headers.FirstOrDefault(x => x.Key == "Číslo").Value.ToString(), detail.reportState.Value.ToString());
+                            if (detail.reportState.HasValue)
+                                SheepAnimalsDAO.updateStatusByReportId(detail.farmCode, detail.reportId.Value, headers.FirstOrDefault(x => x.Key == "Číslo").Value.ToString(), detail.reportState.Value.ToString());
                         }
 
                         if (detail.errors.Count > 0)
