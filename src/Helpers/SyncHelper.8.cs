@@ -243,9 +243,10 @@ namespace winreg.Helpers
                 catch (Exception e)
                 {
 
-                    // Insert failures are only logged, and the exception is not rethrown. The
-                    // caller gets no signal, and any delete done above is not undone.
+                    // Insert failures are logged and the exception is rethrown, so the caller
+                    // sees the failure. Any delete done above is not undone.
                     LogMessage.Instance.SaveLogMessage("Error", "InsertCRHZDetailHlaseni page: " + insertParams[1].Value + " and id: " + insertParams[0].Value, e.Message);
+                    throw;
                 }
             }
         }
