@@ -21,6 +21,7 @@ namespace winreg.Helpers
     {
         bool syncRunning = false;
         bool syncFarmsRunning = false;
+        bool animalSyncFailed = false;
 
         int _zoznamHlaseniThread = 1;
         string myFarmCode;
@@ -77,6 +78,7 @@ namespace winreg.Helpers
         public void SyncTable(bool bForce)
         {
             DbHelper dbHelper = new DbHelper();
+            bool startedHere = false;
             try
             {
                 // With no stored login record or no last sync date, this defaults to yesterday, so
@@ -88,6 +90,7 @@ namespace winreg.Helpers
                 if ((dLastSync.Date < DateTime.Now.Date || bForce) && !this.syncRunning && !AppDataDAO.Instance.licenceExpired)
                 {
                     this.syncRunning = true;
+                    startedHere = true;
                     LogMessage.Instance.SaveLogMessage("Info",
                         "Sync started",
                         $"Local last sync: {dLastSync.Date}, ");
@@ -124,15 +127,22 @@ namespace winreg.Helpers
                 }
 
                 // This is reached even when no sync was due, so subscribers get OnSyncFinished on
-                // every call that does not throw.
-                this.syncRunning = false;
-                if (OnSyncFinished != null)
+                // every call that does not throw, unless another sync is still running.
+                if (startedHere || !this.syncRunning)
                 {
-                    OnSyncFinished();
+                    this.syncRunning = false;
+                    if (OnSyncFinished != null)
+                    {
+                        OnSyncFinished();
+                    }
                 }
             }
             catch (Exception ex)
             {
+                if (startedHere)
+                {
+                    this.syncRunning = false;
+                }
                 LogMessage.Instance.SaveLogMessage("Error", "SyncHelper.SyncTable", ex.Message);
             }
         }
@@ -330,6 +340,7 @@ namespace winreg.Helpers
         private void taskSyncAnimals(int speciesCode,
                 ApiHelper apiHelper, DbHelper dbHelper, int farmId, string farmCode)
         {
+            this.animalSyncFailed = false;
 
             if (speciesCode == 1)
             {
@@ -355,9 +366,12 @@ namespace winreg.Helpers
 
             try
             {
-                // SyncFarmAnimals catches its own exceptions, so the date is stamped even when the
-                // download stopped partway.
-                FarmDAO.updateLastSyncDate(farmCode, DateTime.Now, speciesCode);
+                // SyncFarmAnimals catches its own exceptions, so the date is stamped only when no
+                // page download failed.
+                if (!this.animalSyncFailed)
+                {
+                    FarmDAO.updateLastSyncDate(farmCode, DateTime.Now, speciesCode);
+                }
                 Utils.setAnimalProgressBarStatus(false, speciesCode.ToString());
                 Utils.setAnimalProgressBarText("Synchronizácia zvierat je dokončená", speciesCode.ToString());
             }
@@ -378,16 +392,15 @@ namespace winreg.Helpers
             switch (speciesCode)
             {
                 case 1:
-                    // The delete uses the farm code selected in AppDataDAO, not the farmCode
-                    // parameter.
-                    ReportDetailsDAO.deleteAllToCreateDate(datToSync, AppDataDAO.Instance.farmCode);
+                    // The delete uses the farmCode parameter, the farm being synced.
+                    ReportDetailsDAO.deleteAllToCreateDate(datToSync, farmCode);
                     break;
                 case 2:
-                    ReportDetailsDAO.deleteAllPigReportsToCreateDate(datToSync, AppDataDAO.Instance.farmCode);
+                    ReportDetailsDAO.deleteAllPigReportsToCreateDate(datToSync, farmCode);
                     break;
                 case 3:
                 case 4:
-                    reportDetailsOvDAO.deleteAllOvToCreateDate(datToSync, AppDataDAO.Instance.farmCode);
+                    reportDetailsOvDAO.deleteAllOvToCreateDate(datToSync, farmCode);
                     break;
                 default:
                     break;
@@ -738,6 +751,7 @@ namespace winreg.Helpers
             }
             catch (Exception ex)
             {
+                this.animalSyncFailed = true;
                 LogMessage.Instance.SaveLogMessage("Error", "SyncHelper.SyncFarmAnimals", ex.Message);
             }
         }
