@@ -62,7 +62,7 @@ namespace winreg.Helpers.Validators
                 {
                     // Equal dates fail too, so the birth must be at least one day after the
                     // reference date.
-                    if (((DateTime)possibleValues[0]).Date <= ((DateTime)fieldForValidation).Date)
+                    if (((DateTime)fieldForValidation).Date <= ((DateTime)possibleValues[0]).Date)
                     {
                         if (Utils.AddToList(ECRHZReportValidationTypes.IncorrectDate, ref errorList))
                         {
