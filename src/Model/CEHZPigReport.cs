@@ -180,12 +180,22 @@ namespace winreg.Model
                         {
                             List<ViewModel.PigRegisterDetail> tempPigMsData = tempPigsData.Filter(c => c.regNrMoveFarm == mFarm).ToList();
                             CEHZPigReport cpr = CEHZPigReport.toCEHZPigReport(tempPigMsData);
+                            cpr.KOD = cpr.KOD.Substring(0, cpr.KOD.LastIndexOf('/') + 1) + (PigAnimalsDAO.sendedReportCountForActDay() + 1 + rCEHZPigReportList.Count).ToString();
+                            rCEHZPigReportList.Add(cpr);
+                        }
+
+                        List<ViewModel.PigRegisterDetail> tempPigNoMsData = tempPigsData.Where(w => string.IsNullOrEmpty(w.regNrMoveFarm)).ToList();
+                        if (tempPigNoMsData.Count > 0)
+                        {
+                            CEHZPigReport cpr = CEHZPigReport.toCEHZPigReport(tempPigNoMsData);
+                            cpr.KOD = cpr.KOD.Substring(0, cpr.KOD.LastIndexOf('/') + 1) + (PigAnimalsDAO.sendedReportCountForActDay() + 1 + rCEHZPigReportList.Count).ToString();
                             rCEHZPigReportList.Add(cpr);
                         }
                     }
                     else
                     {
                         CEHZPigReport cpr = CEHZPigReport.toCEHZPigReport(tempPigsData);
+                        cpr.KOD = cpr.KOD.Substring(0, cpr.KOD.LastIndexOf('/') + 1) + (PigAnimalsDAO.sendedReportCountForActDay() + 1 + rCEHZPigReportList.Count).ToString();
                         rCEHZPigReportList.Add(cpr);
                     }
                 }
