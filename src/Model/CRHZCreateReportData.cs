@@ -31,10 +31,10 @@ namespace winreg.Model
             this.speciesCode = 0;
             this.createABReportAnimals = createABReportAnimals;
 
-            // The switch uses the argument, not the fallback, so a null or empty name leaves
-            // speciesCode at 0 even when a default name was filled in; an unknown name also gives
+            // The switch uses the resolved name, so a default name filled in for a null or empty
+            // argument is mapped too; an unknown name gives
             // 0.
-            switch (speciesShortName)
+            switch (this.speciesShortName)
             {
                 case "HD":
                     this.speciesCode = 1;
