@@ -93,7 +93,7 @@ namespace winreg.Model
                     // Only the text "1" counts as true, and DBNull gives false; the property is
                     // never null.
                     h.sucklerCow = dr["sucklerCow"].ToString() == "1" ? true : false;
-                    h.dairyCow = dr["farmToCode"].ToString() == "1" ? true : false;
+                    h.dairyCow = dr["dairyCow"].ToString() == "1" ? true : false;
                     // This property is read from the changeDate column.
                     h.attributesChangeDate = dr["changeDate"] != DBNull.Value ? Convert.ToDateTime(dr["changeDate"]) : (DateTime?)null;
                     h.et = Helpers.Utils.setDbNullToEmpty(dr["et"]);
