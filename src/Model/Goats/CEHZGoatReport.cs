@@ -95,8 +95,8 @@ namespace winreg.Model.Goats
                     // here.
                     List<GoatAnimal> goats = goatsData.Filter(c => c.crhzreporttype == item).ToList();
                     // Goats with an empty transfer farm are left out of the split. When the type
-                    // has some goats with a farm and some without, the goats without a farm end up
-                    // in no report.
+                    // has some goats with a farm and some without, the goats without a farm are
+                    // put together in one further report.
                     string[] arrMoveFarms = goats.Where(w => !string.IsNullOrEmpty(w.transferFarm)).Select(f => f.transferFarm).Distinct().ToArray();
 
                     // The unsplit path is taken only when no goat of this type has a transfer
@@ -111,18 +111,35 @@ namespace winreg.Model.Goats
                             // above never produces an empty group, so the list receives no null
                             // entries from here.
                             CEHZGoatReport goatReport2 = toCEHZGoatReport(goats2, bSkipMissing);
+                            offsetReportCode(goatReport2, goatReports.Count);
                             goatReports.Add(goatReport2);
+                        }
+
+                        List<GoatAnimal> goatsNoFarm = goats.Where(w => string.IsNullOrEmpty(w.transferFarm)).ToList();
+                        if (goatsNoFarm.Count > 0)
+                        {
+                            CEHZGoatReport goatReport3 = toCEHZGoatReport(goatsNoFarm, bSkipMissing);
+                            offsetReportCode(goatReport3, goatReports.Count);
+                            goatReports.Add(goatReport3);
                         }
                     }
                     else
                     {
                         CEHZGoatReport goatReport = toCEHZGoatReport(goats, bSkipMissing);
+                        offsetReportCode(goatReport, goatReports.Count);
                         goatReports.Add(goatReport);
                     }
                 }
             }
 
             return goatReports;
+        }
+
+        private static void offsetReportCode(CEHZGoatReport report, int offset)
+        {
+            int slash = report.KOD.LastIndexOf('/');
+            int seq = int.Parse(report.KOD.Substring(slash + 1));
+            report.KOD = report.KOD.Substring(0, slash + 1) + (seq + offset).ToString();
         }
 
 
@@ -151,8 +168,8 @@ namespace winreg.Model.Goats
 
             c.crhzreporttype = sheepsData[0].crhzreporttype;
 
-            // The sequence number is one more than the count of reports already sent today.
-            // Building two reports before either is sent gives both the same number.
+            // The sequence number is one more than the count of reports already sent today;
+            // toCEHZGoatReportList numbers the further reports of a batch on from it.
             string actualDay = (PigAnimalsDAO.sendedReportCountForActDay() + 1).ToString();
             string farmCode = sheepsData[0].farmCode;
             if (sheepsData[0].udalost == "100" || sheepsData[0].udalost == "101")
@@ -195,10 +212,10 @@ namespace winreg.Model.Goats
             if (sheepsData[0].crhzreporttype == "Z")
             {
                 var localOperation = Helpers.DAO.FarmDAO.getFarmByCode(sheepsData[0].farmCode);
-                // This dereferences messageCode2 without a null check, so an event that has no
-                // reverse message code throws here.
+                // An event that has no reverse message code is treated like an empty operation
+                // code.
                 c.HLAVICKA = new HLAVICKA(sheepsData[0].farmCode, localOperation == null ? "" : localOperation.farmName,
-                    String.IsNullOrEmpty(messageCode2.operationCode) ? "0" : "1");
+                    messageCode2 == null || String.IsNullOrEmpty(messageCode2.operationCode) ? "0" : "1");
             }
             else
             {
@@ -207,13 +224,13 @@ namespace winreg.Model.Goats
                 if ((sheepsData[0].udalost == "100" || sheepsData[0].udalost == "101") && sheepsData[0].crhzreporttype == "PB")
                 {
                     c.HLAVICKA = new HLAVICKA(sheepsData[0].transferFarm, "", sheepsData[0].farmCode, "", "", "",
-                        String.IsNullOrEmpty(messageCode2.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, 
+                        messageCode2 == null || String.IsNullOrEmpty(messageCode2.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, 
                         sheepsData[0].nazovDopravcu, sheepsData[0].znackaVozidla);
                 }
                 else
                 {
                     c.HLAVICKA = new HLAVICKA(sheepsData[0].farmCode, "", sheepsData[0].transferFarm, "", "", "",
-                        String.IsNullOrEmpty(messageCode2.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, 
+                        messageCode2 == null || String.IsNullOrEmpty(messageCode2.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, 
                         sheepsData[0].nazovDopravcu, sheepsData[0].znackaVozidla);
                 }
             }
@@ -243,7 +260,7 @@ namespace winreg.Model.Goats
                     // When the local operation code is "1", each goat takes two consecutive lines.
                     // The first carries the event, and the second carries birth, mother and breed
                     // data with no animal code. This is why i is also increased inside the branch.
-                    if (messageCode.localoperationCode == "1")
+                    if (messageCode != null && messageCode.localoperationCode == "1")
                     {
                         RIADOK r = new RIADOK(
                         "1",
