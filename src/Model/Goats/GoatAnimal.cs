@@ -323,8 +323,8 @@ namespace winreg.Model.Goats
                     goat.farmCode = item.farmCode;
                     goat.animalCode = item.cisloZviera;
                     goat.udalost = item.operationCode;
-                    // datumUdalosti.Value throws when a detail row has no event date.
-                    goat.datumUdalosti = DateOnly.FromDateTime(item.datumUdalosti.Value);
+                    // A detail row with no event date gives a null date.
+                    goat.datumUdalosti = item.datumUdalosti.HasValue ? DateOnly.FromDateTime(item.datumUdalosti.Value) : (DateOnly?)null;
                     goat.motherCode = item.statM + item.cisloM;
                     goat.plemeno1 = item.pl1;
                     goat.plemeno2 = item.pl2;
