@@ -29,9 +29,8 @@ public class HLAVICKA
         this.OBCHNAZOV = string.IsNullOrEmpty(oBCHNAZOV) ? "" : oBCHNAZOV;
         this.RUSENIE = string.IsNullOrEmpty(rUSENIE) ? "" : rUSENIE;
         this.DOPRAVCA = new DOPRAVCA(CisloDopravcu, NazovDopravcu, ZnackaVozidla);
-        // Runs last, so trader number and name always end up empty whatever was passed in, and
         // CIEL_ICO is set to empty.
-        OBCHREGCISLO = OBCHNAZOV = CIELICO = "";
+        CIELICO = "";
     }
 
     /// <summary>
