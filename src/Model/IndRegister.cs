@@ -73,15 +73,15 @@ namespace winreg.Model
                     registerMove.moveCode = GetValue<string>(dr, "moveCode");
                     registerMove.moveOpFullName =  GetValue<string>(dr, "moveOpFullName");
                     registerMove.animalCode =  GetValue<string>(dr, "animalCode"); // cislo zvierata
-                    // GetValue<DateTime> turns null or a missing column into DateTime.MinValue,
-                    // never into null, so bornDate is set even without a date.
-                    registerMove.bornDate = GetValue<DateTime>(dr, "bornDate");    //datum narodenia
+                    // GetValue<DateTime?> turns null or a missing column into null,
+                    // so bornDate stays empty without a date.
+                    registerMove.bornDate = GetValue<DateTime?>(dr, "bornDate");    //datum narodenia
                     registerMove.color =  GetValue<string>(dr, "color");       //farba
                     registerMove.farmaNarodeniaCode =  GetValue<string>(dr, "farmaNarodeniaCode");   //cislo farmy narodenia
                     registerMove.farmaNarodeniaName =  GetValue<string>(dr, "farmaNarodeniaName" );  //meno farmy narodenia
                     registerMove.motherCode =  GetValue<string>(dr, "motherCode");       //cislo matky
                     registerMove.motherColor =  GetValue<string>(dr, "motherColor");    //farba matky
-                    // deadDate is the one date here that stays null when the column is absent or
+                    // deadDate stays null when the column is absent or
                     // empty.
                     registerMove.deadDate = dr.Table.Columns.Contains("deadDate") ? (dr["deadDate"] != DBNull.Value ? Convert.ToDateTime(dr["deadDate"]) : null) : null;    //datum uhynu
                     registerMove.sex = GetValue<string>(dr, "sex");             //pohlavie
@@ -109,13 +109,13 @@ namespace winreg.Model
                     registerMove.farmToCode = GetValue<string>(dr, "farmToCode");
                     registerMove.farmToName = GetValue<string>(dr, "farmToName");
 
-                    // As with bornDate, a missing date arrives as DateTime.MinValue rather than
+                    // As with bornDate, a missing date arrives as
                     // null.
-                    registerMove.datumPrisunu = GetValue<DateTime>(dr, "datumPrisunu");;      //datum prisunu/datum narodenia
+                    registerMove.datumPrisunu = GetValue<DateTime?>(dr, "datumPrisunu");;      //datum prisunu/datum narodenia
                     registerMove.farmPrisunu = GetValue<string>(dr, "farmPrisunu"); ;      //cislo farmy prisunu
                     registerMove.moveOpPrisunFullName = GetValue<string>(dr, "moveOpPrisunFullName");;// prisun operacia
 
-                    registerMove.datumOdsunu = GetValue<DateTime>(dr, "datumOdsunu");;       // datum odsunu
+                    registerMove.datumOdsunu = GetValue<DateTime?>(dr, "datumOdsunu");;       // datum odsunu
                     registerMove.farmOdsunu =  GetValue<string>(dr, "farmOdsunu");          // cislo farmy odsunu
                     registerMove.moveOpOdusnFullName = GetValue<string>(dr, "moveOpOdusnFullName");
 
