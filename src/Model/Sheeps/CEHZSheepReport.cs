@@ -80,7 +80,7 @@ namespace winreg.Model.Sheeps
         /// <summary>
         /// One report per distinct crhzreporttype, split again per distinct non-empty transferFarm.
         /// Returns null on null or empty input. When a type has any animal with a transfer farm,
-        /// animals of that type with no transfer farm are left out of every report.
+        /// animals of that type with no transfer farm are put together in one further report.
         /// </summary>
         public static List<CEHZSheepReport> toCEHZSheepReportList(List<SheepAnimal> sheepsData, bool bSkipMissing)
         {
@@ -109,12 +109,25 @@ namespace winreg.Model.Sheeps
                             // entries.
                             output.Add(toCEHZSheepReport(sheepsDataSpliteByTransferFarm, bSkipMissing));
                         }
+
+                        var sheepsDataWithoutTransferFarm = sheepsDataSplitedByReportType.Where(w => string.IsNullOrEmpty(w.transferFarm)).ToList();
+                        if (sheepsDataWithoutTransferFarm.Count > 0)
+                        {
+                            output.Add(toCEHZSheepReport(sheepsDataWithoutTransferFarm, bSkipMissing));
+                        }
                     }
                     else
                     {
                         output.Add(toCEHZSheepReport(sheepsDataSplitedByReportType, bSkipMissing));
                     }
                 }
+            }
+
+            // Each further report of the batch takes the next serial number.
+            for (int i = 1; i < output.Count; i++)
+            {
+                int slash = output[i].KOD.LastIndexOf('/');
+                output[i].KOD = output[i].KOD.Substring(0, slash + 1) + (int.Parse(output[i].KOD.Substring(slash + 1)) + i).ToString();
             }
             return output;
         }
@@ -140,8 +153,8 @@ namespace winreg.Model.Sheeps
 
             output.crhzreporttype = sheepsData[0].crhzreporttype;
 
-            // Serial number is today's sent-report count plus one, so two reports built before any
-            // is sent get the same number.
+            // Serial number is today's sent-report count plus one; toCEHZSheepReportList numbers
+            // the further reports of a batch on from it.
             var serialNumber = (Helpers.DAO.PigAnimalsDAO.sendedReportCountForActDay() + 1).ToString();
             var tmpFarm = sheepsData[0].farmCode;
             if (sheepsData[0].udalost == "100" || sheepsData[0].udalost == "101")
@@ -181,9 +194,8 @@ namespace winreg.Model.Sheeps
             if (sheepsData[0].crhzreporttype == "Z")
             {
                 var farm = FarmDAO.getFarmByCode(sheepsData[0].farmCode);
-                // messageRevertCode is dereferenced without a null check here and in the branches
-                // below; a missing revert code throws.
-                output.HLAVICKA = new HLAVICKA(sheepsData[0].farmCode,farm == null ? "" : farm.farmName, string.IsNullOrEmpty(messageRevertCode.operationCode) ? "0" : "1");
+                // A missing revert code here and in the branches below gives "0".
+                output.HLAVICKA = new HLAVICKA(sheepsData[0].farmCode,farm == null ? "" : farm.farmName, messageRevertCode == null || string.IsNullOrEmpty(messageRevertCode.operationCode) ? "0" : "1");
             }
             else
             {
@@ -195,18 +207,18 @@ namespace winreg.Model.Sheeps
                         // For PB the partner farm is the source and our farm the destination;
                         // other movements use the reverse order.
                         output.HLAVICKA = new HLAVICKA(sheepsData[0].transferFarm, "", sheepsData[0].farmCode, "","","", 
-                            string.IsNullOrEmpty(messageRevertCode.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, sheepsData[0].nazovDopravcu, sheepsData[0].znackaVozidla);
+                            messageRevertCode == null || string.IsNullOrEmpty(messageRevertCode.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, sheepsData[0].nazovDopravcu, sheepsData[0].znackaVozidla);
                     }
                     else
                     {
                         output.HLAVICKA = new HLAVICKA(sheepsData[0].farmCode, "", sheepsData[0].transferFarm, "", "", "",
-                            string.IsNullOrEmpty(messageRevertCode.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, sheepsData[0].nazovDopravcu, sheepsData[0].znackaVozidla);
+                            messageRevertCode == null || string.IsNullOrEmpty(messageRevertCode.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, sheepsData[0].nazovDopravcu, sheepsData[0].znackaVozidla);
 
                     }
                 }
                 else
                     output.HLAVICKA = new HLAVICKA(sheepsData[0].farmCode, "", sheepsData[0].transferFarm, "", "", "",
-                        string.IsNullOrEmpty(messageRevertCode.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, sheepsData[0].nazovDopravcu, sheepsData[0].znackaVozidla);
+                        messageRevertCode == null || string.IsNullOrEmpty(messageRevertCode.operationCode) ? "0" : "1", sheepsData[0].cisloDopravcu, sheepsData[0].nazovDopravcu, sheepsData[0].znackaVozidla);
             }
 
 
@@ -230,7 +242,7 @@ namespace winreg.Model.Sheeps
                     // When localoperationCode is "1" each animal takes two rows: an event row,
                     // then a birth row with parentage and breeds, so row_count advances twice per
                     // animal.
-                    if (messageCode.localoperationCode == "1")
+                    if (messageCode != null && messageCode.localoperationCode == "1")
                     {
                     
                         RIADOK tmpRIADOKclean = new RIADOK("1", row_count, datumUdalosti, item.udalost ,"",
