@@ -67,7 +67,7 @@ public sealed partial class AnimalDetail : Microsoft.UI.Xaml.Controls.Page
         if (plisData.plistAnimalOffspring != null && plisData.plistAnimalOffspring.Count > 0)
         {
             // Shows offspring only; the insemination labels stay empty until the next block runs.
-            this.gvTelata.Visibility = this.telataPanel.Visibility = Microsoft.UI.Xaml.Visibility.Visible;
+            this.gvTelata.Visibility = this.telataPanel.Visibility = this.gvInsem.Visibility = Microsoft.UI.Xaml.Visibility.Visible;
             this.DataGridTelata.ItemsSource = plisData.plistAnimalOffspring;
         }
 
@@ -249,8 +249,7 @@ public sealed partial class AnimalDetail : Microsoft.UI.Xaml.Controls.Page
 
     private void raceGrid_CopyingRowClipboardContent(object sender, CommunityToolkit.WinUI.UI.Controls.DataGridRowClipboardEventArgs e)
     {
-        var index = raceGrid.CurrentColumn.DisplayIndex;
-        var currentColumn = raceGrid.Columns[index];
+        var currentColumn = raceGrid.CurrentColumn;
         // Restricts the copy to the current column's cell only; First throws if that column has no
         // entry in the row content.
         var selectedCell = e.ClipboardRowContent.Where(item => item.Column == currentColumn).First();
@@ -260,8 +259,7 @@ public sealed partial class AnimalDetail : Microsoft.UI.Xaml.Controls.Page
 
     private void DataGridTelata_CopyingRowClipboardContent(object sender, CommunityToolkit.WinUI.UI.Controls.DataGridRowClipboardEventArgs e)
     {
-        var index = DataGridTelata.CurrentColumn.DisplayIndex;
-        var currentColumn = DataGridTelata.Columns[index];
+        var currentColumn = DataGridTelata.CurrentColumn;
         var selectedCell = e.ClipboardRowContent.Where(item => item.Column == currentColumn).First();
         e.ClipboardRowContent.Clear();
         e.ClipboardRowContent.Add(selectedCell);
