@@ -97,6 +97,7 @@ namespace winreg.Pages
             // This handler is wired on both the page and its grid.
             if (e.Key == Windows.System.VirtualKey.Escape && Frame.CanGoBack)
             {
+                e.Handled = true;
                 this.Frame.GoBack();
             }
         }
