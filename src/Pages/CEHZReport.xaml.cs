@@ -321,7 +321,7 @@ namespace winreg.Pages
                         d.reportId = recordId;
                         // Deduplication is by animal code alone, so an animal already selected
                         // from another report keeps its first reportId.
-                        if (!selectedAnimals.Contains(s => s.animalCode == d.cisloZviera))
+                        if (d.IsChecked && !selectedAnimals.Contains(s => s.animalCode == d.cisloZviera))
                         {
                             selectedAnimals.Add(new StructCreateABReportAnimals()
                             {
@@ -917,8 +917,7 @@ namespace winreg.Pages
         {
             // Copying keeps only the current column's cell, so Ctrl+C yields a single value
             // instead of the whole row.
-            int columnId = this.DataGrid.CurrentColumn.DisplayIndex;
-            DataGridColumn column = this.DataGrid.Columns[columnId];
+            DataGridColumn column = this.DataGrid.CurrentColumn;
             DataGridClipboardCellContent cell = e.ClipboardRowContent.Where(item => item.Column == column).First();
             e.ClipboardRowContent.Clear();
             e.ClipboardRowContent.Add(cell);
