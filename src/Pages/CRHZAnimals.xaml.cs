@@ -424,8 +424,8 @@ from (select
                                                                 CASE WHEN (r.errText is not null and instr(errText, '*')) THEN 4 WHEN (c.crhzReportId > 0) THEN 3 ELSE 2 END as CrhzReportStatus,
                                                                 CONCAT(c.UDALOST, ' ', CASE WHEN (r.errText is not null) THEN 'Chyba' WHEN (c.crhzReportId > 0) THEN 'Odoslané' ELSE 'Neodoslané' END, CASE WHEN (c.Typ = 'N') THEN ' - Zmena'  WHEN (c.Typ = 'O') THEN ' - Odsun' ELSE ' - Prísun' END)as CrhzReportStatusText,
                                                                 m.operationName as CrhzActionType,
-                                                                r.reportId,
-                                                                CASE WHEN (c.crhzReportId > 0) THEN concat(c.REG_CISLO,'-', r.reportId) else null end as animalCodeWithRId,
+                                                                CASE WHEN (c.crhzReportId > 0) THEN c.crhzReportId else null end as reportId,
+                                                                CASE WHEN (c.crhzReportId > 0) THEN concat(c.REG_CISLO,'-', c.crhzReportId) else null end as animalCodeWithRId,
                                                                 c.DATUM as datum,
                                                                 c.UDALOST as udalost,
                                                                 c.TransferFarm,
@@ -511,8 +511,8 @@ from (select
                                 isSelected = true;
                             }
 
-                            // ix is the row's position in query order. The CheckBox handlers later
-                            // use a CommandParameter as an index into the current ItemsSource.
+                            // ix is the row's position in query order. The CheckBox handlers take
+                            // the row from the CheckBox's DataContext instead.
                             // int.Parse on CrhzReportStatus throws if the column is not numeric,
                             // and the outer catch then logs it and leaves the grid as it was.
                             anitmals.Add(new FarAnimalsGrid(dr["speciesShortName"].ToString(), dr["animalCode"].ToString(), dr["bornDate"].ToString(),
@@ -533,8 +533,8 @@ from (select
                     }
                     else
                     {
-                        // With no rows, dbAnimalList becomes null. A later ApplyFilter then builds
-                        // its ObservableCollection from null.
+                        // With no rows, dbAnimalList becomes null. A later ApplyFilter then starts
+                        // from an empty list.
                         dbAnimalList = null;
                         dataGrid.ItemsSource = null;
                         lblSelectionCount.Text = string.Empty;
@@ -790,10 +790,11 @@ from (select
                                     {
                                         new MySqlParameter("@animalCode", animalCode)
                                     };
-                                    // The update clears crhzReportId on every crhzreport row with
-                                    // this REG_CISLO, with no farm condition. The row then reads
+                                    // The update clears crhzReportId on the crhzreport rows with
+                                    // this REG_CISLO on this farm. The row then reads
                                     // as unsent (status 2, blue) on the next load.
-                                    var result = dbh.ExecuteScalar(@"UPDATE crhzreport SET crhzReportId = null where REG_CISLO = @animalCode",
+                                    myList.Add(new MySqlParameter("@farmId", sFarmId));
+                                    var result = dbh.ExecuteScalar(@"UPDATE crhzreport SET crhzReportId = null where REG_CISLO = @animalCode and farmId = @farmId",
                                              CommandType.Text, myList.ToArray());
                                 }
 
@@ -866,9 +867,10 @@ from (select
                                     {
                                         new MySqlParameter("@animalCode", animalCode)
                                     };
-                                    // The delete matches by REG_CISLO alone. It removes every
-                                    // crhzreport row of that code, whatever the farm.
-                                    var result = dbh.ExecuteScalar(@"DELETE FROM crhzreport where REG_CISLO = @animalCode",
+                                    // The delete matches by REG_CISLO and farm. It removes the
+                                    // crhzreport rows of that code on this farm.
+                                    myList.Add(new MySqlParameter("@farmId", sFarmId));
+                                    var result = dbh.ExecuteScalar(@"DELETE FROM crhzreport where REG_CISLO = @animalCode and farmId = @farmId",
                                              CommandType.Text, myList.ToArray());
                                 }
 
@@ -1118,16 +1120,15 @@ from (select
                     {
                         if (((CheckBox)e.OriginalSource).IsChecked != null && ((CheckBox)e.OriginalSource).IsChecked == true)
                         {
-                            // CommandParameter must be an int row index into the current
-                            // ItemsSource. The cast throws for any other type, and the catch logs
-                            // it.
-                            animalRows[(int)((CheckBox)e.OriginalSource).CommandParameter].IsSelected = true;
-                            addRemoveSelected(animalRows[(int)((CheckBox)e.OriginalSource).CommandParameter], true);
+                            // The row is taken from the CheckBox's DataContext, which stays
+                            // correct after the grid is sorted or filtered.
+                            ((FarAnimalsGrid)((CheckBox)e.OriginalSource).DataContext).IsSelected = true;
+                            addRemoveSelected((FarAnimalsGrid)((CheckBox)e.OriginalSource).DataContext, true);
                         }
                         else
                         {
-                            animalRows[(int)((CheckBox)e.OriginalSource).CommandParameter].IsSelected = false;
-                            addRemoveSelected(animalRows[(int)((CheckBox)e.OriginalSource).CommandParameter], false);
+                            ((FarAnimalsGrid)((CheckBox)e.OriginalSource).DataContext).IsSelected = false;
+                            addRemoveSelected((FarAnimalsGrid)((CheckBox)e.OriginalSource).DataContext, false);
                         }
                         this.dataGrid.ItemsSource = animalRows;
                     }
@@ -1164,13 +1165,13 @@ from (select
                     {
                         if (((CheckBox)e.OriginalSource).IsChecked != null && ((CheckBox)e.OriginalSource).IsChecked == true)
                         {
-                            animalRows[(int)((CheckBox)e.OriginalSource).CommandParameter].IsSelected = true;
-                            addRemoveSelected(animalRows[(int)((CheckBox)e.OriginalSource).CommandParameter], true);
+                            ((FarAnimalsGrid)((CheckBox)e.OriginalSource).DataContext).IsSelected = true;
+                            addRemoveSelected((FarAnimalsGrid)((CheckBox)e.OriginalSource).DataContext, true);
                         }
                         else
                         {
-                            animalRows[(int)((CheckBox)e.OriginalSource).CommandParameter].IsSelected = false;
-                            addRemoveSelected(animalRows[(int)((CheckBox)e.OriginalSource).CommandParameter], false);
+                            ((FarAnimalsGrid)((CheckBox)e.OriginalSource).DataContext).IsSelected = false;
+                            addRemoveSelected((FarAnimalsGrid)((CheckBox)e.OriginalSource).DataContext, false);
                         }
                         this.dataGrid.ItemsSource = animalRows;
                     }
@@ -1303,9 +1304,8 @@ from (select
                             else
                             {
                                 // The "100" rows do not share a transfer farm here. In that case
-                                // param reverts to the grid rows, but line 1161 still overwrites
-                                // it with crhzReports, so this branch ends up printing the report
-                                // list.
+                                // param reverts to the grid rows, and the report list is not
+                                // passed on.
                                 navigationTo = "winreg.Reports.FarmAnimals.ContainerFarmAnimals";
                                 param = this.dataGrid.ItemsSource as List<FarAnimalsGrid>;
                             }
@@ -1324,7 +1324,10 @@ from (select
                             navigationTo = "winreg.Reports.HlasenieZmien.ContainerHlasenieZmien";
                         }
 
-                        param = crhzReports;
+                        if (navigationTo != "winreg.Reports.FarmAnimals.ContainerFarmAnimals")
+                        {
+                            param = crhzReports;
+                        }
 
                     }
                     else
@@ -1437,9 +1440,7 @@ from (select
         }
         private void DataGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
-            var currentCell = this.dataGrid.CurrentColumn.DisplayIndex;
-
-            DataGridColumn column = this.dataGrid.Columns[currentCell];
+            DataGridColumn column = this.dataGrid.CurrentColumn;
 
             // The row's clipboard content is replaced by a single cell: the current column's
             // value, read by reflection from the property named by the column Tag. The Tag must
@@ -1457,9 +1458,7 @@ from (select
         {
             // This handler works the same way for the selection grid. Each column Tag there must
             // also name a property.
-            var currentCell = this.selectedAnimalsGrid.CurrentColumn.DisplayIndex;
-
-            DataGridColumn column = this.selectedAnimalsGrid.Columns[currentCell];
+            DataGridColumn column = this.selectedAnimalsGrid.CurrentColumn;
             var value = e.Item.GetType().GetProperties().Where(o => o.Name == column.Tag.ToString()).First().GetValue(e.Item);
 
             var item = new DataGridClipboardCellContent(e.Item, column, value);
@@ -2000,14 +1999,13 @@ from (select
                 flyout = null;
             }
 
-            if (propertyPath.Contains("Date"))
+            if (propertyPath.Contains("Date") && (datumOd != null || datumDo != null))
             {
 
 
-                // Empty date bounds are widened to MinValue and MaxValue. A date filter therefore
-                // always has both ends and is always added, even when both pickers are empty.
-                // Resets with a "Date" path also reach here, which sets both bounds before the
-                // reset check.
+                // When one date bound is given, the empty one is widened to MinValue or MaxValue,
+                // so the filter always has both ends. Resets and applies with both pickers empty
+                // pass no bounds and skip this.
                 if (datumOd is null)
                 {
                     datumOd = DateTime.MinValue;
@@ -2080,8 +2078,8 @@ from (select
                 });
             }
 
-            // The red FilterHeaderStyle marks a column with an active filter. Because date paths
-            // always have bounds by now, a date column can never take the reset branch.
+            // The red FilterHeaderStyle marks a column with an active filter. A date column with
+            // no bounds takes the reset branch.
             if (query != null || datumOd != null || datumDo != null || cisloOd != null || cisloDo != null)
             {
                 column.HeaderStyle = (Style)this.Resources["FilterHeaderStyle"]; // voliteľne
@@ -2101,7 +2099,7 @@ from (select
             }
             // Filtering restarts from the full database list each time, so any manual sort order
             // is replaced by the query order.
-            var collection = new ObservableCollection<FarAnimalsGrid>(this.dbAnimalList);
+            var collection = new ObservableCollection<FarAnimalsGrid>(this.dbAnimalList ?? new List<FarAnimalsGrid>());
 
             List<FarAnimalsGrid> data = filterAnimals(collection, filter).ToList();
 
@@ -2146,7 +2144,8 @@ from (select
                 }
                 else
                 {
-                    if (!TryNormalize(f.Min, propType, out min) || !TryNormalize(f.Max, propType, out max))
+                    if ((f.Min != null && !TryNormalize(f.Min, propType, out min)) ||
+                        (f.Max != null && !TryNormalize(f.Max, propType, out max)))
                         continue;
                 }
 
@@ -2219,6 +2218,19 @@ from (select
                         break;
 
                     case winreg.Model.FilterOperacia.Between:
+                        if (propType == typeof(string) && (f.Min is DateTime || f.Max is DateTime))
+                        {
+                            // Date ranges on string columns parse the cell text as a date.
+                            var dMin = f.Min as DateTime?;
+                            var dMax = f.Max as DateTime?;
+                            q = q.Where(item =>
+                            {
+                                if (!TryNormalize(prop.GetValue(item), typeof(DateTime), out var dv) || dv is null) return false;
+                                var dt = (DateTime)dv;
+                                return (!dMin.HasValue || dt >= dMin.Value) && (!dMax.HasValue || dt <= dMax.Value);
+                            });
+                            break;
+                        }
                         if (!IsComparableType(propType)) continue;
                         {
                             object? minObj = null, maxObj = null;
