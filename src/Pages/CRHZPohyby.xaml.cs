@@ -204,17 +204,17 @@ namespace winreg.Pages
                 btnApply.Click += (_, __) =>
                 {
                     // NumberBox.Value is NaN when the box is empty, not null, so an empty field
-                    // still produces a bound value.
-                    double cisloOdValue = cisloOd.Value;
-                    double? cisloDoValue = cisloDo.Value;
+                    // is turned into an open bound.
+                    double? cisloOdValue = double.IsNaN(cisloOd.Value) ? null : cisloOd.Value;
+                    double? cisloDoValue = double.IsNaN(cisloDo.Value) ? null : cisloDo.Value;
 
                     ApplyFilter(column, grid, path, null, null, null, cisloOdValue, cisloDoValue);
                 };
 
                 btnClear.Click += (_, __) =>
                 {
-                    cisloOd = null;
-                    cisloDo = null;
+                    cisloOd.Value = double.NaN;
+                    cisloDo.Value = double.NaN;
 
                     ApplyFilter(column, grid, path, null, null, null);
                 };
@@ -506,8 +506,7 @@ namespace winreg.Pages
         {
             // Copy keeps only the cell of the current column instead of the whole row; First
             // throws when that column has no cell in the row.
-            int index = pohybyCRHZDataGrid.CurrentColumn.DisplayIndex;
-            DataGridColumn column = pohybyCRHZDataGrid.Columns[index];
+            DataGridColumn column = pohybyCRHZDataGrid.CurrentColumn;
             var binding = e.ClipboardRowContent;
 
             DataGridClipboardCellContent dataGridClipboardCellContent = binding.Where(item => item.Column == column).First();
@@ -610,10 +609,19 @@ namespace winreg.Pages
 
             // Generation runs on a worker thread so the UI stays responsive; the progress bar is
             // hidden only after it ends.
-            await Task.Run(() =>
+            try
             {
-                syncHelper.CreatePohybyZvierat(dbHelper, "1", farmCode, oldest);
-            });
+                await Task.Run(() =>
+                {
+                    syncHelper.CreatePohybyZvierat(dbHelper, "1", farmCode, oldest);
+                });
+            }
+            catch (Exception ex)
+            {
+                LogMessage.Instance.SaveLogMessage("Error", "CRHZPohyby.xaml.cs.hlaseniaInitBtn_ClickAsync: " + ex.ToString(), ex.Message);
+                progressRingSync.Visibility = Visibility.Collapsed;
+                return;
+            }
 
             progressRingSync.Visibility = Visibility.Collapsed;
             DateTime procesEnd = DateTime.Now;
