@@ -51,6 +51,7 @@ public sealed partial class BreedRegions : Page
     {
         btnSynch.IsEnabled = false;
         progressRingSync.Visibility = Visibility.Visible;
+        _wasSyncRunning = true;
         var syncHelper = Helpers.SyncHelper.Instance;
         // The button is not re-enabled here; the next timer tick does that once the sync flag
         // clears.
