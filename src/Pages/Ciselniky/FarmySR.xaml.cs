@@ -64,9 +64,16 @@ namespace winreg.Pages.Ciselniky
             }
         }
 
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+            _timer.Stop();
+        }
+
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
+            _timer.Start();
             if (e.Parameter is string stringObject)
             {
                 originPageName = stringObject;
