@@ -101,9 +101,10 @@ namespace winreg.Pages.Ciselniky
             String selectedLevel = ComboAktivna.SelectedItem?.ToString();
 
             SettingsDAO settingsDAO = new SettingsDAO();
-            // The log folder is saved before the level, even if it holds the cancel message shown
+            // The log folder is saved before the level, unless it holds the cancel message shown
             // by the picker.
-            settingsDAO.saveLogDir(PickFolderOutputTextBlockLog.Text);
+            if (PickFolderOutputTextBlockLog.Text != "Operácia bola zrušená.")
+                settingsDAO.saveLogDir(PickFolderOutputTextBlockLog.Text);
 
             // These labels must match the LogLevels entries exactly, or the level stays at "1".
             if (selectedLevel == "0 - Vypnuté")
