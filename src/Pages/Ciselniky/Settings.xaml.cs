@@ -349,9 +349,10 @@ public sealed partial class Settings : Page
         string level = "1";
         string levelName = ComboAktivna.SelectedItem.ToString();
         SettingsDAO settingsDAO = new SettingsDAO();
-        // The log folder is saved from the text block as it is, even when it holds the cancel
-        // message or is empty.
-        settingsDAO.saveLogDir(PickFolderOutputTextBlockLog.Text);
+        // The log folder is saved from the text block as it is, unless it holds the cancel
+        // message.
+        if (PickFolderOutputTextBlockLog.Text != "Operácia bola zrušená.")
+            settingsDAO.saveLogDir(PickFolderOutputTextBlockLog.Text);
 
         if (levelName == "0 - Vypnuté")
         {
@@ -426,12 +427,8 @@ public sealed partial class Settings : Page
     {
         DbHelper dbHelper = new DbHelper();
 
-        // Saving is allowed when server, user and password are all filled in. The connectivity
-        // test runs only when one of them is empty, and its success also allows saving.
-        if ((!string.IsNullOrEmpty(serverIp.Text) &&
-            !string.IsNullOrEmpty(serverUserName.Text) &&
-            !string.IsNullOrEmpty(serverPass.Password))
-            || dbHelper.testConnectivity(serverUserName.Text, serverPass.Password, serverIp.Text, serverPort.Text))
+        // Saving is allowed only when the connectivity test succeeds.
+        if (dbHelper.testConnectivity(serverUserName.Text, serverPass.Password, serverIp.Text, serverPort.Text))
         {
             SettingsDAO settingsDAO = new SettingsDAO();
             settingsDAO.saveDBCredentials(serverUserName.Text, serverPass.Password, serverIp.Text, serverPort.Text);
