@@ -65,6 +65,7 @@ public sealed partial class CreateCRHZReport : Page
                             // names exactly one target farm. Rows without a transfer farm share
                             // one report per type.
                             var moveFarmList = filteredData.Where(w => !string.IsNullOrEmpty(w.TransferFarm)).Select(f => f.TransferFarm).Distinct().ToArray();
+                            List<CRHZReport> noFarmData = filteredData.Where(w => string.IsNullOrEmpty(w.TransferFarm)).ToList();
 
                             if (moveFarmList != null && moveFarmList.Length > 0)
                             {
@@ -75,7 +76,12 @@ public sealed partial class CreateCRHZReport : Page
                                     // The print prompt appears only when this call sends the only
                                     // report of the batch. When several reports are sent, each one
                                     // just shows a confirmation message.
-                                    await submitReport(data, item, reportTypes.Length == 1 && moveFarmList.Length == 1);
+                                    await submitReport(data, item, reportTypes.Length == 1 && moveFarmList.Length == 1 && noFarmData.Count == 0);
+                                }
+
+                                if (noFarmData.Count > 0)
+                                {
+                                    await submitReport(noFarmData, item, false);
                                 }
                             }
                             else
