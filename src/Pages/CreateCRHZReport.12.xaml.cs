@@ -162,7 +162,8 @@ namespace winreg.Pages
                     if (txtFarmId.Text.ToUpper().StartsWith("K") || txtFarmId.Text.ToUpper().StartsWith("VZP"))
                     {
                         gvInputsDatUhyn.Visibility = Visibility.Visible;
-                        dtpDatUhynu.Date = (DateTimeOffset)dtpReportDate.Date;
+                        if (recordForUpdate == null)
+                            dtpDatUhynu.Date = (DateTimeOffset)dtpReportDate.Date;
                     }
 
                     var dbData = FarmySRDAO.getFarmByCode(txtFarmId.Text.ToUpper().Trim());
