@@ -265,7 +265,7 @@ public sealed partial class CreateCRHZReport : Page
 
                     // With race 4 in use, the remainder goes into blood 4. For example, 50 + 30 +
                     // 10 with blood 4 empty gives 90, so blood 4 becomes 10.
-                    txtBlood4.Text = Math.Round(100 - bloodTmp, 2).ToString();
+                    txtBlood4.Text = Math.Round(100 - (bloodTmp - blood4), 2).ToString();
                 }
             }
             else if (!string.IsNullOrEmpty(lstRace3.Text))
