@@ -101,9 +101,12 @@ namespace winreg.Pages
                                 AppDataDAO.Instance.transferFarmId.ToUpper().StartsWith("VZP"))
                             {
                                 gvInputsDatUhyn.Visibility = Visibility.Visible;
-                                dtpDatUhynu.Date = dtpReportDate.Date.Value;
+                                if (dtpReportDate.Date.HasValue)
+                                    dtpDatUhynu.Date = dtpReportDate.Date.Value;
                             }
                         }
+                        // Cleared so the same farm is not applied again on a later navigation.
+                        AppDataDAO.Instance.transferFarmId = AppDataDAO.Instance.transferFarmName = null;
                     }
                     else if (!string.IsNullOrEmpty(AppDataDAO.Instance.vytvorZvieraOtec))
                     {
