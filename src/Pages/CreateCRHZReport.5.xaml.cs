@@ -21,7 +21,7 @@ public sealed partial class CreateCRHZReport : Page
     /// <summary>
     /// Returns true when any check fails; sMsg collects the user-facing text. Each field label is
     /// reset to black on a pass and set red on a fail, so repeated calls clear earlier highlights.
-    /// Exceptions are logged and swallowed, so any flags set before the failure are still returned.
+    /// Exceptions are logged and count as a failed check, so the method then returns true.
     /// </summary>
     private bool checkInputs(ref string sMsg, bool bFromSubmit)
     {
@@ -610,6 +610,7 @@ public sealed partial class CreateCRHZReport : Page
         catch (Exception ex)
         {
             LogMessage.Instance.SaveLogMessage("Error", "CreateCRHZReport.checkInputs: " + ex.ToString(), ex.Message);
+            bValidate = true;
         }
         // These additions run after the try block, so the date, event and donor notes still reach
         // the user when a check threw.
