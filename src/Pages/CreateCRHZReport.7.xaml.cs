@@ -498,12 +498,12 @@ CommandType.Text, new MySqlParameter[] {
                                 {
                                     await ModalView.MessageDialogAsync(lblAnimalCode, "Chyba:", "Hlásenie nemôže byť staršie ako 7 dní.", "OK");
                                     dtpReportDate.Date = DateTime.Now;
+                                    return;
                                 }
                                 else
                                 {
                                     // Returning here skips the "not on the farm" message below.
-                                    // That message is shown whenever the animal is missing, or
-                                    // when the date was rejected.
+                                    // That message is shown only when the animal is missing.
                                     return;
                                 }
                             }
@@ -537,6 +537,7 @@ CommandType.Text, new MySqlParameter[] {
                                     // twice.
                                     if (ModalView.bIsOpened)
                                     {
+                                        prevAnimalCode = "";
                                         ModalView.OnModalClosed -= ModalView_ModalClosedAnimal;
                                         ModalView.OnModalClosed += ModalView_ModalClosedAnimal;
                                     }
