@@ -417,8 +417,8 @@ namespace winreg.Pages
                         List<CRHZReport> tmpData = new List<CRHZReport>();
                         gridData = createdGrid.ItemsSource as List<CRHZReport>;
                         // The copy is sorted by UDALOST, so reports go out grouped by operation
-                        // code. Each item is removed from gridData as it is rebuilt, so gridData
-                        // keeps only rows that fail to rebuild.
+                        // code. Each item is removed from gridData as it is rebuilt, and all rows
+                        // are put back, sorted, before the send.
                         List<CRHZReport> gridData1 = gridData.OrderBy(o=>o.UDALOST).ToList();
                         foreach (CRHZReport item in gridData1)
                         {
@@ -467,6 +467,7 @@ namespace winreg.Pages
                             objInput.Id = item.Id;
                             tmpData.Add(objInput);
                         }                        
+                        gridData.AddRange(gridData1);
                         bool isOk = await submitAllReportTypes(tmpData);
                         if (isOk)
                         {
@@ -498,8 +499,8 @@ namespace winreg.Pages
                     // Only the first pair in the list is sent on each press. The remaining pairs
                     // stay listed and are sent on later presses.
                     gridData = getRowsForABPair(abData[0].id, ref reportType);
-                    // The head is removed before the send, so a failed send also drops it from the
-                    // list.
+                    // The head is removed before the send and put back if the send fails.
+                    var abHead = abData[0];
                     abData.Remove(abData[0]);
                     if (abData.Count > 0)
                     {
@@ -511,6 +512,10 @@ namespace winreg.Pages
                         btnSubmit.IsEnabled = false;
                         createdGrid.ItemsSource = null;
                         createdGrid.ItemsSource = abData;
+                    }
+                    else
+                    {
+                        abData.Insert(0, abHead);
                     }
                 }
                 if (animalIdlist.CrhzType == 7) //revert
