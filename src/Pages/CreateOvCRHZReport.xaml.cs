@@ -80,9 +80,9 @@ namespace winreg.Pages
                             if (AppDataDAO.Instance.transferFarmId.ToUpper().StartsWith("K") || AppDataDAO.Instance.transferFarmId.ToUpper().StartsWith("VZP"))
                             {
                                 gvInputsDatUhyn.Visibility = Visibility.Visible;
-                                // Date.Value throws when the report date is empty; the catch below
-                                // logs it and skips setting the frame.
-                                dtpDatUhynu.Date = dtpReportDate.Date.Value;
+                                // An empty report date leaves the death date as it was.
+                                if (dtpReportDate.Date.HasValue)
+                                    dtpDatUhynu.Date = dtpReportDate.Date.Value;
                             }
                         }
                     }
