@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Data;
 
@@ -17,9 +18,9 @@ internal class DateConverter : IValueConverter
     public object ConvertBack(object value, Type targetType, object parameter, string language)
     {
         var val = value.ToString();
-        // Parsing uses DateTime.TryParse with the current culture, not the display format, so
-        // "05-03-24" may read as month-first.
-        if (DateTime.TryParse(val, out var date))
+        // Parsing uses the display format, so
+        // "05-03-24" reads as day-month-year.
+        if (DateTime.TryParseExact(val, _format, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date))
             return date;
         return value;
     }
