@@ -76,7 +76,7 @@ namespace winreg.Pages
             // always four rows per matching detail line. Those null rows are dropped in the loop
             // below.
             string raceQuery = @"select
-                    case when (d.race1Rate is null or d.race1Rate = 0) then null else cast(d.race1Rate as int) end as blood,
+                    case when (d.race1Rate is null or d.race1Rate = 0) then null else cast(d.race1Rate as signed) end as blood,
                     case when (d.race1Rate is null or d.race1Rate = 0) then null else 1 end as raceOrder,
                     case when (d.race1Rate is null or d.race1Rate = 0) then null else r.fullName end as race
                 from reportheader h
@@ -85,7 +85,7 @@ namespace winreg.Pages
                 where h.id = @reportId and d.cislo = @animalCode
                 union all
                 select
-                    case when (d.race2Rate is null or d.race2Rate = 0) then null else cast(d.race2Rate as int) end as blood,
+                    case when (d.race2Rate is null or d.race2Rate = 0) then null else cast(d.race2Rate as signed) end as blood,
                     case when (d.race2Rate is null or d.race2Rate = 0) then null else 2 end as raceOrder,
                     case when (d.race2Rate is null or d.race2Rate = 0) then null else r.fullName end as race
                 from reportheader h
@@ -94,7 +94,7 @@ namespace winreg.Pages
                 where h.id = @reportId and d.cislo = @animalCode
                 union all
                 select
-                    case when (d.race3Rate is null or d.race3Rate = 0) then null else cast(d.race3Rate as int) end as blood,
+                    case when (d.race3Rate is null or d.race3Rate = 0) then null else cast(d.race3Rate as signed) end as blood,
                     case when (d.race3Rate is null or d.race3Rate = 0) then null else 3 end as raceOrder,
                     case when (d.race3Rate is null or d.race3Rate = 0) then null else r.fullName end as race
                 from reportheader h
@@ -103,7 +103,7 @@ namespace winreg.Pages
                 where h.id = @reportId and d.cislo = @animalCode
                 union all
                 select
-                    case when (d.race4Rate is null or d.race4Rate = 0) then null else cast(d.race4Rate as int) end as blood,
+                    case when (d.race4Rate is null or d.race4Rate = 0) then null else cast(d.race4Rate as signed) end as blood,
                     case when (d.race4Rate is null or d.race4Rate = 0) then null else 4 end as raceOrder,
                     case when (d.race4Rate is null or d.race4Rate = 0) then null else r.fullName end as race
                 from reportheader h
