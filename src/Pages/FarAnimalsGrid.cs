@@ -157,20 +157,25 @@ public class FarAnimalsGrid
         g.CrhzActionType = Helpers.Utils.GetValue<string?>(dr, "CrhzActionType");
         g.CrhzReportId = Helpers.Utils.GetValue<string?>(dr, "CrhzReportId");
         g.animalCodeWithRId = Helpers.Utils.GetValue<string?>(dr, "animalCodeWithRId");
-        // GetValue is asked for a non-nullable DateTime, so datum, datumUdalosti and deliveryDate
-        // always receive a value here, never null. Any later null check on them does not catch a
-        // missing date from this path.
-        g.datum = Helpers.Utils.GetValue<DateTime>(dr, "datum");
-        g.datumUdalosti = Helpers.Utils.GetValue<DateTime>(dr, "datumUdalosti");
+        // A database null in datum, datumUdalosti or deliveryDate leaves the property null here.
+        g.datum = GetNullableDate(dr, "datum");
+        g.datumUdalosti = GetNullableDate(dr, "datumUdalosti");
         g.udalost = Helpers.Utils.GetValue<string?>(dr, "udalost");
         g.TransferFarm = Helpers.Utils.GetValue<string?>(dr, "TransferFarm");
         g.MotherCode = Helpers.Utils.GetValue<string?>(dr, "MotherCode");
         g.FatherCode = Helpers.Utils.GetValue<string?>(dr, "FatherCode");
-        g.deliveryDate = Helpers.Utils.GetValue<DateTime>(dr, "deliveryDate");
+        g.deliveryDate = GetNullableDate(dr, "deliveryDate");
         g.DATUMUHYNU = Helpers.Utils.GetValue<string?>(dr, "DATUMUHYNU");
         g.reportCode = Helpers.Utils.GetValue<string?>(dr, "reportCode");
         return g;
 
 
+    }
+
+    private static DateTime? GetNullableDate(DataRow dr, string column)
+    {
+        return dr.Table.Columns.Contains(column) && dr.IsNull(column)
+            ? (DateTime?)null
+            : Helpers.Utils.GetValue<DateTime>(dr, column);
     }
 }
