@@ -511,7 +511,7 @@ namespace winreg.Pages
             List<PigRegisterDetail> pigRegisters = new List<PigRegisterDetail>();
 
             // The rows for the report combine the checked detail rows with every register row of
-            // the checked main pigs. A row reachable both ways appears twice.
+            // the checked main pigs. A row reachable both ways is added only once.
             if (ViewModel._checkedDetailsItemsList != null && ViewModel._checkedDetailsItemsList.Count > 0)
             {
                 pigRegisters = ViewModel._checkedDetailsItemsList.ToList();
@@ -525,7 +525,7 @@ namespace winreg.Pages
 
                 if (pigRegistersDetail != null && pigRegistersDetail.Count > 0)
                 {
-                    pigRegisters.AddRange(pigRegistersDetail);
+                    pigRegisters.AddRange(pigRegistersDetail.Where(d => !pigRegisters.Any(p => p.registerPage == d.registerPage && p.registerRow == d.registerRow && p.moveCode == d.moveCode && p.animalCategory == d.animalCategory)).ToList());
                 }
             }
 
@@ -579,9 +579,7 @@ namespace winreg.Pages
         }
         private void DataGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
-            var currentColumnIndex = DataGrid.CurrentColumn.DisplayIndex;
-
-            var column = DataGrid.Columns[currentColumnIndex];
+            var column = DataGrid.CurrentColumn;
 
             // Only the cell under the current column is copied. First() throws if that column is
             // missing from the row content.
@@ -678,8 +676,9 @@ namespace winreg.Pages
 
                 string fileName = "data.csv";
 
-                // The suffix is one more than the number of existing data*.csv files whose name
-                // contains "(". For example, data.csv and data(2).csv give data(3).csv.
+                // The suffix starts at one more than the number of existing data*.csv files whose
+                // name contains "(" and is raised until no file with that name exists. For example,
+                // data.csv and data(2).csv give data(3).csv.
                 string[] fileCount = System.IO.Directory.GetFiles(downloadsPath, "data*.csv");
 
                 if (fileCount.Length > 0)
@@ -696,6 +695,11 @@ namespace winreg.Pages
                         }
                     }
                     fileName = "data(" + i.ToString() + ").csv";
+                    while (System.IO.File.Exists(System.IO.Path.Combine(downloadsPath, fileName)))
+                    {
+                        i = i + 1;
+                        fileName = "data(" + i.ToString() + ").csv";
+                    }
                 }
 
                 var localfolder = Windows.Storage.ApplicationData.Current.LocalFolder;
@@ -781,7 +785,15 @@ namespace winreg.Pages
             // the restore had finished.
             AppDataDAO.Instance.crhzRestoreOSProgressBar.running = true;
             AppDataDAO.Instance.crhzReportOSProgressBar.running = false;
-            await SyncHelper.restoreOsForFarmTask(AppDataDAO.Instance.farmCode, true);
+            try
+            {
+                await SyncHelper.restoreOsForFarmTask(AppDataDAO.Instance.farmCode, true);
+            }
+            catch (Exception ex)
+            {
+                LogMessage.Instance.SaveLogMessage("Error", "FarmPigsPage.restoreOsForFarmTask", ex.ToString());
+                AppDataDAO.Instance.crhzRestoreOSProgressBar.running = false;
+            }
 
             ViewModel.Refresh();
             
