@@ -331,10 +331,9 @@ public sealed partial class FarmSheepsPage : Page
                     {
                         success = true;
                         List<string> alredySelectedAnimals = isABMove.Select(c => c.animalCode).ToList();
-                        // The status passed is that of the first selected animal, not of the first
-                        // filtered one.
+                        // The status passed is that of the first filtered animal.
                         CRHZCreateReportData farmCode = new CRHZCreateReportData(sFarmId,
-                            alredySelected[0].CrhzReportStatus, specCode, alredySelectedAnimals);
+                            isABMove[0].CrhzReportStatus, specCode, alredySelectedAnimals);
                         AppDataDAO.Instance.transferFarmId = "";
                         AppDataDAO.Instance.transferFarmName = "";
                         this.Frame.Navigate(Type.GetType("winreg.Pages.CreateOvCRHZReport"),
@@ -472,8 +471,7 @@ public sealed partial class FarmSheepsPage : Page
     }
 
     /// <summary>
-    /// This works from selectedLines, which only the move and change handlers fill, not from the
-    /// current checkbox list. If neither ran first, nothing happens and no message is shown.
+    /// This works from the current checkbox list. With nothing checked, a message is shown.
     /// </summary>
     private async void btnUnsend_Click(object sender, RoutedEventArgs e)
     {
@@ -481,9 +479,10 @@ public sealed partial class FarmSheepsPage : Page
         {
 
             bool bSuccess = false;
-            if (selectedLines is not null && selectedLines.Count > 0)
+            var checkedItems = this.ViewModel.CheckedItemsList;
+            if (checkedItems is not null && checkedItems.Count > 0)
             {
-                List<SheepAnimal> alredySelected = selectedLines.ToList().FindAll(f => f.IsSelected == true).ToList();
+                List<SheepAnimal> alredySelected = checkedItems.ToList().FindAll(f => f.IsSelected == true).ToList();
                 if (alredySelected.Count > 0)
                 {
                     // Unsend is allowed for error reports, and for yellow reports whose event date
@@ -535,6 +534,7 @@ public sealed partial class FarmSheepsPage : Page
                 }
                 else await ModalView.MessageDialogAsync(this.lblCountAll, "Varovanie:", "Nieje zvolené ušné číslo.");
             }
+            else await ModalView.MessageDialogAsync(this.lblCountAll, "Varovanie:", "Nieje zvolené ušné číslo.");
         }
         catch (Exception ex)
         {
@@ -544,6 +544,8 @@ public sealed partial class FarmSheepsPage : Page
 
     private async void btnCEHZActionDelete_Click(object sender, RoutedEventArgs e)
     {
+        try
+        {
 
         bool bSuccess = false;
         var checkedItems = this.ViewModel.CheckedItemsList;
@@ -587,6 +589,11 @@ public sealed partial class FarmSheepsPage : Page
             }
             else
                 await ModalView.MessageDialogAsync(this.lblCountAll, "Varovanie:", "Nieje zvolené ušné číslo.");
+        }
+        }
+        catch (Exception ex)
+        {
+            LogMessage.Instance.SaveLogMessage("Error", "FarmSheepsPage.btnCEHZActionDelete_Click: " + ex.ToString(), ex.Message);
         }
     }
 
@@ -687,9 +694,9 @@ public sealed partial class FarmSheepsPage : Page
                 // 2. Cieľový súbor v Downloads
                 string name = "OV_data.csv";
                 // The name is picked from the Downloads content: "OV_data.csv" when no
-                // "*data*.csv" file exists, otherwise "data(n).csv". Here n is 1 plus the count of
-                // matching files whose name contains '('. For example, data.csv and data(1).csv
-                // give data(2).csv.
+                // "*data*.csv" file exists, otherwise "data(n).csv". Here n starts at 1 plus the count of
+                // matching files whose name contains '(' and is raised while that name is taken. For
+                // example, data.csv and data(1).csv give data(2).csv.
                 string[] files = System.IO.Directory.GetFiles(downloadsPath, "*data*.csv");
                 if (files.Length > 0)
                 {
@@ -702,6 +709,8 @@ public sealed partial class FarmSheepsPage : Page
                     }
 
                     name = string.Format("data({0}).csv", index.ToString());
+                    while (System.IO.File.Exists(System.IO.Path.Combine(downloadsPath, name)))
+                        name = string.Format("data({0}).csv", (++index).ToString());
                 }
 
                 StorageFolder localFolder = ApplicationData.Current.LocalFolder;
@@ -870,8 +879,7 @@ public sealed partial class FarmSheepsPage : Page
     {
         // The copy is cut down to the current cell. The value is read by the column's Tag as a
         // property name, so each column's Tag must match a property of SheepAnimal.
-        var currentColumnIndex = dataGrid.CurrentColumn.DisplayIndex;
-        var currentColumn = dataGrid.Columns[currentColumnIndex];
+        var currentColumn = dataGrid.CurrentColumn;
 
         var clipboardCellContent = e.ClipboardRowContent
                                         .Where(item => item.Column.Tag == currentColumn.Tag).First();
@@ -983,15 +991,15 @@ public sealed partial class FarmSheepsPage : Page
             panel.Children.Add(cisloDo);
             applyBtn.Click += (_, __) =>
             {
-                // NumberBox.Value is NaN when the box is empty, not null, so an empty box still
-                // sends a bound.
-                var dt = cisloOd.Value;
-                var dt2 = cisloDo.Value;
+                // NumberBox.Value is NaN when the box is empty, not null, so an empty box is
+                // turned into an open bound.
+                double? dt = double.IsNaN(cisloOd.Value) ? null : cisloOd.Value;
+                double? dt2 = double.IsNaN(cisloDo.Value) ? null : cisloDo.Value;
                 ApplyFilter(column, grid, path, cisloOd: dt, cisloDo: dt2);
             };
             clearBtn.Click += (_, __) => {
-                cisloOd = null;
-                cisloDo = null;
+                cisloOd.Value = double.NaN;
+                cisloDo.Value = double.NaN;
                 ApplyFilter(column, grid, path, null, null, null);
             };
         }
@@ -1076,10 +1084,11 @@ public sealed partial class FarmSheepsPage : Page
     void ApplyFilter(CommunityToolkit.WinUI.UI.Controls.DataGridColumn column, CommunityToolkit.WinUI.UI.Controls.DataGrid grid, string propertyPath,
         string query = null, DateTime? datumOd = null, DateTime? datumDo =  null, double? cisloOd = null, double? cisloDo = null)
     {
-        // Missing date bounds become open-ended: an empty "from" becomes DateTime.MinValue and an
-        // empty "to" becomes DateTime.MaxValue. As a result, clearing a date filter still reaches
-        // the Between branch and marks the header red instead of removing the filter.
-        if (propertyPath.Contains("Date"))
+        filter.RemoveAll(f => f.PropertyPath == propertyPath);
+        // When one date bound is set, the missing one becomes open-ended: an empty "from" becomes
+        // DateTime.MinValue and an empty "to" becomes DateTime.MaxValue. Clearing both bounds
+        // removes the filter.
+        if (propertyPath.Contains("Date") && (datumOd is not null || datumDo is not null))
         {
             if (datumOd is null)
                 datumOd = DateTime.MinValue;
@@ -1088,8 +1097,8 @@ public sealed partial class FarmSheepsPage : Page
 
         }
 
-        // A free-text filter is added only when no date bound is set. For a "Date" path both
-        // bounds were already replaced by MinValue/MaxValue above, so text typed into a date
+        // A free-text filter is added only when no date bound is set. For a "Date" path with a bound
+        // set, both bounds were already replaced by MinValue/MaxValue above, so text typed into a date
         // column never becomes a filter.
         if (query is not null && datumDo is null && datumDo is null)
         {
@@ -1164,8 +1173,8 @@ public sealed partial class FarmSheepsPage : Page
         }
     }
     /// <summary>
-    /// Filters pile up: each Apply adds one more entry for the column without replacing the earlier
-    /// one. Only a call with no values removes the entries for that path.
+    /// Each Apply replaces the earlier entries for the column. A call with no values removes the
+    /// entries for that path.
     /// </summary>
     private List<FilterObject> filter = new List<FilterObject>();
 
