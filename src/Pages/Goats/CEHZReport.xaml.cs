@@ -292,13 +292,23 @@ namespace winreg.Pages.Goats
             // 2023-12-31. It is passed with the farm code to deleteAllOvToCreateDate before the
             // sync runs.
             var userdefinedDate = new DateTime(rok - 1, 12, 31);
-            UnconfirmedReportDAO.updateUnconfirmedTask();
-            rDao.deleteAllOvToCreateDate(userdefinedDate, AppDataDAO.Instance.farmCode);
+            try
+            {
+                UnconfirmedReportDAO.updateUnconfirmedTask();
+                rDao.deleteAllOvToCreateDate(userdefinedDate, AppDataDAO.Instance.farmCode);
 
-            await sync.RunSyncHlaseniaZvierat(db, api, AppDataDAO.Instance.farmCode, rok, "3");
-            // The flag is cleared only after the awaited sync returns. The next tick then hides
-            // the ring and refreshes the grid.
-            AppDataDAO.Instance.crhzReportOVProgressBar.running = false;
+                await sync.RunSyncHlaseniaZvierat(db, api, AppDataDAO.Instance.farmCode, rok, "3");
+            }
+            catch (Exception ex)
+            {
+                LogMessage.Instance.SaveLogMessage("Error", "CEHZReport.btnClearSynch_ClickAsync: " + ex.ToString(), ex.Message);
+            }
+            finally
+            {
+                // The flag is cleared only after the awaited sync returns or fails. The next tick
+                // then hides the ring and refreshes the grid.
+                AppDataDAO.Instance.crhzReportOVProgressBar.running = false;
+            }
         }
         private void btnCreateTransferreport_Click(object sender, RoutedEventArgs e)
         {
@@ -328,7 +338,7 @@ namespace winreg.Pages.Goats
             // so a copy yields one value instead of the whole row.
             int currentColumnIndex = DataGrid.CurrentColumn.DisplayIndex;
 
-            DataGridColumn column = DataGrid.Columns[currentColumnIndex];
+            DataGridColumn column = DataGrid.CurrentColumn;
 
 
             DataGridClipboardCellContent selected = e.ClipboardRowContent.Where(item => item.Column == column).ElementAt(0);
