@@ -275,13 +275,27 @@ namespace winreg.Pages.Pigs
             // This builds 31 December of the year before the chosen one. For example, rok = N
             // gives N-1-12-31, and that value is the cut-off passed to the delete call.
             DateTime dt = new DateTime(rok-1, 12, 31);
-            ReportDetailsDAO.deleteAllPigReportsToCreateDate(dt, AppDataDAO.Instance.farmCode);
-            UnconfirmedReportDAO.updateUnconfirmedTask();
-            await syncHelper.RunSyncHlaseniaOS(_db,apiHelper,AppDataDAO.Instance.farmCode,rok);
-            // The flag is cleared before the restore call is awaited, so a tick can refresh the
-            // list while the restore is still in progress.
-            AppDataDAO.Instance.crhzReportOSProgressBar.running = false;
-            await SyncHelper.restoreOsForFarmTask(AppDataDAO.Instance.farmCode);
+            try
+            {
+                ReportDetailsDAO.deleteAllPigReportsToCreateDate(dt, AppDataDAO.Instance.farmCode);
+                UnconfirmedReportDAO.updateUnconfirmedTask();
+                await syncHelper.RunSyncHlaseniaOS(_db,apiHelper,AppDataDAO.Instance.farmCode,rok);
+            }
+            finally
+            {
+                // The flag is cleared before the restore call is awaited, so a tick can refresh the
+                // list while the restore is still in progress.
+                AppDataDAO.Instance.crhzReportOSProgressBar.running = false;
+            }
+            try
+            {
+                await SyncHelper.restoreOsForFarmTask(AppDataDAO.Instance.farmCode);
+            }
+            catch (Exception ex)
+            {
+                LogMessage.Instance.SaveLogMessage("Error", "Pigs.CEHZReport.restoreOsForFarmTask", ex.ToString());
+                AppDataDAO.Instance.crhzRestoreOSProgressBar.running = false;
+            }
         }
 
         private void btnCreateTransferreport_Click(object sender, RoutedEventArgs e)
@@ -309,7 +323,7 @@ namespace winreg.Pages.Pigs
         private void DataGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
             int currentColumnIndex = DataGrid.CurrentColumn.DisplayIndex;
-            DataGridColumn column = DataGrid.Columns[currentColumnIndex];
+            DataGridColumn column = DataGrid.CurrentColumn;
 
             DataGridClipboardCellContent content =
             e.ClipboardRowContent.Where(item => item.Column == column).First();
