@@ -299,7 +299,12 @@ public sealed partial class CEHZReport : Page
 
             // Sync for the farm and year; the flag is cleared only after this await finishes, and
             // the timer then sees it cleared, hides the ring and refreshes the grid.
-            await syncHelper.RunSyncHlaseniaZvierat(dbHelper, apiHelper, AppDataDAO.Instance.farmCode, rok, "3");
+            try {
+                await syncHelper.RunSyncHlaseniaZvierat(dbHelper, apiHelper, AppDataDAO.Instance.farmCode, rok, "3");
+            }
+            catch (Exception ex) {
+                LogMessage.Instance.SaveLogMessage("Error", "Sheeps.CEHZReport.btnClearSynch_ClickAsync: " + ex.ToString(), ex.Message);
+            }
 
             winreg.Helpers.DAO.AppDataDAO.Instance.crhzReportOVProgressBar.running = false;
 
@@ -339,7 +344,7 @@ public sealed partial class CEHZReport : Page
     {
         var currentColumn = DataGrid.CurrentColumn.DisplayIndex;
 
-        var currentCell = DataGrid.Columns[currentColumn];
+        var currentCell = DataGrid.CurrentColumn;
         // Copies only the cell under the current column rather than the whole row; First() throws
         // if that column has no entry in the row content.
         var addedItem = e.ClipboardRowContent.Where(item => item.Column == currentCell).First();
