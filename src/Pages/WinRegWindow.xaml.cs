@@ -12,7 +12,6 @@ namespace winreg.Pages
             this.ExtendsContentIntoTitleBar = true;
             this.InitializeComponent();
             this.SetTitleBar(testTitle);
-            this.Content = new WinRegPage();
             if (winregWindowFrame != null)
             {
                 // Clear queued print animals before the report page opens.
