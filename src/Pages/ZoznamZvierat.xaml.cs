@@ -64,14 +64,19 @@ namespace winreg.Pages
         public async System.Threading.Tasks.Task VypocetStavuZvieratKuDnu(DateTime poDatum)
         {
             await ModalView.MessageDialogAsync(this, "Výpočet stavu zvierat ku dňu " + poDatum.ToString("dd.MM.yyyy") + " bol spustený.", " Môžete pokračovať v práci o ukončení vás bude informovať dialógové okno", "OK");
+            string vysledok = "Hotovo";
             try
             {
                 await this.SamotnyVypocetStavuZvieratKuDnu(poDatum);
             }
+            catch (Exception)
+            {
+                vysledok = "Výpočet stavu zvierat zlyhal";
+            }
             finally
             {
 
-                await ModalView.MessageDialogAsync(this, "Výsledok spracovania", "Hotovo", "OK");
+                await ModalView.MessageDialogAsync(this, "Výsledok spracovania", vysledok, "OK");
                 AppDataDAO.Instance.animalStateCalculationRunning = false;
                 this.blockAndShow();
                 this.ViewModel.RefreshCommand.Execute(this);
@@ -232,6 +237,7 @@ namespace winreg.Pages
             catch (Exception ex)
             {
                 LogMessage.Instance.SaveLogMessage("Error", "ZoznamZvierat.SamotnyVypocetStavuZvieratKuDnu: " + ex.ToString(), ex.Message);
+                throw;
             }
 
         }
@@ -369,7 +375,7 @@ namespace winreg.Pages
 
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            this.ViewModel.Pohlavie = this.pohlavieComboBox.SelectedValue.ToString();
+            this.ViewModel.Pohlavie = this.pohlavieComboBox.SelectedValue?.ToString();
         }
 
         /// <summary>
