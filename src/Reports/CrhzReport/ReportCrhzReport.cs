@@ -115,15 +115,15 @@ namespace winreg.Reports.CrhzReport
                 // here. Non-bool values are skipped.
                 if (activePolozka.GetType() == typeof(bool) && (bool)activePolozka)
                 {
-                    // The count must end above zero. The width below uses integer division, and
-                    // 1060 / 0 throws DivideByZeroException.
+                    // The count may end at zero. The width below uses integer division only when
+                    // the count is above zero, since 1060 / 0 throws DivideByZeroException.
                     pocetAktivnychPolozkov += 1;
                 }
 
             }
 
             // 2, nastav sirku podla poctu aktivnych stlpcov
-            float sirkaBunky = 1060 / pocetAktivnychPolozkov;
+            float sirkaBunky = pocetAktivnychPolozkov > 0 ? 1060 / pocetAktivnychPolozkov : 1060;
 
             // 3, nastav datu
             objectDataSource1.DataSource = dataForCrhzReport.crhzReportList;
