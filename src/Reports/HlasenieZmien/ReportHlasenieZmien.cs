@@ -75,9 +75,9 @@ namespace winreg.Reports.HlasenieZmien
             }
         }
 
-        public ReportHlasenieZmien() : this(new List<CRHZReport>())
+        public ReportHlasenieZmien()
         {
-
+            InitializeComponent();
         }
     }
 }
