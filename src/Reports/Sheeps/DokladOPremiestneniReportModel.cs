@@ -195,9 +195,8 @@ namespace winreg.Reports.Sheeps
                     opModel.farmaKam = data[i].farmToCode;
                     opModel.zvieraA = data[i].cisloZviera;
            
-                    // The explicit cast requires datumUdalosti to have a value. A null event date
-                    // throws here.
-                    opModel.datumA = ((DateTime)data[i].datumUdalosti).ToString("dd.MM.yyyy");
+                    // A missing event date becomes an empty string, as the death date below.
+                    opModel.datumA = data[i].datumUdalosti.HasValue ? ((DateTime)data[i].datumUdalosti).ToString("dd.MM.yyyy") : "";
                     // A missing death date becomes an empty string rather than null, so the report
                     // prints a blank.
                     opModel.datumuhynuA = data[i].datumUhynu.HasValue ? ((DateTime)(data[i].datumUhynu)).ToString("dd.MM.yyyy") : "";
@@ -252,6 +251,7 @@ namespace winreg.Reports.Sheeps
             catch(Exception e)
             {
                 Helpers.LogMessage.Instance.SaveLogMessage("Error", "DokladOpremiestneniReportModel.toDokladOpremiestneniReportModel ", e.Message.ToString());
+                throw;
             }
 
             return dokladOpModel;
