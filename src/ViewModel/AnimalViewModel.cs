@@ -44,15 +44,14 @@ namespace winreg.ViewModel
         ReportDetailViewModel _ReportDetailSource = new ReportDetailViewModel();
         public AnimalViewModel()
         {
-            // Pages here are treated as 1-based by the slicing in GetAnimals, so index 0 yields
-            // Skip(-20), which Skip treats as zero and so still shows the first page.
-            NaplnPrvuStranu = new RelayCommand(() => GetAnimals(0, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null));
-            PoslednaStrana = new RelayCommand(() => GetAnimals(_pageCount, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null));
-            PredoslaStrana = new RelayCommand(() => GetAnimals(_pageNumber - 1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null));
-            DalsiaStrana = new RelayCommand(() => GetAnimals(_pageNumber + 1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null));
-            // Changing the ear-tag filter jumps to the page after the current one rather than back
-            // to the first.
-            UsneCisloChanged = new RelayCommand(() => GetAnimals(_pageNumber + 1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null));
+            // Pages here are treated as 1-based by the slicing in GetAnimals, so the first page is
+            // index 1.
+            NaplnPrvuStranu = new RelayCommand(() => GetAnimals(1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, sortingField ?? _sortBy, sortinfDirection));
+            PoslednaStrana = new RelayCommand(() => GetAnimals(_pageCount, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, sortingField ?? _sortBy, sortinfDirection));
+            PredoslaStrana = new RelayCommand(() => GetAnimals(_pageNumber - 1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, sortingField ?? _sortBy, sortinfDirection));
+            DalsiaStrana = new RelayCommand(() => GetAnimals(Math.Min(_pageNumber + 1, _pageCount), _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, sortingField ?? _sortBy, sortinfDirection));
+            // Changing the ear-tag filter goes back to the first page.
+            UsneCisloChanged = new RelayCommand(() => GetAnimals(1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null));
         
             RefreshCommand = new RelayCommand(() => Refresh());
             Refresh();
@@ -294,6 +293,8 @@ namespace winreg.ViewModel
             {
 
                 SetProperty(ref _sortBy, value);
+                sortingField = null;
+                sortinfDirection = null;
                 Refresh();
             }
         }
@@ -316,7 +317,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _calculatedDate, value);
-                GetAnimals(_pageNumber, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null);
+                GetAnimals(1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null);
             }
         }
         public string UsneCislo
@@ -325,7 +326,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _usneCislo, value);
-                GetAnimals(_pageNumber, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null);
+                GetAnimals(1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null);
             }
         }
         public string Pohlavie
@@ -334,7 +335,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _pohlavie, value);
-                GetAnimals(_pageNumber, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null);
+                GetAnimals(1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null);
             }
         }
         public string Dojciaca
@@ -343,7 +344,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _dojciaca, value);
-                GetAnimals(_pageNumber, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null);
+                GetAnimals(1, _pageSize, _usneCislo, _calculatedDate, _pohlavie, _dojciaca, _vekOd, _vekDo, _sortBy, null);
             }
         }
         public List<string> Pohlavia
