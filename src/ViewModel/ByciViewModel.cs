@@ -29,10 +29,10 @@ namespace winreg.ViewModel
             // pageSize.
             NaplnPrvuStranu = new RelayCommand(() => GetByci(0, _pageSize, _lin, _reg));
             // With 3 pages, PageCount is 3, but the last valid 0-based index is 2.
-            PoslednaStrana = new RelayCommand(() => GetByci(_pageCount, _pageSize, _lin, _reg));
+            PoslednaStrana = new RelayCommand(() => GetByci(_pageCount - 1, _pageSize, _lin, _reg));
             PredoslaStrana = new RelayCommand(() => GetByci(_pageNumber - 1, _pageSize, _lin, _reg));
-            DalsiaStrana = new RelayCommand(() => GetByci(_pageNumber + 1, _pageSize, _lin, _reg));
-            CmdClearFilter = new RelayCommand(() => ClearFilter(_pageNumber +1, _pageSize));
+            DalsiaStrana = new RelayCommand(() => GetByci(Math.Min(_pageNumber + 1, _pageCount - 1), _pageSize, _lin, _reg));
+            CmdClearFilter = new RelayCommand(() => ClearFilter(0, _pageSize));
 
             Refresh();
         }
@@ -124,7 +124,7 @@ namespace winreg.ViewModel
         }
         private void Refresh()
         {
-            _pageNumber = 0;
+            PageNumber = 0;
             NaplnPrvuStranu.Execute(null);
         }
         public ObservableCollection<ByciViewModel> byciViewModels 
