@@ -222,8 +222,8 @@ namespace winreg.ViewModel
                 }
             }
             set { 
-                // Only the Tag is stored, because CrhzTypes builds new items on every read and
-                // item references would never match.
+                // Only the Tag is stored; the getter maps it back to the matching entry of
+                // CrhzTypes.
                 string val = value.Tag.ToString();
                 SetProperty(ref _crhzType, val);
                 Refresh(); 
@@ -233,6 +233,8 @@ namespace winreg.ViewModel
 
         public List<int> PageSizes => new List<int> { 5, 10, 20, 50, 100 };
 
+        private List<ComboBoxItem>? _crhzTypes;
+
         /// <summary>
         /// Tags "1" to "4" are the same report status values that SetButtonsText switches on.
         /// </summary>
@@ -240,12 +242,14 @@ namespace winreg.ViewModel
         {
             get
             {
+                if (_crhzTypes != null) return _crhzTypes;
                 List<ComboBoxItem> resultList = new List<ComboBoxItem>();
                 resultList.Add(new ComboBoxItem { Tag = "0", Content = "Všetko" });
                 resultList.Add(new ComboBoxItem{ Tag = "1", Foreground = new SolidColorBrush(Colors.Black), Content = "Spracované" });
                 resultList.Add(new ComboBoxItem { Tag = "2", Foreground = new SolidColorBrush(ColorConverter.ConvertStringToColor("#327094")), Content = "Neodoslané" });
                 resultList.Add(new ComboBoxItem { Tag = "3", Foreground = new SolidColorBrush(ColorConverter.ConvertStringToColor("#999900")), Content = "Odoslané" });
                 resultList.Add(new ComboBoxItem { Tag = "4", Foreground = new SolidColorBrush(ColorConverter.ConvertStringToColor("#cc0000")), Content = "Chyba" });
+                _crhzTypes = resultList;
                 return resultList;
             }
         }
@@ -308,7 +312,7 @@ namespace winreg.ViewModel
             // turns into page 0.
             PoslednaStrana = new RelayCommand(() => GetCRHZAnimalsData(_pageCount - 1, _pageSize, _animalCode, _bornDateStart, _bornDateEnd, _sex, _sucklerCow, _dairyCow, _crhzType));
             PredoslaStrana = new RelayCommand(() => GetCRHZAnimalsData(_pageNumber - 1, _pageSize, _animalCode, _bornDateStart, _bornDateEnd, _sex, _sucklerCow, _dairyCow, _crhzType));
-            DalsiaStrana = new RelayCommand(() => GetCRHZAnimalsData(_pageNumber + 1, _pageSize, _animalCode, _bornDateStart, _bornDateEnd, _sex, _sucklerCow, _dairyCow, _crhzType));
+            DalsiaStrana = new RelayCommand(() => GetCRHZAnimalsData(Math.Min(_pageNumber + 1, _pageCount - 1), _pageSize, _animalCode, _bornDateStart, _bornDateEnd, _sex, _sucklerCow, _dairyCow, _crhzType));
             ZrusFilter = new RelayCommand(() => ClearFilter());
             SelectionChangedAll = new RelayCommand(() => DoSelectionChanged(true));
             CheckboxCommand = new DelegateCommand<String>((s) => { }, (s) => !String.IsNullOrEmpty(""));
@@ -336,11 +340,11 @@ namespace winreg.ViewModel
                 else
                 {
                     BtnSelectAllText = "Odznač všetko";
-                    addRemoveListSelected(CrhzAnimals.ToList(), true);
 
                     ObservableCollection<CRHZAnimalsDataSource> setList = new ObservableCollection<CRHZAnimalsDataSource>
                         (CrhzAnimals.ToList().Select(c => { c.IsSelected = true; return c; }));
                     CrhzAnimals = setList;
+                    addRemoveListSelected(CrhzAnimals.ToList(), true);
                 }
             }
         }
@@ -349,9 +353,8 @@ namespace winreg.ViewModel
 
         private void Refresh()
         {
-            // The backing field is reset directly; PageNumber is set for real once the data is
-            // loaded.
-            _pageNumber = 0;
+            // Set through the property so the reset to the first page raises the notification.
+            PageNumber = 0;
             NaplnPrvuStranu.Execute(null);
         }
 
@@ -360,7 +363,7 @@ namespace winreg.ViewModel
             string? sex, bool? sucklerCow, bool? dairyCow, string? crhzType)
         {
             // Only -1 is corrected, which covers Last page and Previous page from page 0. Next
-            // page past the end is not clamped.
+            // page is capped at the last page by its command.
             if (pageIndex == -1) pageIndex = 0;
             // Example: page 2 with size 20 starts at row 40.
             int firstRow = pageIndex * pageSize;
