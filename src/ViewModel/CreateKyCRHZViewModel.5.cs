@@ -963,10 +963,9 @@ namespace winreg.ViewModel
 
                                                                             }
                                                                             ReportDateVisibility = Visibility.Visible;
-                                                                            // When the register is empty, GoatRegister[0] throws
-                                                                            // here and the catch logs the error. This happens
-                                                                            // only if the Count == 1 check above is false.
-                                                                            if (GoatRegister[0].bornDate != null)
+                                                                            // The birth date is read only when the register
+                                                                            // holds exactly one animal.
+                                                                            if (GoatRegister.Count == 1 && GoatRegister[0].bornDate != null)
                                                                             {
                                                                                 InputDate = (DateTime)GoatRegister[0].bornDate;
                                                                             }
