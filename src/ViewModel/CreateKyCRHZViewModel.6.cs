@@ -168,9 +168,8 @@ internal partial class CreateKyCRHZViewModel : ObservableObject
                         var itemUI = new ComboBoxItem { Content = cisloUdalosti + " " + item.operationName, Tag = item.id.ToString() };
 
                         // An entry is shown in red when the code carries an info message or its
-                        // report type is "PB". Calling ToString on a null infoMsg would throw
-                        // here.
-                        if (!String.IsNullOrEmpty(item.infoMsg.ToString()) || item.crhzreporttype == "PB")
+                        // report type is "PB". A null infoMsg counts as no message.
+                        if (!String.IsNullOrEmpty(item.infoMsg?.ToString()) || item.crhzreporttype == "PB")
                             itemUI.Foreground = new SolidColorBrush
                             {
                                 Color = Windows.UI.Color.FromArgb(0xFF, 0xCC, 0x00, 0x00) // Red
@@ -584,11 +583,12 @@ internal partial class CreateKyCRHZViewModel : ObservableObject
 
                     foreach (RIADOK ciselko in item.RIADKY.RIADOK)
                     {
-                        // A row survives only if its animal code, event and date (ddMMyy,
-                        // invariant culture) all differ from the report row. Matching any one of
-                        // these removes it. A row with a null date throws, and the exception is
-                        // logged.
-                        list = list.Filter(g => g.animalCode != ciselko.REGCISLO && g.udalost != ciselko.UDALOST && g.datumUdalosti.Value.ToString("ddMMyy", CultureInfo.InvariantCulture) != ciselko.DATUM).ToList();
+                        // A row is removed only if its animal code (STAT + REGCISLO), event and
+                        // date (ddMMyy, invariant culture) all match the report row; a transfer
+                        // row carries no event, so there code and date decide. Differing in any
+                        // one of these keeps it. A row with a null date whose code and event match
+                        // throws, and the exception is logged.
+                        list = list.Filter(g => g.animalCode != ciselko.STAT + ciselko.REGCISLO || (ciselko.UDALOST != null && g.udalost != ciselko.UDALOST) || g.datumUdalosti.Value.ToString("ddMMyy", CultureInfo.InvariantCulture) != ciselko.DATUM).ToList();
                     }
 
                     GoatRegister = new ObservableCollection<GoatAnimal>(list);
