@@ -157,19 +157,34 @@ namespace winreg.ViewModel
                 } 
                 // validate Plemeno 2
                 var race2 = dtImport.Rows[i]["Plemeno 2"].ToString().Trim().ToUpper();
-                if (!string.IsNullOrEmpty(race2))
+                if (!string.IsNullOrEmpty(race2) && !raceCodes.Contains(race2))
+                {
+                    erroMsg = string.Format("{0} nesprávne Plemeno 2, ", erroMsg);
+                    hasError = true;
+                }
+                else if (!string.IsNullOrEmpty(race2))
                 {
                     racesCount++;
                 }
                 // validate Plemeno 3
                 var race3 = dtImport.Rows[i]["Plemeno 3"].ToString().Trim().ToUpper();
-                if (!string.IsNullOrEmpty(race3))
+                if (!string.IsNullOrEmpty(race3) && !raceCodes.Contains(race3))
+                {
+                    erroMsg = string.Format("{0} nesprávne Plemeno 3, ", erroMsg);
+                    hasError = true;
+                }
+                else if (!string.IsNullOrEmpty(race3))
                 {
                     racesCount++;
                 }
                 // validate Plemeno 4
                 var race4 = dtImport.Rows[i]["Plemeno 4"].ToString().Trim().ToUpper();
-                if (!string.IsNullOrEmpty(race4))
+                if (!string.IsNullOrEmpty(race4) && !raceCodes.Contains(race4))
+                {
+                    erroMsg = string.Format("{0} nesprávne Plemeno 4, ", erroMsg);
+                    hasError = true;
+                }
+                else if (!string.IsNullOrEmpty(race4))
                 {
                     racesCount++;
                 }
@@ -196,8 +211,8 @@ namespace winreg.ViewModel
                 {
                     bool isValid = false;
                     // The allowed blood codes depend on how many breeds are present. racesCount
-                    // stays 0 when Plemeno 1 is missing or unknown, while breeds 2 to 4 are
-                    // counted without checking them against the code list.
+                    // stays 0 when Plemeno 1 is missing or unknown, and unknown breeds 2 to 4
+                    // are not counted.
                     var bloodItems = getBloodForRaces(racesCount);
                     if (bloodItems != null && bloodItems.Count > 0) {
                         var foundBlood = bloodItems.Find(k => k.CisKod == krv);
@@ -347,10 +362,8 @@ namespace winreg.ViewModel
         {
             bool isValid = true;
 
-            // Only the presence of the columns is checked. Plemeno 2 to 4 are not in this list,
-            // but ValidateImport reads them, so a file without those columns throws in
-            // ValidateImport instead of giving the format error.
-            string[] requiredFields = { "Dátum udalosti", "Udalost", "Ušné číslo", "Plemeno 1", "Krv", "Zameranie", "Ušné číslo matky", "Dátum narodenia", "Štát", "Ušné číslo otca" };
+            // Only the presence of the columns is checked.
+            string[] requiredFields = { "Dátum udalosti", "Udalost", "Ušné číslo", "Plemeno 1", "Plemeno 2", "Plemeno 3", "Plemeno 4", "Krv", "Zameranie", "Ušné číslo matky", "Dátum narodenia", "Štát", "Ušné číslo otca" };
             foreach (var field in requiredFields)
             {
                 if (!dtImport.Columns.Contains(field))
