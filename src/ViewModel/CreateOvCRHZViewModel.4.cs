@@ -440,8 +440,8 @@ internal partial class CreateOvCRHZViewModel : ObservableObject
     {
         var prefix = InputAnimal.Substring(0, 2);
         var id = InputAnimal.Substring(2, 12);
-        int idSeq = 0;
-        if (int.TryParse(id, out idSeq))
+        long idSeq = 0;
+        if (long.TryParse(id, out idSeq))
         {
             idSeq++;
             var valueXX = "";
@@ -464,17 +464,17 @@ internal partial class CreateOvCRHZViewModel : ObservableObject
     {
         if (!string.IsNullOrEmpty(inputAnimalFrom) && !string.IsNullOrEmpty(inputAnimalTo))
         {
-            int iFrom = 0;
-            int iTo = 0;
-            if (int.TryParse(inputAnimalFrom.Substring(2), out iFrom))
+            long iFrom = 0;
+            long iTo = 0;
+            if (long.TryParse(inputAnimalFrom.Substring(2), out iFrom))
             {
-                if (int.TryParse(inputAnimalTo.Substring(2), out iTo))
+                if (long.TryParse(inputAnimalTo.Substring(2), out iTo))
                 {
                     if (iFrom <= iTo)
                     {
                         List<SheepAnimal> result = new();
                         var valueXX = "";
-                        for (int i = iFrom; i <= iTo; i++)
+                        for (long i = iFrom; i <= iTo; i++)
                         {
                             string _animalCode = Utils.FullFillAnimalId(inputAnimalFrom.Substring(0, 2) + i.ToString(), ref valueXX);
                             if (!string.IsNullOrEmpty(_animalCode))
