@@ -219,7 +219,14 @@ namespace winreg.ViewModel
                                 {
                                     if (await ModalView.PromptAnoNieDialogAsync(frameworkElement, "Oznam:", $"{String.Join(' ', restResponse.messages)}. Počet vložených záznamov {crhzReport.RIADKY.RIADOK.Count}, dňa {DateTime.Now.ToString("dd.MM.yyyy")}. Vytlačiť report ?"))
                                     {
-                                        printReport(crhzReport);
+                                        try
+                                        {
+                                            printReport(crhzReport);
+                                        }
+                                        catch (Exception)
+                                        {
+                                            await ModalView.MessageDialogAsync(frameworkElement, "Chyba:", "Tlač sa nepodarila.", "OK");
+                                        }
                                     }
                                 }
                                 else
@@ -312,8 +319,8 @@ namespace winreg.ViewModel
                                         bool bValidate = false;
 
                                         // An empty value for the export-farm field counts as
-                                        // valid. sValue must be non-null here, or the exception is
-                                        // swallowed by the inner catch.
+                                        // valid. sValue must be non-null here, or the inner catch
+                                        // marks the field as failed.
                                         if (valitem.Value.visibilityFieldName == "InputsExportFarmVisibility" && string.IsNullOrEmpty(sValue.ToString()))
                                         {
                                             bValidate = true;
@@ -382,6 +389,7 @@ namespace winreg.ViewModel
                                     }
                                     catch
                                     {
+                                        retValidate = false;
                                     }
                                 }
                             }
