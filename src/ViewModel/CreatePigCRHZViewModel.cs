@@ -1186,11 +1186,11 @@ internal class CreatePigCRHZViewModel : ObservableObject
                             pigAnimal.fromAnimalCategory = _inputFromCategory.Tag.ToString();
                         }
                     }
-                    // The final count is stock up to the event date, plus the entered count for an
-                    // "O" code or minus it otherwise. Example: 40 in stock and 5 entered gives 45
-                    // for "O" and 35 otherwise.
+                    // The final count is stock up to the event date, minus the entered count for an
+                    // "O" code or plus it otherwise. Example: 40 in stock and 5 entered gives 35
+                    // for "O" and 45 otherwise.
                     int lastSum = getFinalAnimalNr(pigAnimal.regNr, pigAnimal.animalCategory, InputDate);
-                    pigAnimal.finalNrAnimals = actionMessageCodesData.Typ == "O" ? lastSum + actPigsCount : lastSum - actPigsCount;
+                    pigAnimal.finalNrAnimals = actionMessageCodesData.Typ == "O" ? lastSum - actPigsCount : lastSum + actPigsCount;
                     pigAnimal.regNrMoveFarm = InputFarm;
                     pigAnimal.regNrBrooker = InputBrookerFarm;
                     // Only the first two letters are kept in upper case, for example "skovensko"
@@ -1598,8 +1598,7 @@ internal class CreatePigCRHZViewModel : ObservableObject
                     Tag = item.id.ToString()
                 };
                 // Codes with an info message, and PB transfers, are shown in red.
-                // infoMsg.ToString() throws when infoMsg is null, and the outer caller logs that.
-                if (!string.IsNullOrEmpty(item.infoMsg.ToString()) || item.crhzreporttype == "PB")
+                if (!string.IsNullOrEmpty(item.infoMsg) || item.crhzreporttype == "PB")
                 {
                     comboItem.Foreground = new Microsoft.UI.Xaml.Media.SolidColorBrush
                     {
