@@ -22,11 +22,11 @@ namespace winreg.ViewModel
             NaplnPrvuStranu = new RelayCommand(() => GetFarmy(0, _pageSize, _searchText));
             PoslednaStrana = new RelayCommand(() => GetFarmy(_pageCount - 1, _pageSize, _searchText));
             PredoslaStrana = new RelayCommand(() => GetFarmy(_pageNumber - 1, _pageSize, _searchText));
-            DalsiaStrana = new RelayCommand(() => GetFarmy(_pageNumber + 1, _pageSize, _searchText));
+            DalsiaStrana = new RelayCommand(() => GetFarmy(Math.Min(_pageNumber + 1, _pageCount - 1), _pageSize, _searchText));
             // Clearing the search goes through the SearchText setter, which already reloads page
-            // 0; the follow-up load then fetches the page after the current one with an empty
+            // 0; the follow-up load then fetches the first page again with an empty
             // search.
-            CmdClearFilter = new RelayCommand(() => ClearFilter(_pageNumber + 1, _pageSize));
+            CmdClearFilter = new RelayCommand(() => ClearFilter(0, _pageSize));
             // Naplnenie prvej stránky
             Refresh();
         }
@@ -164,9 +164,8 @@ namespace winreg.ViewModel
         private void Refresh()
         {
             
-            // Set on the field, not the property, so no change notification fires before the load
-            // sets PageNumber itself.
-            _pageNumber = 0;
+            // Set through the property so the reset to the first page raises the notification.
+            PageNumber = 0;
             NaplnPrvuStranu.Execute(null);
         }
     }
