@@ -21,9 +21,8 @@ namespace winreg.ViewModel
             NaplnPrvuStranu = new RelayCommand(() => GetFarmy(0, _pageSize, _farmState, _searchText));
             PoslednaStrana = new RelayCommand(() => GetFarmy(_pageCount - 1, _pageSize, _farmState, _searchText));
             PredoslaStrana = new RelayCommand(() => GetFarmy(_pageNumber - 1, _pageSize, _farmState, _searchText));
-            // No upper bound is applied, so moving past the last page requests an offset beyond
-            // the data and the page comes back as the DAO returns it.
-            DalsiaStrana = new RelayCommand(() => GetFarmy(_pageNumber + 1, _pageSize, _farmState, _searchText));
+            // The next page is capped at the last page, so moving past it reloads the last page.
+            DalsiaStrana = new RelayCommand(() => GetFarmy(Math.Min(_pageNumber + 1, _pageCount - 1), _pageSize, _farmState, _searchText));
             //doplnenie filtrov
             getFarmStates();
             // Naplnenie prvej stránky
@@ -175,9 +174,8 @@ namespace winreg.ViewModel
         private void Refresh()
         {
             
-            // Written to the field directly; the following load sets PageNumber and raises the
-            // notification.
-            _pageNumber = 0;
+            // Set through the property so the reset to the first page raises the notification.
+            PageNumber = 0;
             NaplnPrvuStranu.Execute(null);
         }
     }
