@@ -34,13 +34,13 @@ namespace winreg.ViewModel
         public DateTime? DatumOd
         {
             get => _datumOd;
-            set { SetProperty(ref _datumOd, value); GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null); }
+            set { SetProperty(ref _datumOd, value); GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null); }
         }
         private DateTime? _datumDo;
         public DateTime? DatumDo
         {
             get => _datumDo;
-            set { SetProperty(ref _datumDo, value); GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null); }
+            set { SetProperty(ref _datumDo, value); GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null); }
         }
         private string _sortBy;
         private string _udalost;
@@ -96,7 +96,7 @@ namespace winreg.ViewModel
                 PoslednaStrana = new RelayCommand(() => GetAnimals(_pageCount,    _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null));
                 PredoslaStrana = new RelayCommand(() => GetAnimals(_pageNumber-1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null));
                 DalsiaStrana = new RelayCommand(() => GetAnimals( _pageNumber+1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null));
-                RegCisloChanged = new RelayCommand(() => GetAnimals(_pageNumber+1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null));
+                RegCisloChanged = new RelayCommand(() => GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null));
                 ObnovStranu = new RelayCommand(() => GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null));
                 Filtruj = new RelayCommand(() => GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null));
                 this.RefreshCommand = new RelayCommand(() => Refresh());
@@ -633,7 +633,7 @@ namespace winreg.ViewModel
             get => _stavHlasenia;
             set {
                 SetProperty(ref _stavHlasenia, value);
-                GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
             }
         }
 
@@ -643,7 +643,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _pohlavie, value);
-                GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, value, _sortBy, _filter, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, value, _sortBy, _filter, null);
             }
         }
 
@@ -661,7 +661,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _udalost, value);
-                GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
             }
         }
 
@@ -762,7 +762,7 @@ namespace winreg.ViewModel
         }
 
         /// <summary>
-        /// Reacts only to columns that have a Tag and a current sort direction. The Tag must be an
+        /// Reacts only to columns that have a Tag. The Tag must be an
         /// exact GoatAnimal property name. After loading, the column shows the direction
         /// sortAnimals actually used, so repeated clicks alternate. Any exception is swallowed.
         /// </summary>
@@ -772,11 +772,8 @@ namespace winreg.ViewModel
             {
                 if (e.Column.Tag != null)
                 {
-                    if (e.Column.SortDirection.HasValue)
-                    {
-                        GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, e.Column.Tag.ToString(), _filter, e.Column.SortDirection);
-                        e.Column.SortDirection = _sortDirection;
-                    }
+                    GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, e.Column.Tag.ToString(), _filter, e.Column.SortDirection);
+                    e.Column.SortDirection = _sortDirection;
                 }
             }
             catch { }
