@@ -547,8 +547,8 @@ namespace winreg.ViewModel.Goats
 
 
         /// <summary>
-        /// Returns all matching rows without paging. The filter check here covers only the move,
-        /// number, dates and type, so farm and state alone fall through to the unfiltered query.
+        /// Returns all matching rows without paging. The filter check here covers the move,
+        /// number, dates, type, farm and state.
         /// Unlike the paged path, it also clears the stored "Všetky" selection.
         /// </summary>
         internal  ObservableCollection<IndRegister> GetIndRegister()
@@ -571,7 +571,9 @@ namespace winreg.ViewModel.Goats
                  _usneCislo != null ||
                  _selectedStartDate != null ||
                  _selectedEndDate != null ||
-                 operation != null)
+                 operation != null ||
+                 !string.IsNullOrEmpty(_selectedFarmCode) ||
+                 !string.IsNullOrEmpty(_selectedState))
             {
                 string moveCode = null;
 
