@@ -49,13 +49,13 @@ namespace winreg.ViewModel
             // With zero records PageCount is 0, so this asks for page -1, which GetIndRegister
             // maps back to page 0.
             PoslednaStrana = new RelayCommand(() => GetIndRegister(_pageCount - 1, _pageSize, _usneCislo, _operationName, _operationType, _selectedStartDate,  _selectedEndDate, _selectedFarmCode, _selectedState, _filter));
-            // On the first page this also requests -1 and is clamped to 0; no upper bound is
-            // checked for the next page.
+            // On the first page this also requests -1 and is clamped to 0; the next page is
+            // capped at the last page.
             PredoslaStrana = new RelayCommand(() => GetIndRegister(_pageNumber - 1, _pageSize, _usneCislo, _operationName, _operationType, _selectedStartDate, _selectedEndDate, _selectedFarmCode, _selectedState, _filter));
-            DalsiaStrana = new RelayCommand(() => GetIndRegister(_pageNumber + 1, _pageSize, _usneCislo, _operationName, _operationType, _selectedStartDate, _selectedEndDate, _selectedFarmCode, _selectedState, _filter));
-            // Loads the page after the current one rather than the first, unlike the UsneCislo
-            // setter, which goes through DebouncedRefresh.
-            UsneCisloChanged = new RelayCommand(() => GetIndRegister(_pageNumber + 1, _pageSize, _usneCislo, _operationName, _operationType, _selectedStartDate, _selectedEndDate, _selectedFarmCode, _selectedState, _filter));
+            DalsiaStrana = new RelayCommand(() => GetIndRegister(Math.Min(_pageNumber + 1, _pageCount - 1), _pageSize, _usneCislo, _operationName, _operationType, _selectedStartDate, _selectedEndDate, _selectedFarmCode, _selectedState, _filter));
+            // Loads the first page, like the UsneCislo setter, which goes through
+            // DebouncedRefresh.
+            UsneCisloChanged = new RelayCommand(() => GetIndRegister(0, _pageSize, _usneCislo, _operationName, _operationType, _selectedStartDate, _selectedEndDate, _selectedFarmCode, _selectedState, _filter));
             // _operationType is still null here, so the initial list comes from MoveNames(null).
             OperationNames = MoveNames(_operationType);
             OperationTypes = GetOperationTypes();
@@ -206,11 +206,19 @@ namespace winreg.ViewModel
 
         public void clearFilter()
         {
-            Filter = null;
-            // Fields are cleared directly, bypassing the setters, so the bound UI gets no change
-            // notification for these values. Setting Filter first has already triggered one load.
+            _filter = null;
+            // Fields are cleared directly, bypassing the setters, and change notifications are
+            // raised afterwards so that only one load runs.
             _usneCislo = _operationName = _operationType = _selectedFarmCode = _selectedState = null;
             _selectedStartDate = _selectedEndDate = null;
+            OnPropertyChanged(nameof(Filter));
+            OnPropertyChanged(nameof(UsneCislo));
+            OnPropertyChanged(nameof(OperationName));
+            OnPropertyChanged(nameof(OperationType));
+            OnPropertyChanged(nameof(SelectedFarmCode));
+            OnPropertyChanged(nameof(SelectedState));
+            OnPropertyChanged(nameof(SelectedStartDate));
+            OnPropertyChanged(nameof(SelectedEndDate));
             Refresh();
         }
 
@@ -316,13 +324,13 @@ namespace winreg.ViewModel
 
                 if (single)
                 {
-                    // Between is normalized here as well and dropped when either bound fails, even
-                    // though the Between case below allows a missing bound.
+                    // Between is normalized here as well and dropped only when both bounds fail,
+                    // since the Between case below allows a missing bound.
                     if (!TryNormalize(f.Value, propType, out val)) continue;
                 }
                 else
                 {
-                    if (!TryNormalize(f.Min, propType, out min) || !TryNormalize(f.Max, propType, out max))
+                    if (!TryNormalize(f.Min, propType, out min) && !TryNormalize(f.Max, propType, out max))
                         continue;
                 }
 
@@ -514,8 +522,8 @@ namespace winreg.ViewModel
             return ((IComparable)a).CompareTo(b);
         }
         /// <summary>
-        /// Unpaged variant returning every matching row. Its filter condition ignores farm code and
-        /// state, unlike the paged loader, and it permanently clears _operationName when it is
+        /// Unpaged variant returning every matching row. Its filter condition includes farm code and
+        /// state, like the paged loader, and it permanently clears _operationName when it is
         /// "Všetky".
         /// </summary>
         public ObservableCollection<IndRegister> GetIndRegister() {
@@ -538,7 +546,7 @@ namespace winreg.ViewModel
 
             // The check uses != null rather than IsNullOrEmpty, so an empty string still selects
             // the filtered query.
-            if (_operationName != null || _usneCislo != null || _selectedStartDate != null || _selectedEndDate != null || typUdalosti != null)
+            if (_operationName != null || _usneCislo != null || _selectedStartDate != null || _selectedEndDate != null || typUdalosti != null || !string.IsNullOrEmpty(_selectedFarmCode) || !string.IsNullOrEmpty(_selectedState))
             { 
                 string operationString = null;
                 if (_operationName != null) {operationString = _operationName.Substring(0, _operationName.IndexOf('-')).Trim();}
@@ -558,9 +566,8 @@ namespace winreg.ViewModel
 
         private void Refresh() 
         {
-            // Written to the field, so no PropertyChanged fires until the loader sets PageNumber
-            // again.
-            _pageNumber = 0;
+            // Set through the property so the reset to the first page raises the notification.
+            PageNumber = 0;
             NaplnPrvuStranu.Execute(null);
         }
 
