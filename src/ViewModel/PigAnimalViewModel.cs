@@ -96,8 +96,8 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
             });
             PredoslaStrana = new RelayCommand(delegate
             {
-                // Page index is not clamped here. On the first page this asks for index -1, and
-                // DalsiaStrana can go past PageCount.
+                // On the first page this asks for index -1; GetAnimals keeps the index within
+                // the pages.
                 GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
             });
             DalsiaStrana = new RelayCommand(delegate
@@ -106,7 +106,7 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
             });
             RegCisloChanged = new RelayCommand(delegate
             {
-                GetAnimals(_pageNumber + 1, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
             });
             ObnovStranu = new RelayCommand(delegate
             {
@@ -197,10 +197,12 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
         long count = observableCollection.Count();
 
 
-        PageNumber = pageIndex;
         // Rounds up to a whole page. For example, 41 rows at page size 20 give 3 pages, and 0 rows
         // give 0 pages.
         PageCount = (int)Math.Ceiling((double)count / (double)pageSize);
+        // A page index before the first or past the last page shows that end page.
+        pageIndex = Math.Max(0, Math.Min(pageIndex, PageCount - 1));
+        PageNumber = pageIndex;
 
         // zaškrtnutie hlásení, ktoré boli vyselectované pred sortingom
         if (_checkedItemsList != null && _checkedItemsList.Count > 0)
@@ -210,7 +212,7 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
             // sort or filter.
             observableCollection = markChecked(observableCollection);
         }
-        Animals = new ObservableCollection<PigAnimal>(observableCollection);
+        Animals = new ObservableCollection<PigAnimal>(observableCollection.Skip(pageIndex * pageSize).Take(pageSize));
     }
 
     public ObservableCollection<PigAnimal> Animals
@@ -342,7 +344,7 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
 
             // Re-querying on every set means each filter setter in ClearFilter triggers its own
             // reload before the final Refresh.
-            GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
+            GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
         }
     }
 
@@ -361,7 +363,7 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
         set
         {
             SetProperty<string>(ref this._udalost, value, "Udalost");
-            GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
+            GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
         }
     }
 
@@ -375,14 +377,14 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
 
     public void Refresh()
     {
-        // The page is reset before the reload so that NaplnPrvuStranu always starts from page 0.
-        this._pageNumber = 0;
+        // The page is reset through the property before the reload, so the change is raised and
+        // NaplnPrvuStranu always starts from page 0.
+        this.PageNumber = 0;
 
         this.NaplnPrvuStranu.Execute(null);
-        // This runs after the reload, so it only affects the next query. The backing field is set
-        // directly, so no change notification reaches the combobox and GetAnimals is not
-        // re-entered.
-        this._stavHlasenia = ""; 
+        // This runs after the reload, so it only affects the next query. The change is raised
+        // through SetProperty so the combobox shows it, and GetAnimals is not re-entered.
+        SetProperty<string>(ref this._stavHlasenia, "", "StavHlasenia");
     }
 
     public ObservableCollection<PigAnimalViewModel> animals { get; set; }
@@ -404,7 +406,7 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
         set
         {
             SetProperty<DateTime?>(ref this._datumOd , value, "DatumOd");
-            GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
+            GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
         }
     }
 
@@ -414,7 +416,7 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
         set
         {
             SetProperty<DateTime?>(ref this._datumDo, value, "DatumDo");
-            GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
+            GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _sortBy, null);
         }
     }
 
@@ -715,9 +717,8 @@ internal class PigAnimalViewModel : ObservableObject, INotifyPropertyChanged
     public void removeCheckedDetail(PigRegisterDetail pigAnimal)
     {
 
-        // This removes every detail of the same animal and category, not only the unchecked
-        // movement.
-        List<PigRegisterDetail> newItemsList = _checkedDetailsItemsList.ToList().Filter(f => !(f.regNr == pigAnimal.regNr && f.animalCategory == pigAnimal.animalCategory)).ToList();
+        // This removes only the unchecked movement itself, matched by reference.
+        List<PigRegisterDetail> newItemsList = _checkedDetailsItemsList.ToList().Filter(f => !ReferenceEquals(f, pigAnimal)).ToList();
 
         // vyfiltrovaný zoznam hlásení, ktoré neboli usheckované
         _checkedDetailsItemsList = newItemsList;
