@@ -78,7 +78,7 @@ namespace winreg.ViewModel
             // contains the empty string.
             if (kodHlasenia != null)
             {
-                allReports = [.. allReports.Where(x => (x.reportCode.Contains(kodHlasenia)))];
+                allReports = [.. allReports.Where(x => ((x.reportCode ?? "").Contains(kodHlasenia)))];
             }
 
             if (!string.IsNullOrWhiteSpace(typPohybu) && typPohybu != Vsetky)
@@ -93,8 +93,8 @@ namespace winreg.ViewModel
 
             if (datumDo != null)
             {
-                // The upper date bound is exclusive: an event exactly at datumDo is left out.
-                allReports = [.. allReports.Where(x => (x.eventDate < datumDo))];
+                // The upper date bound is inclusive: events of the whole datumDo day are kept.
+                allReports = [.. allReports.Where(x => (x.eventDate.Date <= datumDo.Value.Date))];
             }
 
             // These filters read the properties rather than the parameters, so they use current
@@ -149,6 +149,7 @@ namespace winreg.ViewModel
             var totalCount = allReports.Count();
 
             // Update total pages for pagination
+            if (pageIndex < 1) pageIndex = 1;
             PageNumber = pageIndex;
             // Rounds up so a partial last page still counts, for example 41 rows at size 20 give 3
             // pages. No rows gives 0 pages.
@@ -183,7 +184,7 @@ namespace winreg.ViewModel
                 NaplnPrvuStranu = new RelayCommand(() => { GetReports(1, _pageSize, _kodHlasenia, _typPohybu, _datumOd, _datumDo, _kategOs, _identCisloOs, _statusFilter, _sortBy, null); });
                 PoslednaStrana = new RelayCommand(() => { GetReports(_pageCount, _pageSize, _kodHlasenia, _typPohybu, _datumOd, _datumDo, _kategOs, _identCisloOs, _statusFilter, _sortBy, null); });
                 PredoslaStrana = new RelayCommand(() => { GetReports(_pageNumber - 1, _pageSize, _kodHlasenia, _typPohybu, _datumOd, _datumDo, _kategOs, _identCisloOs, _statusFilter, _sortBy, null); });
-                DalsiaStrana = new RelayCommand(() => { GetReports(_pageNumber + 1, _pageSize, _kodHlasenia, _typPohybu, _datumOd, _datumDo, _kategOs, _identCisloOs, _statusFilter, _sortBy, null); });
+                DalsiaStrana = new RelayCommand(() => { GetReports(Math.Min(_pageNumber + 1, _pageCount), _pageSize, _kodHlasenia, _typPohybu, _datumOd, _datumDo, _kategOs, _identCisloOs, _statusFilter, _sortBy, null); });
                 ObnovStranu = new RelayCommand(() => { GetReports(_pageNumber, _pageSize, _kodHlasenia, _typPohybu, _datumOd, _datumDo, _kategOs, _identCisloOs, _statusFilter, _sortBy, null); });
                 RefreshCommand = new RelayCommand(() => { Refresh(); });
 
