@@ -119,9 +119,9 @@ namespace winreg.ViewModel
         public ReportDetailViewModel toDetailViewModel(DataRow dr)
         {
             ReportDetailViewModel viewModel = new ReportDetailViewModel();
-            // The indexer returns DBNull rather than null for empty cells, so this check never
-            // skips; a DBNull value fails the split below.
-            if (dr["riadok"] != null)
+            // The indexer returns DBNull rather than null for empty cells, so the check tests the
+            // text; an empty cell leaves strana and riadok at 0.
+            if (!string.IsNullOrEmpty(dr["riadok"].ToString()))
             {
                 // The column holds "page/line", for example "3/12" gives strana 3 and riadok 12; a
                 // value without a slash or with non-numeric parts throws.
