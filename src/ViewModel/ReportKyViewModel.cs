@@ -58,7 +58,7 @@ namespace winreg.ViewModel
                         NaplnPrvuStranu = new RelayCommand(() => GetReports(1, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                         PoslednaStrana = new RelayCommand(() => GetReports(_pageCount, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                         PredoslaStrana = new RelayCommand(() => GetReports(_pageNumber - 1, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
-                        DalsiaStrana = new RelayCommand(() => GetReports(_pageNumber + 1, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
+                        DalsiaStrana = new RelayCommand(() => GetReports(Math.Min(_pageNumber + 1, _pageCount), _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                         ObnovStranu = new RelayCommand(() => GetReports(_pageNumber, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                         RefreshCommand = new RelayCommand(() => Refresh());
                         // StatusyHlaseni ends with the "Pridaj do registra" entry, which
@@ -110,6 +110,7 @@ namespace winreg.ViewModel
                         // The reset and reload run whether or not the user confirmed. Clearing the
                         // filter fields directly skips the setters, so Refresh() runs only once.
                         BtnDeleteUnpairedEnabled = false;
+                        _checkedItemsList.Clear();
                         _kodHlasenia = _stavHlasenia = _usneCislo = "";
                         _datumOd = _datumDo = null;
                         Refresh();
@@ -273,23 +274,27 @@ namespace winreg.ViewModel
 
             if (datumOd.HasValue)
             {
-                // The date range is inclusive at the start and exclusive at the end. A datumDo at
-                // midnight therefore excludes reports from that day.
+                // The date range is inclusive at both ends, so reports from the datumDo day are
+                // kept.
                 listOfReports = new ObservableCollection<ViewFarmerXmlReportDetail>(listOfReports.Where(a => a.reportDate >= datumOd).ToList());
             }
 
             if (datumDo.HasValue)
             {
-                listOfReports = new ObservableCollection<ViewFarmerXmlReportDetail>(listOfReports.Where(a => a.reportDate < datumDo).ToList());
+                listOfReports = new ObservableCollection<ViewFarmerXmlReportDetail>(listOfReports.Where(a => a.reportDate.Date <= datumDo.Value.Date).ToList());
             }
 
             long reportsCount = listOfReports.Count();
 
+            if (pageIndex < 1) pageIndex = 1;
             PageNumber = pageIndex;
             // Example: 31 reports with a page size of 15 gives Ceiling(2.07) = 3 pages, and page 3
             // skips 30 and takes 1. With zero reports PageCount is 0.
-            PageCount = (int)Math.Ceiling(reportsCount / (double)pageSize);
-            listOfReports = new ObservableCollection<ViewFarmerXmlReportDetail>(listOfReports.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList());
+            if (!bSkipDbCall)
+            {
+                PageCount = (int)Math.Ceiling(reportsCount / (double)pageSize);
+                listOfReports = new ObservableCollection<ViewFarmerXmlReportDetail>(listOfReports.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList());
+            }
 
             Reports = new ObservableCollection<ViewFarmerXmlReportDetail>(listOfReports);
             // This re-applies the check marks after each reload, so selections survive paging and
@@ -526,7 +531,7 @@ namespace winreg.ViewModel
         /// This acts as a toggle. If the checked count equals the number of selectable rows on the
         /// current page, all checks are cleared and the method returns true. Otherwise those rows
         /// are appended and it returns false. Only the counts are compared, not the items, and
-        /// appending can add duplicates.
+        /// rows already checked are not appended again.
         /// </summary>
         public bool btnAllCheckedClick()
         {
@@ -537,7 +542,7 @@ namespace winreg.ViewModel
                 _checkedItemsList.Clear();
                 return true;
             }
-            _checkedItemsList.AddRange(all);
+            _checkedItemsList.AddRange(all.Where(a => !_checkedItemsList.Any(c => c.reportCode == a.reportCode)).ToList());
             return false;
         }
 
