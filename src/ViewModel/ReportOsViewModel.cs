@@ -42,13 +42,13 @@ namespace winreg.ViewModel
                 // Every page command reads the current filter fields when it runs. Sort direction
                 // is always passed as null, so any sort issued through these commands is
                 // ascending.
-                NaplnPrvuStranu = new RelayCommand(() => GetReports(0, _pageSize, _kodHlasenia, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
+                NaplnPrvuStranu = new RelayCommand(() => GetReports(1, _pageSize, _kodHlasenia, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                 //Načíta hlásenie z posledej strany tabulky
                 PoslednaStrana = new RelayCommand(() => GetReports(_pageCount, _pageSize, _kodHlasenia, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                 //Načíta hlásenie zo strany pred aktuálnou
                 PredoslaStrana = new RelayCommand(() => GetReports(_pageNumber - 1, _pageSize, _kodHlasenia, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                 //Načíta hlásenie zo strany za aktuálnou
-                DalsiaStrana = new RelayCommand(() => GetReports(_pageNumber + 1, _pageSize, _kodHlasenia, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
+                DalsiaStrana = new RelayCommand(() => GetReports(Math.Min(_pageNumber + 1, _pageCount), _pageSize, _kodHlasenia, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                 //obnoví aktualnu stranu
                 ObnovStranu = new RelayCommand(() => GetReports(_pageNumber, _pageSize, _kodHlasenia, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                 //refresh data
@@ -229,19 +229,19 @@ namespace winreg.ViewModel
             }
             if (datumDo.HasValue)
             {
-                // The upper bound is exclusive, while datumOd is inclusive. With datumDo at
-                // midnight on a day, reports from that day are left out.
-                _result = new ObservableCollection<ViewFarmerXmlReportDetail>(_result.Where(a => a.reportDate < datumDo).ToList());
+                // The upper bound is inclusive, like datumOd. With datumDo at midnight on a day,
+                // reports from that day are kept.
+                _result = new ObservableCollection<ViewFarmerXmlReportDetail>(_result.Where(a => a.reportDate.Date <= datumDo.Value.Date).ToList());
             }
 
             int totalRecordCount = _result.Count();
+            if (pageIndex < 1) pageIndex = 1;
             PageNumber = pageIndex;
             // PageCount is rounded up, so 31 rows at 15 per page give 3 pages. No rows give 0
             // pages.
             PageCount = (int)Math.Ceiling((double)totalRecordCount / (double)pageSize);
-            // Skip uses (pageIndex - 1) * pageSize, so page 0 and page 1 both start at offset 0
-            // for Skip; with pageSize 15, page 0 gives Skip(-15), which returns the first 15 rows,
-            // the same as page 1 with Skip(0).
+            // Skip uses (pageIndex - 1) * pageSize, so pages are numbered from 1 and page 1
+            // starts at offset 0.
             _result = new ObservableCollection<ViewFarmerXmlReportDetail>(_result.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList());
             if (_checkedItemsList != null && _checkedItemsList.Count>0)
             {
@@ -378,7 +378,7 @@ namespace winreg.ViewModel
         {
             
               // The field is set directly so no PageNumber change is raised here. GetReports then
-              // sets PageNumber to 0.
+              // sets PageNumber to 1.
               _pageNumber = 0; //jindy 0 first page
                NaplnPrvuStranu.Execute(null);
         }
@@ -452,17 +452,16 @@ namespace winreg.ViewModel
             //filter entire list
             var checkedReports = new ObservableCollection<ViewFarmerXmlReportDetail>(
              this.Reports.ToList().Filter(r => (r.enablecreate==true ) ||  (r.enableReportToRegister == true)).ToList());//include reports enabled for creation or pridanie do regis
-            // This toggles on counts only. If the list already holds as many items as the eligible
-            // rows on this page, it is cleared and true is returned. Otherwise the page rows are
-            // appended without a duplicate check.
-            if (_checkedItemsList.Count == checkedReports.Count)
+            // If every eligible row on this page is already checked, the list is cleared and true
+            // is returned. Otherwise the page rows not yet checked are appended.
+            if (checkedReports.All(r => _checkedItemsList.Any(c => c.id == r.id)))
             {
                 _checkedItemsList.Clear();
                 return true;
             }
             else
             {
-                _checkedItemsList.AddRange(checkedReports);
+                _checkedItemsList.AddRange(checkedReports.Where(r => !_checkedItemsList.Any(c => c.id == r.id)).ToList());
                 return false;
             }
         }
