@@ -76,13 +76,11 @@ namespace winreg.ViewModel
                 // never read back here.
                 NaplnPrvuStranu = new RelayCommand(() => GetReports(1, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                 // Right after construction _pageCount equals the last computed value. When no rows
-                // match it is 0, so this loads page 0 and shows the first page's slice.
+                // match it is 0, so this asks for page 0 and shows page 1.
                 PoslednaStrana = new RelayCommand(() => GetReports(_pageCount, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
-                // Page numbers are not clamped. From page 1 this asks for page 0, and Skip((0 - 1)
-                // * pageSize) gets a negative count, which LINQ treats as zero, so the first page
-                // is shown while PageNumber reads 0.
+                // From page 1 this asks for page 0, which GetReports raises to page 1.
                 PredoslaStrana = new RelayCommand(() => GetReports(_pageNumber - 1, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
-                DalsiaStrana = new RelayCommand(() => GetReports(_pageNumber + 1, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
+                DalsiaStrana = new RelayCommand(() => GetReports(Math.Min(_pageNumber + 1, _pageCount), _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                 ObnovStranu = new RelayCommand(() => GetReports(_pageNumber, _pageSize, _kodHlasenia, _usneCislo, _stavHlasenia, _datumOd, _datumDo, _sortBy, null));
                 RefreshCommand = new RelayCommand(() => Refresh());
                 StatusyHlaseni = GetStatusyHlaseni();
@@ -131,10 +129,11 @@ namespace winreg.ViewModel
                             LogMessage.Instance.SaveLogMessage("Info", "ReportOvViewModel.btnDeleteUnpaired_Click() - delete reports count: " + filtered.Count);
                             foreach (var item in filtered)
                                 DelUnconfirmedDAO.create(item.id, String.IsNullOrEmpty(item.farmCode) ? AppDataDAO.Instance.farmCode : item.farmCode);
+                            _checkedItemsList.Clear();
                         }
                         BtnDeleteUnpairedEnabled = false;
                         // Filters are cleared before Refresh so the reloaded list is not limited
-                        // by the old criteria. The checked list itself is not cleared here.
+                        // by the old criteria. The checked list is cleared only after a confirmed deletion.
                         this._stavHlasenia = _usneCislo = _kodHlasenia = this._usneCislo = "";
                         this._datumDo = this._datumOd = null;
                         Refresh();
@@ -241,10 +240,10 @@ namespace winreg.ViewModel
             ObservableCollection<ViewFarmerXmlReportDetail> filteredReports = new ObservableCollection<ViewFarmerXmlReportDetail> { };
             if (bSkipDbCall)
             {
-                // With bSkipDbCall the already paged Reports collection is filtered and paged
-                // again. It holds at most one page, so PageCount becomes 1 and, for any page above
-                // 1, the Skip leaves the list empty.
-                filteredReports = Reports;
+                // With bSkipDbCall the already filtered and paged Reports collection is kept as it
+                // is, and only the checked marks are refreshed.
+                Reports = setIsSelected(new ObservableCollection<ViewFarmerXmlReportDetail>(Reports));
+                return;
             }
             else
             {
@@ -310,14 +309,15 @@ namespace winreg.ViewModel
             }
             if (datumDo.HasValue)
             {
-                // The end date is exclusive. A date-only value of the 10th keeps reports up to 9th
-                // 23:59:59, so reports from the 10th itself are dropped.
-                filteredReports = new ObservableCollection<ViewFarmerXmlReportDetail>(filteredReports.Where(a => a.reportDate < datumDo)?.ToList());
+                // The end date is inclusive. A date-only value of the 10th keeps reports of the
+                // whole 10th.
+                filteredReports = new ObservableCollection<ViewFarmerXmlReportDetail>(filteredReports.Where(a => a.reportDate.Date <= datumDo.Value.Date)?.ToList());
             }
 
 
             long numOfFilteredReports = filteredReports.Count();
 
+            if (pageIndex < 1) pageIndex = 1;
             PageNumber = pageIndex;
             // Example: 31 rows with a page size of 15 gives Ceiling(2.07), which is 3 pages. 0
             // rows gives 0 pages.
@@ -584,7 +584,7 @@ namespace winreg.ViewModel
         {
             // Only rows that can be created or added to the register count. If the checked count
             // equals this page's eligible count, the click clears the selection; otherwise it
-            // appends the eligible rows, which may add duplicates.
+            // appends the eligible rows that are not checked yet.
             ObservableCollection<ViewFarmerXmlReportDetail> itemsToCompare = new ObservableCollection<ViewFarmerXmlReportDetail>(Reports.Filter(r => (r.enablecreate.HasValue && r.enablecreate.Value == true) || (r.enableReportToRegister.HasValue && r.enableReportToRegister.Value == true)).ToList());
 
             if (_checkedItemsList.Count == itemsToCompare.Count)
@@ -592,7 +592,7 @@ namespace winreg.ViewModel
                 _checkedItemsList.Clear();
                 return true;
             }
-            _checkedItemsList.AddRange(itemsToCompare);
+            _checkedItemsList.AddRange(itemsToCompare.Where(i => !_checkedItemsList.Any(c => c.id == i.id)).ToList());
             return false;
         }
 
