@@ -255,7 +255,9 @@ namespace winreg.ViewModel
                 if (!string.IsNullOrEmpty(value))
                 {
 
-                    value.Split("-").First();
+                    // The whole "code - name" entry is kept, so the ComboBox bound to it still
+                    // finds it in FarmList; the page splits off the code itself.
+                    SetProperty(ref _farm, value, nameof(farm));
                 }
             }
         }
