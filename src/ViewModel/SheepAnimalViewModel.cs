@@ -200,7 +200,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _stavHlasenia, value);
-                GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie,_sortBy, _filter, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie,_sortBy, _filter, null);
             }
         }
         public string Pohlavie
@@ -209,7 +209,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _pohlavie, value);
-                GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, value, _sortBy, _filter, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, value, _sortBy, _filter, null);
             }
         }
 
@@ -223,7 +223,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _udalost, value);
-                GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
             }
         }
 
@@ -256,7 +256,7 @@ namespace winreg.ViewModel
 
                 PredoslaStrana = new RelayCommand(() =>
                 {
-                    GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
+                    GetAnimals(Math.Max(1, _pageNumber - 1), _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
                 });
 
                 DalsiaStrana = new RelayCommand(() =>
@@ -266,7 +266,7 @@ namespace winreg.ViewModel
 
                 RegCisloChanged = new RelayCommand(() =>
                 {
-                    GetAnimals(_pageNumber + 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);                    
+                    GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);                    
                 });
 
                 ObnovStranu = new RelayCommand(() =>
@@ -538,8 +538,8 @@ namespace winreg.ViewModel
                 // predpriprav hodnotu filtra
                 object normalized = null, normalizedMin = null, normalizedMax = null;
 
-                // Between needs both Min and Max to convert. If either fails, the whole rule is
-                // skipped here, before the switch.
+                // Between needs each given bound among Min and Max to convert. If either fails, the
+                // whole rule is skipped here, before the switch.
                 if (f.Op != FilterOperacia.Between)
                 {
                     if (!TryNormalize(f.Value, propType, out normalized))
@@ -548,8 +548,8 @@ namespace winreg.ViewModel
                 else
                 {
 
-                    if (!TryNormalize(f.Min, propType, out normalizedMin) ||
-                        !TryNormalize(f.Max, propType, out normalizedMax))
+                    if ((f.Min != null && !TryNormalize(f.Min, propType, out normalizedMin)) ||
+                        (f.Max != null && !TryNormalize(f.Max, propType, out normalizedMax)))
                         continue;
                 }
 
@@ -813,7 +813,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _datumOd, value);
-                GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
             }
         }
 
@@ -823,7 +823,7 @@ namespace winreg.ViewModel
             set
             {
                 SetProperty(ref _datumDo, value);
-                GetAnimals(_pageNumber - 1, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
+                GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, _sortBy, _filter, null);
             }
         }
 
@@ -906,18 +906,14 @@ namespace winreg.ViewModel
                 // property name.
                 if (!(e.Column.Tag is null))
                 {
-                    // A column the grid has not sorted yet has a null direction and is ignored
-                    // here.
-                    if (e.Column.SortDirection != null)
-                    {
-                        GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, e.Column.Tag.ToString(), _filter, e.Column.SortDirection);
+                    // A column the grid has not sorted yet has a null direction and is sorted
+                    // ascending.
+                    GetAnimals(_pageNumber, _pageSize, _regCislo, _stavHlasenia, _pohlavie, e.Column.Tag.ToString(), _filter, e.Column.SortDirection);
 
-                        // This writes back the direction that sortAnimals actually applied, so the
-                        // column arrow matches the rows. The empty catch means a failed sort
-                        // leaves the grid unchanged without any message.
-                        e.Column.SortDirection = _sortDirection;
-
-                    }
+                    // This writes back the direction that sortAnimals actually applied, so the
+                    // column arrow matches the rows. The empty catch means a failed sort
+                    // leaves the grid unchanged without any message.
+                    e.Column.SortDirection = _sortDirection;
                 }
             }
             catch { }
