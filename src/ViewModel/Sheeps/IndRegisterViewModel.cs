@@ -504,8 +504,7 @@ namespace winreg.ViewModel.Sheeps
         }
         /// <summary>
         /// Returns every matching row without paging, for export. It uses the same filter mapping
-        /// as the paged query, except that farm and state alone do not switch it to the filtered
-        /// query.
+        /// as the paged query, including farm and state.
         /// </summary>
         internal ObservableCollection<IndRegister> GetIndRegister()
         {
@@ -530,7 +529,7 @@ namespace winreg.ViewModel.Sheeps
             }
 
             IndregisterViewDAO indregisterDAO = new IndregisterViewDAO();
-            if ((_operationName != null || _usneCislo != null || _selectedStartDate != null || _selectedEndDate != null || operationTypeCode != null))
+            if ((_operationName != null || _usneCislo != null || _selectedStartDate != null || _selectedEndDate != null || operationTypeCode != null || !string.IsNullOrEmpty(_selectedFarmCode) || !string.IsNullOrEmpty(_selectedState)))
             {
                 string? operationNameCode = null;
                 if (_operationName != null)
