@@ -116,6 +116,15 @@ public class PigDbTests : IClassFixture<SyncFixture>
     }
 
     [Fact]
+    public void TheReportSyncKeepsRegisterRowsNotYetSent()
+    {
+        // The report sync drops rows whose report is gone (deleteOldSendMissingInReports); a saved, unsent row has none.
+        Saved("01", "Z", 40);
+        PigAnimalsDAO.deleteOldSendMissingInReports(Farm);
+        Assert.Single(PigAnimalsDAO.getPigAnimalRegisterByFarmCode(Farm));
+    }
+
+    [Fact]
     public void CountCheckComparesTheRegisterWithTheFarmsCount()
     {
         Saved("01", "Z", 40);
