@@ -127,6 +127,20 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
     }
 
     [Fact]
+    public void A_goat_born_on_the_farm_gets_one_birth_in_the_register_however_often_the_sync_runs()
+    {
+        var db = new DbHelper();
+        db.ExecuteNonQuery("delete from farmanimals where animalCode = 'SK940000001'", CommandType.Text);
+        db.ExecuteNonQuery("delete from indregisterky where animalCode = 'SK940000001'", CommandType.Text);
+        db.ExecuteNonQuery("insert into farmanimals (farmId, farmCode, bornFarmCode, animalCode, bornDate, sex, speciesCode, speciesShortName, abortCount) " +
+            "values (109, 'SK100009', 'SK100009', 'SK940000001', '2024-05-01', 'samica', 4, 'KY', 0)", CommandType.Text);
+        // The goat sync adds the missing births at every run (createMissingBornsKy).
+        new IndregisterKyDAO().createMissingBornsKy("SK100009");
+        new IndregisterKyDAO().createMissingBornsKy("SK100009");
+        Assert.Equal("1", db.ExecuteScalar("select count(*) from indregisterky where animalCode = 'SK940000001'", CommandType.Text).ToString());
+    }
+
+    [Fact]
     public void The_herd_lists_a_saved_sheep_and_the_register_its_movement()
     {
         var sheep = new SheepAnimal { animalCode = "SK930000001", farmCode = Farm, crhzreporttype = "Z", udalost = "01", Typ = "P",
