@@ -100,6 +100,18 @@ public class SyncTests : IClassFixture<SyncFixture>
     }
 
     [Fact]
+    public void A_blood_race_saved_again_is_updated_not_added()
+    {
+        var db = new DbHelper();
+        db.ExecuteNonQuery("delete from bloodraces where animalCode = 'SK000100000099'", System.Data.CommandType.Text);
+        // A blood race with no species code, saved by two movement syncs.
+        var blood = new app::winreg.Helpers.ApiModel.FarmerAnimalMovement.BloodRace { blood = 100, raceOrder = 1, race = "Holštajnské" };
+        BloodRacesDAO.createBloodRace(blood, "SK000100000099");
+        BloodRacesDAO.createBloodRace(blood, "SK000100000099");
+        Assert.Equal("1", db.ExecuteScalar("select count(*) from bloodraces where animalCode = 'SK000100000099'", System.Data.CommandType.Text).ToString());
+    }
+
+    [Fact]
     public void Another_farm_found_by_code_goes_to_the_farm_register()
     {
         Sync.SyncFarmWithCode("SK300001", new ApiHelper());
