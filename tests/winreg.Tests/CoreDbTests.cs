@@ -35,4 +35,13 @@ public class CoreDbTests
         connection.Open();
         Assert.Equal("koza", new MySqlCommand("select name from core_bk_dst.t where id = 2", connection).ExecuteScalar());
     }
+
+    [Fact]
+    public void Backup_of_a_missing_database_reports_the_failure()
+    {
+        TestEnv.Init();
+        TestEnv.Set("cehzApiPath", "http://127.0.0.1:9/");
+        Sql("drop database if exists core_bk_missing;");
+        Assert.ThrowsAny<Exception>(() => new DbHelper().backupDBm("core_bk_missing", Path.GetTempPath()));
+    }
 }
