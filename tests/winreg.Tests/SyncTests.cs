@@ -78,6 +78,7 @@ public class SyncTests : IClassFixture<SyncFixture>
         Select(102, "SK100002", "OS");
         await Sync.RunSyncHlaseniaToDate(db, api, "SK100002", "2", from);
         Assert.Contains(new ReportHeaderOsDAO().getAllFarmerXmlReportDetail(), h => h.id == 9003);
+        Assert.Contains(new ReportHeaderOsDAO().getAllFarmerXmlReportDetailBasedOnFilter(null, null, null, null), h => h.id == 9003);
         var osLine = Assert.Single(new ReportDetailsDAO().getOSDetailReportByReportId(9003, new DateTime(2025, 6, 30), "SK100002_OS_2025_6"));
         Assert.Equal(42, osLine.pocetOsipanych);
 
