@@ -98,6 +98,24 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
     }
 
     [Fact]
+    public void A_sent_goat_report_takes_only_its_own_rows_out_of_the_grid()
+    {
+        // Two births on the same day in the goat form's grid; the report sent holds the first (sendGoatRports).
+        GoatAnimal Birth(string code) => new GoatAnimal { animalCode = code, farmCode = Farm, crhzreporttype = "Z", udalost = "01",
+            datumUdalosti = DateOnly.FromDateTime(DateTime.Today), bornDate = DateTime.Today, exportStat = "SK", plemeno1 = "BK", krv = "100", zameranie = "1" };
+        GoatAnimal sent = Birth("SK000910000011"), kept = Birth("SK000910000012");
+        CEHZGoatReport report = CEHZGoatReport.toCEHZGoatReportList(new List<GoatAnimal> { sent }, false).Single();
+
+        object form = RuntimeHelpers.GetUninitializedObject(typeof(CreateKyCRHZViewModel));
+        typeof(CreateKyCRHZViewModel).GetField("_goatRegister", BindingFlags.Instance | BindingFlags.NonPublic)
+            .SetValue(form, new ObservableCollection<GoatAnimal> { sent, kept });
+        typeof(CreateKyCRHZViewModel).GetMethod("removeSubmitedFromGrid", BindingFlags.Instance | BindingFlags.NonPublic, new[] { typeof(CEHZGoatReport) })
+            .Invoke(form, new object[] { report });
+
+        Assert.Equal("SK000910000012", Assert.Single(((CreateKyCRHZViewModel)form).GoatRegister).animalCode);
+    }
+
+    [Fact]
     public async Task A_template_row_passes_the_sheep_import_into_the_grid()
     {
         // The code books the import checks against, from the CRHZ stand-in as the daily sync loads them.
