@@ -745,15 +745,12 @@ namespace winreg.ViewModel
                                                         InputsZameranieVisibility = InputsGridVisibility = InputsMatkaVisibility = InputsOtecVisibility = Visibility.Visible;
                                                         if (selVal.Typ == "Z" && selVal.hideSucklerDairy == 1)
                                                         {
-                                                            // When the register is empty this skips filling, but
-                                                            // the SheepRegister[0] access below still throws on
-                                                            // an empty register, and that lands in the catch.
                                                             if (SheepRegister.Count == 1)
                                                             {
                                                                 fillInputsEdit(SheepRegister[0], typeValue);
                                                             }
                                                             ReportDateVisibility = Visibility.Visible;
-                                                            if (SheepRegister[0].bornDate.HasValue)
+                                                            if (SheepRegister.Count == 1 && SheepRegister[0].bornDate.HasValue)
                                                             {
                                                                 InputDate = SheepRegister[0].bornDate.Value;
                                                             }
