@@ -148,8 +148,8 @@ internal partial class CreateKyCRHZViewModel : ObservableObject
                     }
                 }
             }
-            // rasaCount becomes 1 only when Plemeno 1 is a valid code. Plemeno 2 to 4 are counted
-            // whenever they are non-empty and are not checked against the breed list. If Plemeno 1
+            // rasaCount becomes 1 only when Plemeno 1 is a valid code. Plemeno 2 to 4 are checked
+            // against the breed list and counted when they are non-empty and valid. If Plemeno 1
             // is invalid, two filled later columns give a count of 2.
             int rasaCount = 0;
             string sPlemeno1 = dtImport.Rows[i]["Plemeno 1"].ToString().Trim().ToUpper();
@@ -168,22 +168,35 @@ internal partial class CreateKyCRHZViewModel : ObservableObject
                 rasaCount = 1;
             }
 
-            // These columns are not in the required schema list, so a sheet without them fails
-            // here rather than in ValidateImportSchema.
             string sPlemeno2 = dtImport.Rows[i]["Plemeno 2"].ToString().Trim().ToUpper();
-            if (!string.IsNullOrEmpty(sPlemeno2))
+            if (!string.IsNullOrEmpty(sPlemeno2) && !animalRacesCodes.Contains(sPlemeno2))
+            {
+                sWarning = string.Format("{0} nesprávne Plemeno 2, ", sWarning);
+                bRowWarning = true;
+            }
+            else if (!string.IsNullOrEmpty(sPlemeno2))
             {
                 rasaCount++;
             }
 
             string sPlemeno3 = dtImport.Rows[i]["Plemeno 3"].ToString().Trim().ToUpper();
-            if (!string.IsNullOrEmpty(sPlemeno3))
+            if (!string.IsNullOrEmpty(sPlemeno3) && !animalRacesCodes.Contains(sPlemeno3))
+            {
+                sWarning = string.Format("{0} nesprávne Plemeno 3, ", sWarning);
+                bRowWarning = true;
+            }
+            else if (!string.IsNullOrEmpty(sPlemeno3))
             {
                 rasaCount++;
             }
 
             string sPlemeno4 = dtImport.Rows[i]["Plemeno 4"].ToString().Trim().ToUpper();
-            if (!string.IsNullOrEmpty(sPlemeno4))
+            if (!string.IsNullOrEmpty(sPlemeno4) && !animalRacesCodes.Contains(sPlemeno4))
+            {
+                sWarning = string.Format("{0} nesprávne Plemeno 4, ", sWarning);
+                bRowWarning = true;
+            }
+            else if (!string.IsNullOrEmpty(sPlemeno4))
             {
                 rasaCount++;
             }
@@ -305,13 +318,12 @@ internal partial class CreateKyCRHZViewModel : ObservableObject
     }
 
     /// <summary>
-    /// Only column presence is checked, not types or values. Plemeno 2 to 4 are not in this list,
-    /// even though ValidateImport reads them.
+    /// Only column presence is checked, not types or values.
     /// </summary>
     private bool ValidateImportSchema(DataTable dtImport)
     {
         bool vysledok = true;
-        string[] arrColumns = { "Dátum udalosti", "Udalost", "Ušné číslo", "Plemeno 1", "Krv", "Zameranie", "Ušné číslo matky", "Dátum narodenia", "Štát", "Ušné číslo otca" };
+        string[] arrColumns = { "Dátum udalosti", "Udalost", "Ušné číslo", "Plemeno 1", "Plemeno 2", "Plemeno 3", "Plemeno 4", "Krv", "Zameranie", "Ušné číslo matky", "Dátum narodenia", "Štát", "Ušné číslo otca" };
 
         foreach (var col in arrColumns)
         {
