@@ -159,6 +159,28 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
     }
 
     [Fact]
+    public async Task The_sheep_import_refuses_a_row_with_an_unknown_second_breed()
+    {
+        await SyncHelper.Instance.SyncCRHZCountriesAsync();
+        await SyncHelper.Instance.SyncCRHZRacesAsync();
+        string race = AnimalRacesDAO.getAllAnimalRacesData().First().raceCode;
+
+        DataTable dt = SheepGoatTemplateTests.ReadTemplate("ImportSheeps.xlsx");
+        // Two breeds at half blood each ("50"), the second not in the breed list.
+        dt.Rows.Add(DateTime.Today, "1", "SK920000002", race, "ZZZ", "", "", "50", "1", "SK920000000", DateTime.Today, "SK", "");
+
+        object form = RuntimeHelpers.GetUninitializedObject(typeof(CreateOvCRHZViewModel));
+        typeof(CreateOvCRHZViewModel).GetField("_inputData", BindingFlags.Instance | BindingFlags.NonPublic)
+            .SetValue(form, new app::winreg.Model.CRHZCreateReportData(null, 0, "OV", null));
+        var grid = new ObservableCollection<SheepAnimal>();
+        object[] args = { dt, new List<string>(), grid };
+        string errors = (string)typeof(CreateOvCRHZViewModel).GetMethod("ValidateUpload", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+
+        Assert.Empty(grid);
+        Assert.Contains("nesprávne Plemeno 2", errors);
+    }
+
+    [Fact]
     public void The_herd_lists_a_saved_sheep_and_the_register_its_movement()
     {
         var sheep = new SheepAnimal { animalCode = "SK930000001", farmCode = Farm, crhzreporttype = "Z", udalost = "01", Typ = "P",
