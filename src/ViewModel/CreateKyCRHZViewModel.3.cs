@@ -536,7 +536,8 @@ namespace winreg.ViewModel
                 {
                     if (iRace4 > 0)
                     {
-                        iRace2 = iRace3 = iRace4 = 12.5;
+                        iRace2 = 25;
+                        iRace3 = iRace4 = 12.5;
                     }
                     else
                     {
