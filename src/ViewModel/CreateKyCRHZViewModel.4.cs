@@ -232,8 +232,8 @@ namespace winreg.ViewModel
             // logged by saveData.
             string prefix = InputAnimal.Substring(0, 2);
             string code = InputAnimal.Substring(2, 12);
-            int pocet = 0;
-            if (int.TryParse(code, out pocet))
+            long pocet = 0;
+            if (long.TryParse(code, out pocet))
             {
                 // For example, AB000000000041 gives 41 + 1 = 42, and "AB42" is passed on to
                 // FullFillAnimalId.
@@ -270,17 +270,17 @@ namespace winreg.ViewModel
         {
             if (!string.IsNullOrEmpty(inputAnimalFrom) && !string.IsNullOrEmpty(inputAnimalTo))
             {
-                int from = 0;
-                int to = 0;
+                long from = 0;
+                long to = 0;
                 // The first two characters are a prefix and are skipped before parsing. Both
                 // bounds must parse and from must not exceed to, otherwise null is returned. For
                 // example, bounds AB000000000010 and AB000000000012 give 10, 11 and 12, each
                 // passed as "AB10", "AB11" and "AB12".
-                if (int.TryParse(inputAnimalFrom.Substring(2), out from) && int.TryParse(inputAnimalTo.Substring(2), out to) && from <= to)
+                if (long.TryParse(inputAnimalFrom.Substring(2), out from) && long.TryParse(inputAnimalTo.Substring(2), out to) && from <= to)
                 {
                     List<GoatAnimal> list = new List<GoatAnimal>();
                     string err = "";
-                    for (int i = from; i <= to; i++)
+                    for (long i = from; i <= to; i++)
                     {
                         // err is shared across all passes and is never shown here. A code for
                         // which FullFillAnimalId returns empty is skipped without saving.
