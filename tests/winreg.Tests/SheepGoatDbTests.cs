@@ -197,4 +197,21 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
         var register = new app::winreg.ViewModel.Sheeps.IndRegisterViewModel();
         Assert.Contains(register.cRHZPohybs, r => r.animalCode == "SK930000001");
     }
+
+    [Fact]
+    public void The_register_export_keeps_a_partner_farm_filter()
+    {
+        var ov = new IndregisterOvDAO();
+        ov.createIndRegistersOv(new ApiIndRegister { animalCode = "SK930000011", farmCode = Farm, datumPohybu = DateTime.Today,
+            moveType = "P", moveCode = "13", farmFromCode = "SK300001", farmToCode = Farm });
+        ov.createIndRegistersOv(new ApiIndRegister { animalCode = "SK930000012", farmCode = Farm, datumPohybu = DateTime.Today,
+            moveType = "P", moveCode = "13", farmFromCode = "SK300002", farmToCode = Farm });
+        AppDataDAO.Instance.speciesCode = "OV";
+        var register = new app::winreg.ViewModel.Sheeps.IndRegisterViewModel();
+        typeof(app::winreg.ViewModel.Sheeps.IndRegisterViewModel).GetField("_selectedFarmCode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(register, "SK300001");
+        // The print/export list (CRHZPohyby) takes the same partner-farm filter as the page.
+        var export = register.GetIndRegister().Select(r => r.animalCode).ToList();
+        Assert.Contains("SK930000011", export);
+        Assert.DoesNotContain("SK930000012", export);
+    }
 }
