@@ -291,8 +291,8 @@ public class SheepAnimal : Animal
     }
 
     /// <summary>
-    /// Builds records from detail view-model rows, numbering them from 1 in list order. Every item
-    /// must have datumUdalosti set; a null value throws InvalidOperationException.
+    /// Builds records from detail view-model rows, numbering them from 1 in list order. An item
+    /// with no datumUdalosti gives a null date.
     /// </summary>
     public static List<SheepAnimal> toReport(List<ReportOvDetailViewModel> detailData)
     {
@@ -308,7 +308,7 @@ public class SheepAnimal : Animal
                 ov.farmCode = item.farmCode;
                 ov.animalCode = item.cisloZviera;
                 ov.udalost = item.operationCode;
-                ov.datumUdalosti = DateOnly.FromDateTime(item.datumUdalosti.Value);
+                ov.datumUdalosti = item.datumUdalosti.HasValue ? DateOnly.FromDateTime(item.datumUdalosti.Value) : (DateOnly?)null;
                 ov.motherCode = item.statM + item.cisloM;
                 ov.plemeno1 = item.pl1;
                 ov.plemeno2 = item.pl2;
