@@ -71,9 +71,8 @@ namespace winreg.Model.Sheeps
             RUSENIE = string.IsNullOrEmpty(rUSENIE) ? "" : rUSENIE;
             DOPRAVCA = new DOPRAVCA(CisloDopravcu,NazovDopravcu, ZnackaVozidla);
 
-            // The trader fields and CIEL_ICO are always blanked here, so the trader arguments
-            // passed in never reach the XML.
-            CIELICO = OBCHREGCISLO = OBCHNAZOV =  "";
+            // CIEL_ICO is set to empty.
+            CIELICO = "";
         }
 
         /// <summary>
