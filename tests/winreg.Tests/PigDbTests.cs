@@ -125,6 +125,18 @@ public class PigDbTests : IClassFixture<SyncFixture>
     }
 
     [Fact]
+    public void EachReportOfABatchGetsItsOwnCodeAndNoRowIsLeftOut()
+    {
+        // Two herd events, one of them naming a partner farm: one report per farm plus one for the rest.
+        var birth = Saved("01", "Z", 40);
+        var other = Saved("02", "Z", 3, "SK777003");
+
+        List<CEHZPigReport> reports = CEHZPigReport.toCEHZPigReportList(new List<PigRegisterDetail> { birth, other });
+        Assert.Equal(2, reports.Count);
+        Assert.Equal(2, reports.Select(r => r.KOD).Distinct().Count());
+    }
+
+    [Fact]
     public void CountCheckComparesTheRegisterWithTheFarmsCount()
     {
         Saved("01", "Z", 40);
