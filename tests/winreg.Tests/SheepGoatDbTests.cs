@@ -116,6 +116,22 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
     }
 
     [Fact]
+    public void Each_report_of_a_batch_gets_its_own_code_and_no_animal_is_left_out()
+    {
+        // Two herd events, one of them naming a partner farm: one report per farm plus one for the rest.
+        DateOnly today = DateOnly.FromDateTime(DateTime.Today);
+        List<CEHZGoatReport> goats = CEHZGoatReport.toCEHZGoatReportList(new List<GoatAnimal> {
+            new GoatAnimal { animalCode = "SK910000011", farmCode = Farm, crhzreporttype = "Z", udalost = "01", datumUdalosti = today },
+            new GoatAnimal { animalCode = "SK910000012", farmCode = Farm, crhzreporttype = "Z", udalost = "01", datumUdalosti = today, transferFarm = "SK100002" } }, false);
+        Assert.Equal(2, goats.Select(r => r.KOD).Distinct().Count());
+
+        List<CEHZSheepReport> sheep = CEHZSheepReport.toCEHZSheepReportList(new List<SheepAnimal> {
+            new SheepAnimal { animalCode = "SK900000011", farmCode = Farm, crhzreporttype = "Z", udalost = "01", datumUdalosti = today },
+            new SheepAnimal { animalCode = "SK900000012", farmCode = Farm, crhzreporttype = "Z", udalost = "01", datumUdalosti = today, transferFarm = "SK100002" } }, false);
+        Assert.Equal(2, sheep.Select(r => r.KOD).Distinct().Count());
+    }
+
+    [Fact]
     public async Task A_template_row_passes_the_sheep_import_into_the_grid()
     {
         // The code books the import checks against, from the CRHZ stand-in as the daily sync loads them.
