@@ -230,4 +230,14 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
         Assert.Contains("SK930000011", export);
         Assert.DoesNotContain("SK930000012", export);
     }
+
+    [Fact]
+    public void A_register_move_without_birth_or_departure_dates_reads_back_without_them()
+    {
+        new IndregisterOvDAO().createIndRegistersOv(new ApiIndRegister { animalCode = "SK930000002", farmCode = Farm, datumPohybu = DateTime.Today,
+            moveType = "P", moveCode = "01", farmToCode = Farm });
+        AppDataDAO.Instance.speciesCode = "OV";
+        var move = new app::winreg.ViewModel.Sheeps.IndRegisterViewModel().cRHZPohybs.First(r => r.animalCode == "SK930000002");
+        Assert.Equal(((DateTime?)null, (DateTime?)null), (move.bornDate, move.datumOdsunu));
+    }
 }
