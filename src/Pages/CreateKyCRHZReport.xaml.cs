@@ -105,7 +105,8 @@ namespace winreg.Pages
                             {
                                 gvInputsDatUhyn.Visibility = Visibility.Visible;
                                 // dátum uhynutia sa zadá na aktuálny deň vytvorenia hlásenia
-                                dtpDatUhynu.Date = dtpReportDate.Date.Value;
+                                if (dtpReportDate.Date.HasValue)
+                                    dtpDatUhynu.Date = dtpReportDate.Date.Value;
                             }
                         }
                     }
