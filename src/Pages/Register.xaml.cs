@@ -80,8 +80,7 @@ public sealed partial class Register : Page
     private void RegisterDataGrid_CopyingRowClipboardContent(object sender, CommunityToolkit.WinUI.UI.Controls.DataGridRowClipboardEventArgs e)
     {
         // Get the column which was right-clicked on
-        int columnIndex = RegisterDataGrid.CurrentColumn.DisplayIndex;
-        CommunityToolkit.WinUI.UI.Controls.DataGridColumn column = RegisterDataGrid.Columns[columnIndex];
+        CommunityToolkit.WinUI.UI.Controls.DataGridColumn column = RegisterDataGrid.CurrentColumn;
 
         // Get the cell content for that column
         CommunityToolkit.WinUI.UI.Controls.DataGridClipboardCellContent cellToCopy = e.ClipboardRowContent.Where(item => item.Column == column).First();
