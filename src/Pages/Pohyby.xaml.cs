@@ -219,8 +219,7 @@ public sealed partial class Pohyby : Page
     private void PohybyDataGrid_CopyingRowClipboardContent(object sender, CommunityToolkit.WinUI.UI.Controls.DataGridRowClipboardEventArgs e)
     {
         // Get the column which was right-clicked on
-        int columnIndex = PohybyDataGrid.CurrentColumn.DisplayIndex;
-        CommunityToolkit.WinUI.UI.Controls.DataGridColumn column = PohybyDataGrid.Columns[columnIndex];
+        CommunityToolkit.WinUI.UI.Controls.DataGridColumn column = PohybyDataGrid.CurrentColumn;
 
         // Get the cell content for that column
         CommunityToolkit.WinUI.UI.Controls.DataGridClipboardCellContent cellToCopy = e.ClipboardRowContent.Where(item => item.Column == column).First();
