@@ -94,8 +94,7 @@ namespace winreg.Pages
     {
       // Each copied row is reduced to the single cell in the current column, so a copy yields one
       // value.
-      int selectedIndex = dataGrid.CurrentColumn.DisplayIndex;
-      DataGridColumn selectedColumn = dataGrid.Columns[selectedIndex];
+      DataGridColumn selectedColumn = dataGrid.CurrentColumn;
 
       // First throws if no entry in the row belongs to that column.
       var clipboardCellContent = e.ClipboardRowContent.Where(item => item.Column == selectedColumn).First();
