@@ -103,10 +103,8 @@ public sealed partial class OtherAnimalPage : Page
     //copy only the current cell instead of the whole row
     private void raceGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
     {
-        // The copy covers only the column holding the current cell, keyed by its display position,
-        // so reordered columns still map to what the user sees.
-        int cellIndex = raceGrid.CurrentColumn.DisplayIndex;
-        var currentColumn = raceGrid.Columns[cellIndex];
+        // The copy covers only the column holding the current cell.
+        var currentColumn = raceGrid.CurrentColumn;
         // First() throws if no cell in the row belongs to that column.
         var clipboardContentCell = e.ClipboardRowContent.Where(item => item.Column == currentColumn).First();
         e.ClipboardRowContent.Clear();
