@@ -40,9 +40,16 @@ namespace winreg.Pages.Ciselniky
             IsSyncRunning();
         }
 
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+            _timer.Stop();
+        }
+
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
+            _timer.Start();
             // The parameter is only kept when it is a string; any other navigation leaves
             // originPageName unset, and a double-tap then goes back without picking a sire.
             string navigationParameter = e.Parameter as string;
