@@ -46,6 +46,7 @@ namespace winreg.Pages.Ciselniky
             _timer.Tick += Timer_Tick;
             _timer.Start();
             this.Loaded += CountryPageLoaded;
+            this.Unloaded += (s, e) => _timer.Stop();
             SearchBox.Text = "";
             // Runs the suggestion handler once with an empty query, so the suggestion list is
             // filled before the user types.
@@ -73,6 +74,7 @@ namespace winreg.Pages.Ciselniky
 
         void CountryPageLoaded(object sender, RoutedEventArgs e)
         {
+            _timer.Start();
             this.DataGrid.ItemsSource = _countrySource.LoadCRHZCountries();
         }
 
