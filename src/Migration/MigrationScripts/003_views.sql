@@ -23,7 +23,7 @@ SELECT h.id AS reportid, h.farmCode AS farmcode, CASE WHEN h.reportState = 3 THE
 FROM reportheader h;
 
 -- sheep_crhzhlaseniaview / goat_crhzhlaseniaview: sheep (OV, 3) / goat reports with sheep_reportdetail lines. The goat views
--- hold species 3, under which the sync stores a goat farm's reports (SyncHelper.5) and the goat list reads them
+-- hold species 3, under which the sync stores a goat farm's reports (SyncHelper.OvReportDetail) and the goat list reads them
 -- (ReportHeaderOvDAO), and 4, the registry's goat code.
 CREATE OR REPLACE VIEW `sheep_crhzhlaseniaview` AS
 SELECT h.id AS ID, h.reportCode, h.reportDate, h.reportType, DATE_FORMAT(h.reportDate, '%d.%m.%Y') AS formatedReportDate,
