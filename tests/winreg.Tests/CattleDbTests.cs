@@ -24,7 +24,7 @@ public class CattleDbTests : IClassFixture<SyncFixture>
         db.ExecuteNonQuery("DELETE FROM crhzreport", CommandType.Text);
     }
 
-    /// <summary>A row as saveRequest (CreateCRHZReport.7) inserts it.</summary>
+    /// <summary>A row as saveRequest (CreateCRHZReport.SaveRequestAndAnimalCode) inserts it.</summary>
     private void Save(string regCislo, string udalost, string transferFarm, params string[] breeds)
     {
         var p = new Dictionary<string, object>

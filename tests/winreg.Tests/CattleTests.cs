@@ -28,7 +28,7 @@ public class CattleTests : IClassFixture<CrhzFixture>
         AppDataDAO.Instance.licenceExpired = false;
     }
 
-    /// <summary>The report data as submitReport (CreateCRHZReport.10) sets it.</summary>
+    /// <summary>The report data as submitReport (CreateCRHZReport.SubmitReports) sets it.</summary>
     private static Cehz NewReport(string reportType) => new Cehz
     {
         Druh = "HD", Typ = reportType, Datum = DateTime.Now.ToString("dd.MM.yyyy"),

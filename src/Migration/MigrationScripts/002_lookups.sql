@@ -62,7 +62,7 @@ INSERT IGNORE INTO `countriescodes` (`id`, `CISLOKRAJINY`, `KODKRAJINYKRATKY`) V
 -- Event codes per species (Typ P in / O out / Z change; crhzreporttype Z herd report, PA/PB the A/B parts of a move).
 -- Cattle: CreateCRHZReport lists Typ P (mode 0) and O (mode 1) by operationCode, reads the flags by column; its submit
 -- finds code_Typ (100_O PA sends HD_A, 100_P PB the B part; 99_O the revert of GetCRHZRevertReport, where revertCode 99
--- gives Typ O); 01/02/08/09 the calving checks, 80 export, 91-93 imports (CRHZReportImportFrame), 40/41/61 the register.
+-- gives Typ O); 01/02/08/09 the calving checks, 80 export, 91-93 imports (CreateCRHZReport.ImportValidation), 40/41/61 the register.
 INSERT IGNORE INTO `messagecodes` (`id`, `operationCode`, `operationName`, `speciesCode`, `speciesShortName`, `Typ`, `crhzreporttype`, `localoperationCode`, `revertCode`, `piginitcode`, `Pohlavie`, `showstate`, `infoMsg`, `farmPrefix`, `hideSucklerDairy`, `hideInput`, `animalMandatory`, `showExportFarm`, `showBornDate`, `showDonor`) VALUES
 (1, '01', 'Narodenie býčka', 1, 'HD', 'P', 'Z', NULL, '99', 0, 1, 0, '', '', 1, 0, 1, 0, 0, 0),
 (2, '02', 'Narodenie jalovičky', 1, 'HD', 'P', 'Z', NULL, '99', 0, 2, 0, '', '', 1, 0, 1, 0, 0, 0),

@@ -1,8 +1,8 @@
 // Code of another version of the cattle report form, kept out of the build (see README): the sire lookup
-// of CreateCRHZReport.13 (uses BullsByMatkaDAO, FarmInfoDAO, WinregEnums and sire controls this page does not
-// have; the build uses .16's fatherCodeChanged) and the Excel import and template download of
-// CreateCRHZReport.14 (use GlobalVariables, App._window, StateInitialDAO, UserFarm, validateExcelTable; the
-// build runs .16's Import_Click/btnSave_Click bodies under these handler names).
+// of CreateCRHZReport.RaceAndSireInputs (uses BullsByMatkaDAO, FarmInfoDAO, WinregEnums and sire controls this page does not
+// have; the build uses CreateCRHZReport.FatherCode's fatherCodeChanged) and the Excel import and template download of
+// CreateCRHZReport.GridPrintAndImport (use GlobalVariables, App._window, StateInitialDAO, UserFarm, validateExcelTable; the
+// build runs the current version's Import_Click/btnSave_Click bodies under these handler names).
 namespace winreg.Pages
 {
     public sealed partial class CreateCRHZReport
