@@ -1,7 +1,7 @@
 // Code of another version of the goat report form's view model, kept out of the build (see README): the
 // template download and Excel upload of a CEB-insert form (CreateExcelAdapter, CebInsertData, excelSaveDialog,
 // saveCebRowToExcel, StaticData, setMessageText), which this program does not have. The build uses the copies
-// in CreateKyCRHZViewModel.7.cs (ImportGoats.xlsx, Utils.ExcelToDataTable, ValidateImport).
+// in CreateKyCRHZViewModel.SendPrintAndCommands.cs (ImportGoats.xlsx, Utils.ExcelToDataTable, ValidateImport).
 namespace winreg.ViewModel
 {
     internal partial class CreateKyCRHZViewModel
