@@ -478,10 +478,10 @@ namespace winreg.Pages
         private void FilltypyPohybovCb()
         {
             MessageCodesDAO messageCodesDAO = new MessageCodesDAO();
-            var items = messageCodesDAO.getAllMessageCodesData().Select(x => new q<string, string>(x.operationCode, x.operationCode + " - " + x.operationName)).ToList();
+            var items = messageCodesDAO.getAllMessageCodesData().Select(x => new IdTextItem<string, string>(x.operationCode, x.operationCode + " - " + x.operationName)).ToList();
             // The "Všetky" entry has an empty Id, which FilterDataGrid treats the same as no
             // selection.
-            items.Add(new q<string, string>("", "Všetky"));
+            items.Add(new IdTextItem<string, string>("", "Všetky"));
             typyPohybovCb.ItemsSource = items;
             typyPohybovCb.DisplayMemberPath = "Text";
             typyPohybovCb.SelectedValuePath = "Id";
