@@ -193,10 +193,10 @@ public sealed partial class Pohyby : Page
         var row = e.Row;
         PohybyViewModel item = (PohybyViewModel)e.Row.DataContext;
 
-        var colorRed = ((System.Drawing.Color)converter.ConvertFromString((string)"#fff5f5"));
+        var colorRed = ((System.Drawing.Color)converter.ConvertFromString("#fff5f5"));
         Windows.UI.Color windowsColorRed = Microsoft.UI.ColorHelper.FromArgb(colorRed.A, colorRed.R, colorRed.G, colorRed.B);
 
-        var colorGreen = ((System.Drawing.Color)converter.ConvertFromString((string)"#f0fcf3"));
+        var colorGreen = ((System.Drawing.Color)converter.ConvertFromString("#f0fcf3"));
         Windows.UI.Color windowsColorGreen = Microsoft.UI.ColorHelper.FromArgb(colorGreen.A, colorGreen.R,
             colorGreen.G, colorGreen.B);
 

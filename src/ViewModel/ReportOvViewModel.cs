@@ -108,7 +108,7 @@ namespace winreg.ViewModel
                 // The button caption doubles as the mode switch. checkButtinVisibility sets the
                 // caption to "Zmaž nespárované" for bulk unmatched deletion and to "Zmaž" for the
                 // single same-day deletion, so both strings must stay in step with that method.
-                if (BtnDeleteUnpairedContent == (string)"Zmaž nespárované")
+                if (BtnDeleteUnpairedContent == "Zmaž nespárované")
                 {
                     // The cutoff is two days before now, including the time of day, so a report
                     // becomes eligible exactly 48 hours after its reportDate. Example: at 10:00 on
