@@ -336,8 +336,6 @@ namespace winreg.Pages.Goats
         {
             // The row's clipboard content is replaced with the single cell of the current column,
             // so a copy yields one value instead of the whole row.
-            int currentColumnIndex = DataGrid.CurrentColumn.DisplayIndex;
-
             DataGridColumn column = DataGrid.CurrentColumn;
 
 

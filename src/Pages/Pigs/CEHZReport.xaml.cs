@@ -322,7 +322,6 @@ namespace winreg.Pages.Pigs
         /// </summary>
         private void DataGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {
-            int currentColumnIndex = DataGrid.CurrentColumn.DisplayIndex;
             DataGridColumn column = DataGrid.CurrentColumn;
 
             DataGridClipboardCellContent content =

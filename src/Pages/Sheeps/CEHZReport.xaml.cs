@@ -342,8 +342,6 @@ public sealed partial class CEHZReport : Page
 
     private void DataGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
     {
-        var currentColumn = DataGrid.CurrentColumn.DisplayIndex;
-
         var currentCell = DataGrid.CurrentColumn;
         // Copies only the cell under the current column rather than the whole row; First() throws
         // if that column has no entry in the row content.
