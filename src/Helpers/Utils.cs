@@ -299,6 +299,16 @@ namespace winreg.Helpers
         }
 
         /// <summary>
+        /// Raises the serial number that ends a report code ("AB1 2024.03.07/KY/5") by offset, so the
+        /// further reports of one batch get the next numbers: offset 2 gives "AB1 2024.03.07/KY/7".
+        /// </summary>
+        public static string OffsetReportCode(string kod, int offset)
+        {
+            int slash = kod.LastIndexOf('/');
+            return kod.Substring(0, slash + 1) + (int.Parse(kod.Substring(slash + 1)) + offset).ToString();
+        }
+
+        /// <summary>
         /// Builds the full code from State plus animalCode, normalises it, and splits it again. The
         /// normalised two-letter prefix is written back to State, and the remaining 12 characters
         /// are returned. An empty result leaves State unchanged.

@@ -180,7 +180,6 @@ namespace winreg.Model
                         {
                             List<ViewModel.PigRegisterDetail> tempPigMsData = tempPigsData.Filter(c => c.regNrMoveFarm == mFarm).ToList();
                             CEHZPigReport cpr = CEHZPigReport.toCEHZPigReport(tempPigMsData);
-                            cpr.KOD = cpr.KOD.Substring(0, cpr.KOD.LastIndexOf('/') + 1) + (PigAnimalsDAO.sendedReportCountForActDay() + 1 + rCEHZPigReportList.Count).ToString();
                             rCEHZPigReportList.Add(cpr);
                         }
 
@@ -188,17 +187,20 @@ namespace winreg.Model
                         if (tempPigNoMsData.Count > 0)
                         {
                             CEHZPigReport cpr = CEHZPigReport.toCEHZPigReport(tempPigNoMsData);
-                            cpr.KOD = cpr.KOD.Substring(0, cpr.KOD.LastIndexOf('/') + 1) + (PigAnimalsDAO.sendedReportCountForActDay() + 1 + rCEHZPigReportList.Count).ToString();
                             rCEHZPigReportList.Add(cpr);
                         }
                     }
                     else
                     {
                         CEHZPigReport cpr = CEHZPigReport.toCEHZPigReport(tempPigsData);
-                        cpr.KOD = cpr.KOD.Substring(0, cpr.KOD.LastIndexOf('/') + 1) + (PigAnimalsDAO.sendedReportCountForActDay() + 1 + rCEHZPigReportList.Count).ToString();
                         rCEHZPigReportList.Add(cpr);
                     }
                 }
+            }
+            // Each further report of the batch takes the next serial number.
+            for (int i = 1; i < rCEHZPigReportList.Count; i++)
+            {
+                rCEHZPigReportList[i].KOD = Helpers.Utils.OffsetReportCode(rCEHZPigReportList[i].KOD, i);
             }
             return rCEHZPigReportList;
         }

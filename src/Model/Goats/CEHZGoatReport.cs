@@ -111,7 +111,6 @@ namespace winreg.Model.Goats
                             // above never produces an empty group, so the list receives no null
                             // entries from here.
                             CEHZGoatReport goatReport2 = toCEHZGoatReport(goats2, bSkipMissing);
-                            offsetReportCode(goatReport2, goatReports.Count);
                             goatReports.Add(goatReport2);
                         }
 
@@ -119,27 +118,23 @@ namespace winreg.Model.Goats
                         if (goatsNoFarm.Count > 0)
                         {
                             CEHZGoatReport goatReport3 = toCEHZGoatReport(goatsNoFarm, bSkipMissing);
-                            offsetReportCode(goatReport3, goatReports.Count);
                             goatReports.Add(goatReport3);
                         }
                     }
                     else
                     {
                         CEHZGoatReport goatReport = toCEHZGoatReport(goats, bSkipMissing);
-                        offsetReportCode(goatReport, goatReports.Count);
                         goatReports.Add(goatReport);
                     }
                 }
             }
 
+            // Each further report of the batch takes the next serial number.
+            for (int i = 1; i < goatReports.Count; i++)
+            {
+                goatReports[i].KOD = Helpers.Utils.OffsetReportCode(goatReports[i].KOD, i);
+            }
             return goatReports;
-        }
-
-        private static void offsetReportCode(CEHZGoatReport report, int offset)
-        {
-            int slash = report.KOD.LastIndexOf('/');
-            int seq = int.Parse(report.KOD.Substring(slash + 1));
-            report.KOD = report.KOD.Substring(0, slash + 1) + (seq + offset).ToString();
         }
 
 

@@ -126,8 +126,7 @@ namespace winreg.Model.Sheeps
             // Each further report of the batch takes the next serial number.
             for (int i = 1; i < output.Count; i++)
             {
-                int slash = output[i].KOD.LastIndexOf('/');
-                output[i].KOD = output[i].KOD.Substring(0, slash + 1) + (int.Parse(output[i].KOD.Substring(slash + 1)) + i).ToString();
+                output[i].KOD = Helpers.Utils.OffsetReportCode(output[i].KOD, i);
             }
             return output;
         }
