@@ -21,7 +21,7 @@ public class CoreRulesTests
         const string v = "CRHZValidationNarodDatValueOV";
         DateTime reportDate = DateTime.Today;
 
-        Assert.True(Validate(v, reportDate, new List<object> { reportDate.AddDays(-10) }).ok);
+        Assert.True(Validate(v, reportDate.AddDays(-10), new List<object> { reportDate }).ok);
         Assert.Equal(ECRHZReportValidationTypes.MissingValue, Validate(v, null, null).kinds.Single());
         Assert.Equal(ECRHZReportValidationTypes.IncorrectDate, Validate(v, "1.1.2024", null).kinds.Single());
         Assert.Equal(ECRHZReportValidationTypes.LargerDate, Validate(v, DateTime.Today.AddDays(1), null).kinds.Single());

@@ -7,8 +7,8 @@ using winreg.Model.Interface;
 namespace winreg.Helpers.Validators
 {
     /// <summary>
-    /// Validates a birth date: it must be a DateTime, not later than today, and strictly later than
-    /// the optional reference date passed as possibleValues[0].
+    /// Validates a birth date: it must be a DateTime, not later than today, and strictly earlier than
+    /// the optional reference date passed as possibleValues[0], the event date.
     /// </summary>
     public class CRHZValidationNarodDatValueOV : ICRHZValidation
     {
@@ -60,9 +60,9 @@ namespace winreg.Helpers.Validators
                 // not a DateTime.
                 if (possibleValues != null && possibleValues.Count > 0 && possibleValues[0].GetType() == typeof(DateTime))
                 {
-                    // Equal dates fail too, so the birth must be at least one day after the
-                    // reference date.
-                    if (((DateTime)fieldForValidation).Date <= ((DateTime)possibleValues[0]).Date)
+                    // Equal dates fail too, so the birth must be at least one day before the
+                    // reference date, the event date.
+                    if (((DateTime)possibleValues[0]).Date <= ((DateTime)fieldForValidation).Date)
                     {
                         if (Utils.AddToList(ECRHZReportValidationTypes.IncorrectDate, ref errorList))
                         {
