@@ -992,7 +992,7 @@ namespace winreg.Helpers
 
         public FarmInfo GetFarmInfoByDistrict(int districtId, int pageNr)
         {
-            var data = ApiGet<FarmInfo>($"district/farms{districtId}/{pageNr}");
+            var data = ApiGet<FarmInfo>($"district/farms/{districtId}/{pageNr}");
             return data;
         }
 

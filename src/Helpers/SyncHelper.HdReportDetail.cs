@@ -358,7 +358,7 @@ namespace winreg.Helpers
                             bool.TryParse(Utils.getLocalSettingsValue(DAO.AppDataDAO.Instance.loginName + "ShowErrorAnimals"), out showErr);
 
                             // clear
-                            if (res.reportState == 3 && res.errors.Count == 0 || (res.errors.Count > 0 && !res.errors.Any(e => e.pageNr == line.pageNr && e.lineNr == line.lineNr && e.errText.Contains("*"))) || showErr)
+                            if (res.reportState == 3 && (res.errors.Count == 0 || (res.errors.Count > 0 && !res.errors.Any(e => e.pageNr == line.pageNr && e.lineNr == line.lineNr && e.errText.Contains("*"))) || showErr))
                                 ClearCreatedReports(res.reportCode.Contains("HD_A") ? res.farmCode : res.farmToCode.ToString(), res.reportId, line.lineMoreInfo._1.value);
 
                             var hdReportLines = new List<KeyValuePair<string, string>>()

@@ -318,11 +318,14 @@ namespace winreg.Pages
 
         private void dtpStart_DateChanged(Microsoft.UI.Xaml.Controls.CalendarDatePicker sender, Microsoft.UI.Xaml.Controls.CalendarDatePickerDateChangedEventArgs args)
         {
-            // Clearing a picker leaves the previous date in the ViewModel; btnClearFilter resets
-            // it through clearFilter.
+            // A cleared picker clears its date in the ViewModel too.
             if (args.NewDate.HasValue)
             {
                 this.ViewModel.SelectedStartDate = args.NewDate.Value.LocalDateTime;
+            }
+            else
+            {
+                this.ViewModel.SelectedStartDate = null;
             }
         }
 
@@ -331,6 +334,10 @@ namespace winreg.Pages
             if (args.NewDate.HasValue)
             {
                 this.ViewModel.SelectedEndDate = args.NewDate.Value.LocalDateTime;
+            }
+            else
+            {
+                this.ViewModel.SelectedEndDate = null;
             }
         }
 

@@ -298,6 +298,7 @@ namespace winreg.Pages
                     lstRace1.Text = lstRace4.Text;
                     txtBlood4.Text = kbv1;
                     lstRace4.Text = race1;
+                    (blood1, blood4) = (blood4, blood1);
                 }
                 else if (blood4 > blood2)
                 {
@@ -307,6 +308,7 @@ namespace winreg.Pages
                     lstRace2.Text = lstRace4.Text;
                     txtBlood4.Text = kbv2;
                     lstRace4.Text = race2;
+                    (blood2, blood4) = (blood4, blood2);
                 }
                 else if (blood4 > blood3)
                 {
@@ -316,6 +318,7 @@ namespace winreg.Pages
                     lstRace3.Text = lstRace4.Text;
                     txtBlood4.Text = kbv3;
                     lstRace4.Text = race3;
+                    (blood3, blood4) = (blood4, blood3);
                 }
             }
 
@@ -331,6 +334,7 @@ namespace winreg.Pages
                     lstRace1.Text = lstRace3.Text;
                     txtBlood3.Text = kbv1;
                     lstRace3.Text = race1;
+                    (blood1, blood3) = (blood3, blood1);
                 }
                 else if (blood3 > blood2)
                 {
@@ -340,6 +344,7 @@ namespace winreg.Pages
                     lstRace2.Text = lstRace3.Text;
                     txtBlood3.Text = kbv2;
                     lstRace3.Text = race2;
+                    (blood2, blood3) = (blood3, blood2);
                 }
             }
 

@@ -314,7 +314,6 @@ public sealed partial class CreateCRHZReport : Page {
                     this.gvInputsMatka.Visibility = this.gvInputs.Visibility = Visibility.Collapsed;
                 }
 
-                // @specCode is passed, but the query below filters on speciesCode = 1 itself.
                 var parameters = new MySql.Data.MySqlClient.MySqlParameter (
                     "@specCode",
                     this.animalIdlist.SpeciesCode
@@ -343,7 +342,7 @@ public sealed partial class CreateCRHZReport : Page {
                                                             showBornDate,
                                                             showDonor
                                                         from messagecodes c
-                                                        where c.speciesCode = 1 and c.Typ = @Typ and (@Offline = 0 or (@Offline = 1 and c.crhzreporttype != 'PB'))
+                                                        where c.speciesCode = @specCode and c.Typ = @Typ and (@Offline = 0 or (@Offline = 1 and c.crhzreporttype != 'PB'))
                                                         ", CommandType.Text, paramsactions.ToArray());
 
                 if (resultActions != null && resultActions.Tables != null && resultActions.Tables.Count == 1) {

@@ -571,11 +571,15 @@ namespace winreg.Pages
         {
             if (args.NewDate.HasValue)
                 ViewModel.DatumOd = args.NewDate.Value.LocalDateTime;
+            else
+                ViewModel.DatumOd = null;
         }
         private void dtpEnd_DateChanged(CalendarDatePicker sender, CalendarDatePickerDateChangedEventArgs args)
         {
             if (args.NewDate.HasValue)
                 ViewModel.DatumDo = args.NewDate.Value.LocalDateTime;
+            else
+                ViewModel.DatumDo = null;
         }
         private void DataGrid_CopyingRowClipboardContent(object sender, DataGridRowClipboardEventArgs e)
         {

@@ -859,11 +859,14 @@ public sealed partial class FarmSheepsPage : Page
 
     private void dtpStart_DateChanged(CalendarDatePicker sender, CalendarDatePickerDateChangedEventArgs args)
     {
-        // Clearing a picker leaves the previous date filter in the view model. Only the
-        // clear-filter button resets both dates.
+        // Clearing a picker clears its date filter in the view model too.
         if (args.NewDate.HasValue)
         {
             this.ViewModel.DatumOd = args.NewDate.Value.LocalDateTime;
+        }
+        else
+        {
+            this.ViewModel.DatumOd = null;
         }
     }
 
@@ -872,6 +875,10 @@ public sealed partial class FarmSheepsPage : Page
         if (args.NewDate.HasValue)
         {
             this.ViewModel.DatumDo = args.NewDate.Value.LocalDateTime;
+        }
+        else
+        {
+            this.ViewModel.DatumDo = null;
         }
     }
 

@@ -112,9 +112,9 @@ namespace winreg.ViewModel
 
         /// <summary>
         /// Rebuilds the visible list from the farm's animals. The order matters: status counts come
-        /// from the full unfiltered set, then the custom filters, code, status and sex filters run,
-        /// then paging counts, then sorting. Each step makes a new collection, so the data source's
-        /// collection is never changed.
+        /// from the full unfiltered set, then the custom filters, code, status, sex, date and event
+        /// filters run, then paging counts, then sorting. Each step makes a new collection, so the
+        /// data source's collection is never changed.
         /// </summary>
         private void GetAnimals(int pageIndex, int pageSize, string animalCode, string stavHlasenia, string pohlavie, string orderBy, List<FilterObject> filter, DataGridSortDirection? sortDirection)
         {
@@ -168,6 +168,18 @@ namespace winreg.ViewModel
                 {
                     sheepAnimals = new ObservableCollection<GoatAnimal>(sheepAnimals.Where(a => a.sex.Equals(pohlavieKod)).ToList());
                 }
+            }
+
+            // The dates bound the date of birth, as in the cattle herd list. The event keeps the
+            // animals whose event code has the chosen name.
+            if (_datumOd.HasValue)
+                sheepAnimals = new ObservableCollection<GoatAnimal>(sheepAnimals.Where(a => a.bornDate >= _datumOd.Value.Date).ToList());
+            if (_datumDo.HasValue)
+                sheepAnimals = new ObservableCollection<GoatAnimal>(sheepAnimals.Where(a => a.bornDate < _datumDo.Value.Date.AddDays(1)).ToList());
+            if (!string.IsNullOrEmpty(_udalost))
+            {
+                List<string> kody = messageCodesDAO.getAllMessageCodesData().Where(x => x.operationName == _udalost).Select(x => x.operationCode).ToList();
+                sheepAnimals = new ObservableCollection<GoatAnimal>(sheepAnimals.Where(a => kody.Contains(a.udalost)).ToList());
             }
 
             // PageCount is worked out from the filtered count, before sorting. For example, 45

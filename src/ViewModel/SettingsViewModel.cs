@@ -367,7 +367,7 @@ namespace winreg.ViewModel
             menoCEHZ = settings.cehzMeno;
             passCEHZ = settings.cehzHeslo;
             menoPLIS = settings.plisMeno;
-            passPLIS = settings.plisMeno;
+            passPLIS = settings.plisHeslo;
             // The backing fields are set directly so the apiCEHZ and apiPLIS setters, which expect
             // a ComboBoxItem, are bypassed; the getters then map these URLs back to list items.
             _apiCEHZ = settings.apiCEHZ;

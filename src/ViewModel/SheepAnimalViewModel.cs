@@ -317,7 +317,8 @@ namespace winreg.ViewModel
             LblCountError = zvierata.Where(a => a.CrhzReportStatus.Equals(4)).ToList().Count.ToString();
 
             // Filters narrow the list in a fixed order: column rules, then code, then reporting
-            // state, then sex. Each step keeps only animals that passed every step before it.
+            // state, then sex, then dates and event. Each step keeps only animals that passed every
+            // step before it.
             if ((filter != null) && (filter.Count > 0))
             {
                 zvierata = filterAnimals(zvierata, filter);
@@ -377,6 +378,18 @@ namespace winreg.ViewModel
                     // and "samica".
                     zvierata = new ObservableCollection<SheepAnimal>(zvierata.Where(a => a.sex.Equals(pohlavieKod)).ToList());
                 }
+            }
+
+            // The dates bound the date of birth, as in the cattle herd list. The event keeps the
+            // animals whose event code has the chosen name.
+            if (_datumOd.HasValue)
+                zvierata = new ObservableCollection<SheepAnimal>(zvierata.Where(a => a.bornDate >= _datumOd.Value.Date).ToList());
+            if (_datumDo.HasValue)
+                zvierata = new ObservableCollection<SheepAnimal>(zvierata.Where(a => a.bornDate < _datumDo.Value.Date.AddDays(1)).ToList());
+            if (!string.IsNullOrEmpty(_udalost))
+            {
+                List<string> kody = messageCodesDAO.getAllMessageCodesData().Where(x => x.operationName == _udalost).Select(x => x.operationCode).ToList();
+                zvierata = new ObservableCollection<SheepAnimal>(zvierata.Where(a => kody.Contains(a.udalost)).ToList());
             }
 
             long count = zvierata.Count();

@@ -93,4 +93,31 @@ public class CattleDbTests : IClassFixture<SyncFixture>
         Assert.Equal(expected, view.getStrankuPohybovFiltered(0, 20, null, null, null, null, null, "SK200001", null).Select(r => r.animalCode).OrderBy(c => c));
         Assert.Equal(expected, view.getStrankuPohybovFiltered(null, null, null, null, null, "SK200001", null).Select(r => r.animalCode).OrderBy(c => c));
     }
+
+    [Fact]
+    public void The_type_of_an_animals_move_is_found_before_and_after_a_date()
+    {
+        string farm = AppDataDAO.Instance.farmCode = "SK100001";
+        db.ExecuteNonQuery("DELETE FROM indregisterhd", CommandType.Text);
+        var register = new IndregisterhdDAO();
+        // Move code 100 comes in (P) when it goes to this farm and goes out (O) otherwise.
+        register.createIndRegistersHD(new app::winreg.Helpers.ApiModel.ApiIndRegister { animalCode = "SK160000000004", farmCode = farm, datumPohybu = new DateTime(2024, 3, 1), moveType = "P", moveCode = "100", farmFromCode = "SK200001", farmToCode = farm });
+        register.createIndRegistersHD(new app::winreg.Helpers.ApiModel.ApiIndRegister { animalCode = "SK160000000004", farmCode = farm, datumPohybu = new DateTime(2024, 5, 1), moveType = "O", moveCode = "100", farmFromCode = farm, farmToCode = "SK200001" });
+        Assert.Equal("P", register.getTypeOfLastMoveBeforeDate("SK160000000004", new DateTime(2024, 4, 1), farm));
+        Assert.Equal("O", register.getTypeOfLastMoveAfterDate("SK160000000004", new DateTime(2024, 4, 1), farm));
+    }
+
+    [Fact]
+    public void The_movements_page_filters_by_the_partner_farms_state()
+    {
+        AppDataDAO.Instance.farmId = 101;
+        AppDataDAO.Instance.animalType = 1;
+        Save("SK123456789012", "100", "CZ1234");
+        Save("SK123456789013", "100", "SK200001");
+        db.ExecuteNonQuery("UPDATE crhzreport SET TransferState = 'CZ' WHERE REG_CISLO = 'SK123456789012'", CommandType.Text);
+
+        // Pohyby.FilterPohyby with only the state box set.
+        var moves = new PohybyViewDAO().GetAllPohybyByFilter(null, null, null, "CZ", null, null);
+        Assert.Equal("123456789012", Assert.Single(moves).AnimalNr);
+    }
 }

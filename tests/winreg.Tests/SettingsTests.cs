@@ -79,4 +79,23 @@ public class SettingsTests : IClassFixture<SyncFixture>
         Assert.True(Convert.ToInt32(db.ExecuteScalar("SELECT count(*) FROM reportheader WHERE farmCode = @farmCode", CommandType.Text, farm())) > 0);
         Assert.True(Convert.ToInt32(db.ExecuteScalar("SELECT count(*) FROM indregisterhd WHERE farmCode = @farmCode", CommandType.Text, farm())) > 0);
     }
+
+    [Fact]
+    public void The_settings_screen_shows_each_stored_login_with_its_own_password()
+    {
+        // The screen's model is built without its constructor, which fills WinUI combo items; NaplnData runs GetNastavenia.
+        var settings = (SettingsViewModel)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(SettingsViewModel));
+        TestEnv.Set("PlisUserName", "plis1");
+        TestEnv.Set("PlisPassword", "heslo-plis");
+        try
+        {
+            typeof(SettingsViewModel).GetMethod("GetNastavenia", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(settings, null);
+        }
+        finally
+        {
+            TestEnv.Set("PlisUserName", null);
+            TestEnv.Set("PlisPassword", null);
+        }
+        Assert.Equal(("plis1", "heslo-plis"), (settings.menoPLIS, settings.passPLIS));
+    }
 }

@@ -172,6 +172,8 @@ public class SheepGoatDbTests : IClassFixture<SyncFixture>
         new IndregisterKyDAO().createMissingBornsKy("SK100009");
         new IndregisterKyDAO().createMissingBornsKy("SK100009");
         Assert.Equal("1", db.ExecuteScalar("select count(*) from indregisterky where animalCode = 'SK940000001'", CommandType.Text).ToString());
+        // The farm's goats are listed from the goat data, not the sheep data.
+        Assert.Equal(new[] { "SK940000001" }, GoatAnimalsDAO.getZvierataPodlaFarmy("SK100009").Select(a => a.animalCode));
     }
 
     [Fact]

@@ -89,6 +89,30 @@ public class SyncTests : IClassFixture<SyncFixture>
     }
 
     [Fact]
+    public void A_movement_document_not_yet_confirmed_keeps_the_rows_it_carries()
+    {
+        Select(101, "SK100001", "HD");
+        var db = new DbHelper();
+        // Movement document 9002 (state 6) to SK200001, sent from a row the form saved; that farm is in the farm list for this case only.
+        db.ExecuteNonQuery("INSERT INTO farmlist (id, farmCode, farmName) VALUES (201, 'SK200001', 'Družstvo Močenok')", System.Data.CommandType.Text);
+        db.ExecuteNonQuery("DELETE FROM crhzreport WHERE crhzreportid = 9002", System.Data.CommandType.Text);
+        db.ExecuteNonQuery("INSERT INTO crhzreport (farmId, crhzreportid, speciesCode, speciesShortName, REG_CISLO, UDALOST, Typ) VALUES (201, 9002, 1, 'HD', 'SK000100000022', '100', 'O')", System.Data.CommandType.Text);
+        TestEnv.Set("farmar1ShowErrorAnimals", "True");
+        try
+        {
+            typeof(SyncHelper).GetMethod("SyncCRHZ_HD_DetailHlaseni", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(Sync, new object[] { db, new ApiHelper(), new List<int> { 9002 } });
+        }
+        finally
+        {
+            TestEnv.Set("farmar1ShowErrorAnimals", null);
+            db.ExecuteNonQuery("DELETE FROM farmlist WHERE id = 201", System.Data.CommandType.Text);
+        }
+        // Only a confirmed report (state 3) clears the rows it carries.
+        Assert.Equal("1", db.ExecuteScalar("SELECT count(*) FROM crhzreport WHERE crhzreportid = 9002", System.Data.CommandType.Text).ToString());
+    }
+
+    [Fact]
     public void Movements_with_their_details()
     {
         Select(101, "SK100001", "HD");

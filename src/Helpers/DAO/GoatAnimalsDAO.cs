@@ -31,8 +31,8 @@ namespace winreg.Helpers.DAO
                 new MySqlParameter("@farmCode", farmCode),
             };
 
-            // Reads from sheepAnimalsSummaryView, filtered only by farm code.
-            DataSet dataSet = dbHelper.ExecuteQuery(@"select * from sheepAnimalsSummaryView
+            // Reads from goatAnimalsSummaryView, filtered only by farm code.
+            DataSet dataSet = dbHelper.ExecuteQuery(@"select * from goatAnimalsSummaryView
                     WHERE farmCode = @farmCode
                     ORDER BY regNr", CommandType.Text, parameters.ToArray());
 

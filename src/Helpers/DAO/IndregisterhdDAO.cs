@@ -323,8 +323,7 @@ namespace winreg.Helpers.DAO
 
         }
         /// <summary>
-        /// The query text is the same as in getTypeOfLastMoveBeforeDate, so it also looks at the
-        /// latest day on or before lastMoveDate rather than after it.
+        /// Same as getTypeOfLastMoveBeforeDate, but for the latest day on or after lastMoveDate.
         /// </summary>
         public string getTypeOfLastMoveAfterDate(string animalCode, DateTime lastMoveDate, string farmCode)
         {
@@ -358,7 +357,7 @@ namespace winreg.Helpers.DAO
 		                                                SELECT Max(DATE_FORMAT(datumPohybu, ""%Y-%m-%d""))
 		                                                FROM indregisterhd
 		                                                WHERE animalcode = @animalCode
-			                                                AND DATE_FORMAT(datumPohybu, ""%Y-%m-%d"") <= @datumPohybu
+			                                                AND DATE_FORMAT(datumPohybu, ""%Y-%m-%d"") >= @datumPohybu
 		                                                )
 	                                                AND animalcode = @animalCode
                                                 ";

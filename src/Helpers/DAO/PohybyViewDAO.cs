@@ -71,6 +71,7 @@ namespace winreg.Helpers.DAO
                                     and (@typPohybu is null or (@typPohybu is not null and lower(typ) = @typPohybu))
                                     and (@kodUdalosti is null or (@kodUdalosti is not null and lower(udalost) = lower(@kodUdalosti)))
                                     and (@farma is null or (@farma is not  null and farmtoid like @farma))
+                                    and (@stat is null or (@stat is not null and TransferState = @stat))
                                     and ((@sDatStart is null or @sDatEnd is null) or (@sDatStart is not null and @sDatEnd is not null and DATE(datum) >= @sDatStart and DATE(datum) <= @sDatEnd))
                                     order by Datum desc", System.Data.CommandType.Text, pars.ToArray());
 

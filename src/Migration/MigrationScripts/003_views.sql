@@ -310,12 +310,13 @@ LEFT JOIN farmmovementdetail d ON d.farmMovementId = m.id
 LEFT JOIN cowattributes c ON c.id = (SELECT MAX(c2.id) FROM cowattributes c2 WHERE c2.animalCode = d.animalCode);
 
 -- pohybyview: the local movement records (crhzreport) with the animal and mother numbers split into state and number;
--- Typ is the direction as the Pohyby page names it (its type box: prísun, odsun), farmtoid the other farm's code
+-- Typ is the direction as the Pohyby page names it (its type box: prísun, odsun), farmtoid the other farm's code and
+-- TransferState its state
 CREATE OR REPLACE VIEW `pohybyview` AS
 SELECT r.id, r.farmId, r.TransferFarm AS farmtoid, r.speciesCode, r.speciesShortName,
   LEFT(r.REG_CISLO, 2) AS AnimalState, SUBSTRING(r.REG_CISLO, 3) AS AnimalNr, r.UDALOST AS udalost,
   CASE r.Typ WHEN 'O' THEN 'Odsun' WHEN 'N' THEN 'Zmena' ELSE 'Prísun' END AS Typ, r.DATUM AS Datum,
-  r.TransferFarm, LEFT(r.REG_CISLO_MATKA, 2) AS m_state, SUBSTRING(r.REG_CISLO_MATKA, 3) AS m_animalnr,
+  r.TransferFarm, r.TransferState, LEFT(r.REG_CISLO_MATKA, 2) AS m_state, SUBSTRING(r.REG_CISLO_MATKA, 3) AS m_animalnr,
   r.PLEMENO_1 AS plemeno_1, r.KRV_1 AS krv_1, r.PLEMENO_2 AS plemeno_2, r.KRV_2 AS krv_2,
   r.PLEMENO_3 AS plemeno_3, r.KRV_3 AS krv_3, r.PLEMENO_4 AS plemeno_4, r.KRV_4 AS krv_4, r.SRST AS farba
 FROM crhzreport r;

@@ -229,6 +229,10 @@ namespace winreg.Pages.Goats
             {
                 this.ViewModel.DatumOd = args.NewDate.Value.LocalDateTime;
             }
+            else
+            {
+                this.ViewModel.DatumOd = null;
+            }
         }
 
         private void dtpEnd_DateChanged(CalendarDatePicker sender, CalendarDatePickerDateChangedEventArgs args)
@@ -236,6 +240,10 @@ namespace winreg.Pages.Goats
             if (args.NewDate != null)
             {
                 this.ViewModel.DatumDo = args.NewDate.Value.LocalDateTime;
+            }
+            else
+            {
+                this.ViewModel.DatumDo = null;
             }
         }
 

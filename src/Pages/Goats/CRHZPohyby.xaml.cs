@@ -58,11 +58,14 @@ namespace winreg.Pages.Goats
         {
             var newDate = args.NewDate;
 
-            // A cleared picker leaves the previous date in the view model; only the clear-filter
-            // button resets it.
+            // A cleared picker clears the view model's date too.
             if (newDate.HasValue)
             {
                 ViewModel.SelectedStartDate = newDate.Value.LocalDateTime;
+            }
+            else
+            {
+                ViewModel.SelectedStartDate = null;
             }
         }
 
@@ -73,6 +76,10 @@ namespace winreg.Pages.Goats
             if (newDate.HasValue)
             {
                 ViewModel.SelectedEndDate = newDate.Value.LocalDateTime;
+            }
+            else
+            {
+                ViewModel.SelectedEndDate = null;
             }
         }
 
@@ -111,8 +118,8 @@ namespace winreg.Pages.Goats
 
         private void btnClearFilter_Click(object sender, RoutedEventArgs e)
         {
-            // Setting the pickers to null raises DateChanged with no value, which the handlers
-            // ignore. So clearFilter below is what resets the view model's dates.
+            // Setting the pickers to null raises DateChanged with no value, which clears the view
+            // model's dates; clearFilter below resets them as well.
             dtpStart.Date = null;
             dtpEnd.Date = null;
             typyPohybovCb.SelectedValue = null;

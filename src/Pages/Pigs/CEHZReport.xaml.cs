@@ -197,8 +197,7 @@ namespace winreg.Pages.Pigs
         }
 
         /// <summary>
-        /// A cleared date produces a null NewDate and is ignored here, so the view model keeps its
-        /// previous DatumOd.
+        /// A cleared date produces a null NewDate, which clears DatumOd.
         /// </summary>
         private void dtpStart_DateChanged(Microsoft.UI.Xaml.Controls.CalendarDatePicker sender, CalendarDatePickerDateChangedEventArgs args)
         {
@@ -206,17 +205,24 @@ namespace winreg.Pages.Pigs
             {
                 this.ViewModel.DatumOd = args.NewDate.Value.LocalDateTime;
             }
+            else
+            {
+                this.ViewModel.DatumOd = null;
+            }
         }
 
         /// <summary>
-        /// A cleared date is ignored here in the same way, so the view model keeps its previous
-        /// DatumDo.
+        /// A cleared date clears DatumDo in the same way.
         /// </summary>
         private void dtpEnd_DateChanged(Microsoft.UI.Xaml.Controls.CalendarDatePicker sender, CalendarDatePickerDateChangedEventArgs args)
         {
             if (args.NewDate != null)
             {
                 this.ViewModel.DatumDo = args.NewDate.Value.LocalDateTime;
+            }
+            else
+            {
+                this.ViewModel.DatumDo = null;
             }
         }
 

@@ -16,14 +16,18 @@ public sealed partial class Register : Page
     }
 
     /// <summary>
-    /// Clearing the picker raises DateChanged with no date; the HasValue check keeps the previous
-    /// start date in the view model instead of writing null.
+    /// Clearing the picker raises DateChanged with no date, which clears the start date in the
+    /// view model.
     /// </summary>
     private void dtpStart_DateChanged(CalendarDatePicker sender, CalendarDatePickerDateChangedEventArgs args)
     {
         if (args.NewDate.HasValue)
         {
             this.ViewModel.DatumOd = args.NewDate?.LocalDateTime;
+        }
+        else
+        {
+            this.ViewModel.DatumOd = null;
         }
     }
 
@@ -32,6 +36,10 @@ public sealed partial class Register : Page
         if (args.NewDate.HasValue)
         {
             this.ViewModel.DatumDo = args.NewDate?.LocalDateTime;
+        }
+        else
+        {
+            this.ViewModel.DatumDo = null;
         }
     }
 

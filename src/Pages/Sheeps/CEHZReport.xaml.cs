@@ -228,6 +228,8 @@ public sealed partial class CEHZReport : Page
     {
         if (args.NewDate.HasValue) {
             ViewModel.DatumOd = args.NewDate.Value.LocalDateTime;
+        } else {
+            ViewModel.DatumOd = null;
         }
     }
 
@@ -235,15 +237,16 @@ public sealed partial class CEHZReport : Page
     {
         if (args.NewDate.HasValue) {
             ViewModel.DatumDo = args.NewDate.Value.LocalDateTime;
+        } else {
+            ViewModel.DatumDo = null;
         }
     }
 
 
     private void btnClearFilter_Click(object sender, RoutedEventArgs e)
     {
-        // Clears both pickers; a null date does not pass the HasValue check in the date handlers,
-        // so the dates are not reset there and Refresh runs on the view model's current filter
-        // values.
+        // Clears both pickers; the date handlers then clear the view model's dates, and Refresh
+        // runs on the cleared filter values.
         dtpEnd.Date = dtpStart.Date = null;
         stavHlaseniaCb.SelectedValue = null;
         SearchBoxIdentUsCislo.Text = "";

@@ -59,11 +59,14 @@ public sealed partial class CRHZPohyby : Page
 
     private void dtpStart_DateChanged(CalendarDatePicker sender, CalendarDatePickerDateChangedEventArgs args)
     {
-        // A cleared picker leaves the view model's date unchanged. Only the clear-filter button
-        // resets both sides.
+        // A cleared picker clears the view model's date too.
         if (args.NewDate.HasValue)
         {
             ViewModel.SelectedStartDate = args.NewDate.Value.LocalDateTime;
+        }
+        else
+        {
+            ViewModel.SelectedStartDate = null;
         }
     }
 
@@ -72,6 +75,10 @@ public sealed partial class CRHZPohyby : Page
         if (args.NewDate.HasValue)
         {
             ViewModel.SelectedEndDate = args.NewDate.Value.LocalDateTime;
+        }
+        else
+        {
+            ViewModel.SelectedEndDate = null;
         }
     }
 
